@@ -1,0 +1,6 @@
+namespace Inwentaryzacja.Amortyzacja
+{
+	using Dorvetec.GUI;
+
+	public class GrupaFormBase : RecEdit<Grupa> { }
+}

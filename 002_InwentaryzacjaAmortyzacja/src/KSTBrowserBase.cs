@@ -1,0 +1,18 @@
+using Dorvetec.ServiceProvider;
+using Dorvetec.GUI;
+using Dorvetec.ServiceProvider.DataGridView;
+using Dorvetec.ServiceProvider.Actions;
+
+namespace Inwentaryzacja.Amortyzacja
+{
+    /// <summary>
+    /// Browser for KST records, with all behaviour inherited from BrowserBase.
+    /// </summary>
+    public class KSTBrowserBase : BrowserBase<KST>
+    {
+        public KSTBrowserBase()
+        {
+        }
+
+    }
+}

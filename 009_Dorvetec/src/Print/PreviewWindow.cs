@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using Dorvetec.ServiceProvider;
+using Dorvetec.GUI;
+
+namespace Dorvetec.Print
+{
+	public partial class PreviewWindow : BrandedForm
+	{
+		public PreviewWindow()
+		{
+			InitializeComponent();
+			Text = DorvetecLocale.Current.Print_Preview_Window;
+		}
+
+		/// <summary>
+		/// Fills the window with the given panel; it is added after InitializeComponent so the
+		/// docking applies to the built form.
+		/// </summary>
+		public PreviewWindow(Control panel)
+			: this()
+		{
+			panel.Dock = System.Windows.Forms.DockStyle.Fill;
+			Controls.Add(panel);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Dorvetec.Terminal.Protocol
+{
+	internal abstract class Transport : IDisposable
+	{
+		public abstract bool IsActive { get; }
+
+		public abstract void Dispose();
+	}
+}
