@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 
 using Dorvetec.Terminal.UI;
 using Dorvetec.Terminal.Protocol;

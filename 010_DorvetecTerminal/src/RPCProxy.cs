@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text;
 using Dorvetec.Terminal.Protocol;
 using System.Windows.Forms;
 using System.IO;
@@ -22,7 +21,7 @@ namespace Dorvetec.Terminal
 		/// Decodes the reply into an object; an RPCException reply is reported to the current
 		/// screen and then still returned, so callers see it as the result.
 		/// </summary>
-		protected internal object Invoke(string method, object[] args)
+		protected internal object Invoke(string method, params object[] args)
 		{
 			byte[] re = InvokeNoDecode(method, args);
 			if (re == null) return null;
@@ -36,7 +35,7 @@ namespace Dorvetec.Terminal
 			return res;
 		}
 
-		protected internal byte[] InvokeNoDecode(string method, object[] args)
+		protected internal byte[] InvokeNoDecode(string method, params object[] args)
 		{
 			// Offline mode refuses every call before anything is encoded or sent.
 			if (Context.Offline) throw new RPCException("To polecenie nie jest dostępne w trybie offline.");

@@ -1,7 +1,6 @@
 using Dorvetec.Terminal;
 using Dorvetec.Terminal.Protocol;
 using System;
-using System.Text;
 
 using Inwentaryzacja.Terminal;
 

@@ -1,6 +1,7 @@
 using Dorvetec.Terminal;
 
 using Inwentaryzacja.Terminal;
+[assembly: MainScreen(typeof(Glowny))]
 
 public static class Precompiled
 {

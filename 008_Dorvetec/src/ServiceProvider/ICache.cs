@@ -21,7 +21,7 @@ namespace Dorvetec.ServiceProvider
     public interface ICache<T> : IDisposable where T : IRecord
     {
         void Fill();
-        void Fill(System.Linq.Expressions.Expression<System.Func<T, bool>> expression);
+        void Fill(System.Linq.Expressions.Expression<Func<T, bool>> expression);
         void Fill(System.Collections.Generic.IEnumerable<T> items);
         void Invalidate();
 
@@ -47,7 +47,7 @@ namespace Dorvetec.ServiceProvider
         /// </summary>
         ICache<T> WithAll();
         ICache<T> With(System.Collections.Generic.IEnumerable<T> items);
-        ICache<T> Where(System.Linq.Expressions.Expression<System.Func<T, bool>> expression);
+        ICache<T> Where(System.Linq.Expressions.Expression<Func<T, bool>> expression);
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ namespace Dorvetec.Terminal.BuiltIn
 		{
 			// When idle with nothing queued, Back goes to the previous screen; otherwise it aborts
 			// the running or queued work. Escape in LControl follows the same rule.
-			if (Context.State == ScreenState.Idle && Context.Queue.Length == 0) Context.Screen.OnBack();
+			if (Context.State == State.Idle && Context.Queue.Length == 0) Context.Screen.OnBack();
 			else Context.Abort();
 		}
 

@@ -258,7 +258,7 @@ namespace Dorvetec.Terminal.UI
 			}
 			else if (e.KeyCode == Keys.Escape && armed)
 			{
-				if (Context.State == ScreenState.Idle && Context.Queue.Length == 0) Root.OnBack();
+				if (Context.State == State.Idle && Context.Queue.Length == 0) Root.OnBack();
 				else Context.Abort();
 				e.Handled = true;
 			}

@@ -903,7 +903,7 @@ namespace Dorvetec.Terminal.BuiltIn {
             if (infoStage == 1)
                 text = System.DateTime.Now.ToString("yyyy-MM-dd");
             if (infoStage == 2)
-                text = "SRV: " + (Context.State == SM.Idle ? Context.Network.Server.ToString() : "offline");
+                text = "SRV: " + (Context.State == State.Idle ? Context.Network.Server.ToString() : "offline");
             if (infoStage == 3)
                 text = "IP: " + (wi != null ? wi.ip : "offline");
             if (infoStage == 4)

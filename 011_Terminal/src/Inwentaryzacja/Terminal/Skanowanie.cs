@@ -148,7 +148,7 @@ namespace Inwentaryzacja.Terminal
             else
             {
                 SrodekTrwaly st = Baza.SrodkiTrwale.ZnajdzPoKodzie(txtSkan.Text);
-                this.Context.GetScreen<Edycja>().st = st;
+                Context.GetScreen<Edycja>().st = st;
                 GoTo<Edycja>();
             }
         }

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text;
-using System.Collections.Concurrent;
 using System.Drawing.Imaging;
 
 namespace Gma.QrCodeNet.Encoding
