@@ -5,21 +5,10 @@ using Dorvetec.ServiceProvider;
 using System.Threading;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Dorvetec.Data;
 using System.Linq.Expressions;
 
 namespace Dorvetec.Authentication
 {
-    public enum PasswordMode
-    {
-        Plain = 0,
-        MD5 = 1,
-        SHA = 2,
-        MD5Salt = 3,
-        SHASalt = 4,
-        Domain = 5,
-        Group = 6
-    }
     public class Authentication : AuthenticationBase
     {
         bool customUI;

@@ -14,7 +14,7 @@ namespace Dorvetec.Authentication
 
         public void Dispose()
         {
-            ((Services.Get<IAuthentication>() as Authentication).SetCurrentUser(previous));
+            (Services.Get<IAuthentication>() as Authentication).SetCurrentUser(previous);
         }
         #endregion
 

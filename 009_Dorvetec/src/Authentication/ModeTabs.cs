@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Menus;
-using Dorvetec.Controls.Users;
 
 namespace Dorvetec.Authentication
 {

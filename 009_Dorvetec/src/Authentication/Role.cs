@@ -1,6 +1,5 @@
 using System;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Data;
 
 namespace Dorvetec.Authentication
 {

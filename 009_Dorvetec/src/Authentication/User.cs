@@ -5,7 +5,6 @@ using System.Text;
 using Dorvetec.ServiceProvider;
 using System.Security.Principal;
 using System.Security.Cryptography;
-using Dorvetec.Data;
 using System.Linq.Expressions;
 
 namespace Dorvetec.Authentication

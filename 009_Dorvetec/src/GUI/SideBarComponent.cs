@@ -5,13 +5,8 @@ using System.Drawing;
 
 
 using Dorvetec.ServiceProvider;
-using Dorvetec.Data;
-using Dorvetec.Data.Stored;
-using Dorvetec.Misc;
 
-using Dorvetec.Provider;
 
-using Dorvetec.Provider.Misc;
 
 namespace Dorvetec.GUI {
     /// <summary>

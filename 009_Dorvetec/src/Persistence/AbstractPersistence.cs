@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Text;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Terminal;
-using Dorvetec.Security;
 using System.Runtime.CompilerServices;
 
 namespace Dorvetec.Persistence

@@ -172,8 +172,8 @@ namespace Dorvetec.Persistence
 
         void RecordBase_Created(IPersistence p, RecordBase record)
         {
-            // A create is logged as ChangeKind.Save.
-            TrackChangeIfSet(p, record, ChangeKind.Save);
+            // A create is logged as ChangeKind.Insert.
+            TrackChangeIfSet(p, record, ChangeKind.Insert);
         }
 
         /// <inheritdoc/>		

@@ -86,23 +86,23 @@ namespace Dorvetec.Persistence
 			// stay in this column order.
 			string insertQuery = 
 				"INSERT INTO " + typeof(TrackerLog).Name + "(tl_DateTime, tl_TableName, tl_TableKey, tl_TableField, tl_ChangeKind, tl_PreviousValue, tl_CurrentValue, tl_Operator) ";
-			if((tracked.TrackedChanges & ChangeKind.Created) == ChangeKind.Created)
+			if((tracked.TrackedChanges & ChangeKind.Insert) == ChangeKind.Insert)
 				db.ExecuteNonQuery(
 					"CREATE TRIGGER " + type.Name + "_TrackInsert ON " + tableName + " FOR INSERT AS " +
 					insertQuery +
-					"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, NULL, " + (int)ChangeKind.Created + 
+					"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, NULL, " + (int)ChangeKind.Insert + 
 					", NULL, NULL, SYSTEM_USER FROM inserted");
-			if((tracked.TrackedChanges & ChangeKind.Removed) == ChangeKind.Removed)
+			if((tracked.TrackedChanges & ChangeKind.Delete) == ChangeKind.Delete)
 				db.ExecuteNonQuery(
 					"CREATE TRIGGER " + type.Name + "_TrackDelete ON " + tableName + " FOR DELETE AS " +
 					insertQuery +
-					"SELECT GETDATE(), '" + type.Name + "', deleted." + prefix + "ID, NULL, " + (int)ChangeKind.Removed + 
+					"SELECT GETDATE(), '" + type.Name + "', deleted." + prefix + "ID, NULL, " + (int)ChangeKind.Delete + 
 					", NULL, NULL, SYSTEM_USER FROM deleted");
 			// Per-field logging also depends on the Modified flag. Without it, no update trigger
 			// is made at all.
-			if ((tracked.TrackedChanges & ChangeKind.Modified) != ChangeKind.Modified)
+			if ((tracked.TrackedChanges & ChangeKind.Update) != ChangeKind.Update)
 				return;
-			if ((tracked.TrackedChanges & ChangeKind.PropertyChanged) == ChangeKind.PropertyChanged) {
+			if ((tracked.TrackedChanges & ChangeKind.Detailed) == ChangeKind.Detailed) {
 				string query = "CREATE TRIGGER " + type.Name + "_TrackUpdate ON " + tableName + " FOR UPDATE AS\n";
 				PropertyInfo[] props = type.GetProperties (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 				foreach (PropertyInfo prop in props) {
@@ -127,7 +127,7 @@ namespace Dorvetec.Persistence
 					query +=
 						"IF UPDATE(" + field + ") " +
 						insertQuery +
-						"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, '" + prop.Name + "', " + (int)ChangeKind.PropertyChanged + ", deleted." + field + ", inserted." + field + ", SYSTEM_USER\n" +
+						"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, '" + prop.Name + "', " + (int)ChangeKind.Detailed + ", deleted." + field + ", inserted." + field + ", SYSTEM_USER\n" +
 						"FROM inserted INNER JOIN deleted ON inserted." + prefix + "id = deleted." + prefix + "id\n" +
 						"WHERE (deleted." + field + " IS NULL AND inserted." + field + " IS NOT NULL) " +
 						"OR (deleted." + field + " IS NOT NULL AND inserted." + field + " IS NULL) " +
@@ -139,7 +139,7 @@ namespace Dorvetec.Persistence
 				db.ExecuteNonQuery(
 					"CREATE TRIGGER " + type.Name + "_TrackUpdate ON " + tableName + " FOR UPDATE AS " +
 					insertQuery +
-					"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, NULL, " + (int)ChangeKind.Modified + 
+					"SELECT GETDATE(), '" + type.Name + "', inserted." + prefix + "ID, NULL, " + (int)ChangeKind.Update + 
 					", NULL, NULL, SYSTEM_USER FROM inserted");
 			}
 		}

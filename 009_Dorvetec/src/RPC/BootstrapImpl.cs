@@ -7,7 +7,7 @@ using Dorvetec.ServiceProvider;
 
 namespace Dorvetec.RPC
 	{	
-	class BootstrapImpl: IBootstrap
+	class BootstrapImpl: IBootstrap, IRPCHandler
 		{		
 		ProxyBuilder proxyBuilder;
 		DecoderBuilder decoderBuilder;

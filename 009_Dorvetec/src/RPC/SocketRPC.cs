@@ -1,3 +1,5 @@
+using Dorvetec.ServiceProvider;
+
 namespace Dorvetec.RPC
 	{
 	/// <summary>

@@ -4,10 +4,8 @@ using System.Text;
 using System.Reflection;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
-using Dorvetec.ComponentModel;
 using Dorvetec.Persistence;
 using Dorvetec.ServiceProvider;
-using Dorvetec.ServiceProvider.Connectors;
 
 namespace System.Linq.Expressions {
 	/// <summary>
