@@ -340,6 +340,16 @@ namespace Dorvetec.Authentication
         {
             this.name = name;
         }
+        public TabPage Create(IUser record)
+        {
+            if (!(record is TRecord)) return null;
+            var control = ServicesHelper.Create<TControl>();
+            control.Dock = DockStyle.Fill;
+            control.Record = (TRecord)record;
+            var page = new TabPage(name);
+            page.Controls.Add(control);
+            return page;
+        }
 
     }
 }

@@ -75,6 +75,17 @@ namespace Dorvetec.GUI
     }
 
     /// <summary>
+    /// The shell progress dialog coclass as an interface, so that "new ProgressDialogClass()"
+    /// creates the COM object.
+    /// </summary>
+    [ComImportAttribute]
+    [GuidAttribute("EBBC7C04-315E-11D2-B62F-006097DF5BD4")]
+    [CoClassAttribute(typeof(ProgressDialogClass))]
+    public interface ProgressDialog : IProgressDialog
+    {
+    }
+
+    /// <summary>
     /// Class wrapping the shell progress dialog coclass, created through COM.
     /// </summary>
     [ComImportAttribute]
