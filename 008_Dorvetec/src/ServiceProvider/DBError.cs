@@ -39,6 +39,48 @@ namespace Dorvetec.ServiceProvider {
     }
   }
 
+  /// <summary>
+  /// The record is locked by another user.
+  /// </summary>
+  public class DBLockError : DBError {
+    public DBLockError(string msg, Exception inner, IDbCommand cmd)
+      : base(msg, inner, cmd) {
+    }
+  }
+
+  /// <summary>
+  /// Optimistic concurrency: the record was changed or deleted by someone else since it was read.
+  /// </summary>
+  public class DBModifiedError : DBError {
+    public DBModifiedError()
+      : base("Rekord został zmieniony lub usunięty przez innego użytkownika. Odśwież dane i spróbuj ponownie.", null) {
+    }
+  }
+
+  /// <summary>
+  /// The database structure does not match the command (missing or existing table, column, index).
+  /// </summary>
+  public class DBStructureError : DBError {
+    public DBStructureError(string msg, Exception inner, IDbCommand cmd)
+      : base(msg, inner, cmd) {
+    }
+  }
+
+  /// <summary>
+  /// A text is longer than its column.
+  /// </summary>
+  public class DBDataLengthError : DBError {
+    public DBDataLengthError(IDbCommand cmd, string field, int length, string value)
+      : base("Wartość pola " + field + " jest za długa (" + value.Length + " znaków, dozwolone " + length + "): " + value, null, cmd) {
+    }
+  }
+
+  /// <summary>
+  /// The error handler shows this exception's own message instead of unwrapping its inner ones.
+  /// </summary>
+  public interface IHideInnerException {
+  }
+
   [AttributeUsage(AttributeTargets.Property)]
   public class RequiredAttribute : Attribute {
     bool required;

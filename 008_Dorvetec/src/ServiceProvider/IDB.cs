@@ -9,13 +9,13 @@ namespace Dorvetec.ServiceProvider
     public enum DBSyntax
     {
         ANSI_92,
-        SQL_Server,
-        MS_Access,
+        MSSQL,
+        Access,
         SQLCE,
         Oracle,
         Firebird,
         SQLite,
-        Pgsql
+        PGSQL
     }
 
     /// <summary>

@@ -7,11 +7,6 @@ using System.Text;
 namespace Dorvetec.ServiceProvider
 {
 	/// <summary>
-	/// Zdarzenia o zainicjowaniu rekordu lub jego zapisaniu/wczytaniu.
-	/// </summary>
-	public delegate void RecordEvent(IPersistence p, IRecord record);
-
-	/// <summary>
 	/// Klasa bazowa wszystkich klas rekordów w systemie
 	/// </summary>
 	[Serializable]

@@ -14,9 +14,14 @@ namespace Dorvetec.ServiceProvider {
 }
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
-	/// Lookup strategies listed for this framework.
+	/// Lookup strategies listed for this framework. Full (the default) is a plain column; RecordBuilder's
+	/// codes, the write-side names of PersistenceService and the application's names alias these values.
 	/// </summary>
-	public enum LookupMethod { Eager, Lazy, None, IDOnly, Cached, CachedLazy }
+	public enum LookupMethod { Eager, Lazy, None, IDOnly, Cached, CachedLazy, Full, IDOnlyLazy, LazyFill,
+		EXTERNAL_FIELD = Full, INTERNAL_OBJ = Eager, EXTERNAL_OBJ = Lazy, EXTERNAL_REQ = IDOnly, CACHED_OBJ = Cached, CACHED_REQ = CachedLazy,
+		ImportantReferences = Eager, References = Lazy, References0 = IDOnly, Owns = Cached, Possess = CachedLazy,
+		Default = Full, Fetch = Eager, Strong = Eager, AsReference = Lazy, CaptionID = Lazy, Dialog = Lazy, List = Lazy, AutoComplete = Lazy, Zoom = Lazy,
+		ZoomID = IDOnly, Existance = IDOnly }
 }
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
@@ -27,7 +32,9 @@ namespace Dorvetec.ServiceProvider {
 }
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
-	/// Program kinds for ILicense.Program and ILicense.DecodedProgram.
+	/// Program kinds for ILicense.Program and ILicense.DecodedProgram. None is the framework brand's
+	/// Dorvetec (no program chosen yet); Etykiety and A are short names.
 	/// </summary>
-	public enum ProgramKind { Dorvetec, Inwentaryzacja, EtykietyTowarowe, WMS, Amortyzacja, Faktura, CRM, Greensoft, Archiwum, Subiekt, Dokumenty, MiniInwentaryzacja, AutoInwenT, Rozszerzenie }
+	public enum ProgramKind { Dorvetec, Inwentaryzacja, EtykietyTowarowe, WMS, Amortyzacja, Faktura, CRM, Greensoft, Archiwum, Subiekt, Dokumenty, MiniInwentaryzacja, AutoInwenT, Rozszerzenie, Majatek,
+		None = Dorvetec, Etykiety = EtykietyTowarowe, A = Amortyzacja }
 }

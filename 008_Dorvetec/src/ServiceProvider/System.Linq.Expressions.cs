@@ -35,6 +35,17 @@ namespace Dorvetec.ServiceProvider
 	}
 
 	/// <summary>
+	/// Factory trick like methodof: (X)default(create&lt;X&gt;) gives ServicesHelper.Create&lt;X&gt;().
+	/// </summary>
+	public struct create<T>
+	{
+		public static explicit operator T(create<T> c)
+		{
+			return ServicesHelper.Create<T>();
+		}
+	}
+
+	/// <summary>
 	/// Replacement for parallel helpers that .NET Framework 2.0 lacks, built on the thread pool.
 	/// </summary>
 	public static class Parallel

@@ -173,6 +173,8 @@ namespace System.Linq.Expressions {
 		private MethodInfo method;
 		private Expression expr;
 		public MethodInfo Method { get => method; internal set => method = value; }
+		/// <summary>The property whose accessor is Method.</summary>
+		public MemberInfo Member { get; internal set; }
 		public Expression Expression { get => expr; internal set => expr = value; }
 	}
 

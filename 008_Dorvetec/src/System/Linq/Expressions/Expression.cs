@@ -225,7 +225,10 @@ namespace System.Linq.Expressions {
 		}
 
 		public static MemberAssignment Bind(MethodInfo method, Expression expression) {
-			return new MemberAssignment { Method = method, Expression = expression };
+			PropertyInfo member = null;
+			foreach (var prop in method.DeclaringType.GetProperties(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (prop.GetGetMethod(true) == method || prop.GetSetMethod(true) == method) member = prop;
+			return new MemberAssignment { Method = method, Member = member, Expression = expression };
 		}
 
 		public static MemberInitExpression MemberInit(NewExpression nex, MemberBinding[] bindings) {
