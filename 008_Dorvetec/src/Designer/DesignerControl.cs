@@ -91,7 +91,7 @@ namespace Dorvetec.Designer {
             host = new DesignerHost(serviceContainer, this);
             serviceContainer.AddService(typeof(System.Drawing.Design.IToolboxService), lstTools);
             lstTools.designPanel = this.pnlContent;
-            menuService = new MenuCommandService();
+            menuService = new MenuCommandService(serviceContainer);
             serviceContainer.AddService(typeof(IMenuCommandService), menuService);
             // Add the root component...
             root = new DesignerRoot();

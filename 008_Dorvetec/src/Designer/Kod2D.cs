@@ -34,7 +34,7 @@ namespace Dorvetec.Designer
 		/// <summary>
 		/// Rodzaj kodu kreskowego może być jeden z wymienionych
 		/// </summary>
-		[DefaultValue("Code128")]
+		[DefaultValue(RodzajKodu2D.DataMatrix)]
 		[Category("Zawartość")]
 		[LDesigner]
 		public RodzajKodu2D RodzajKodu
@@ -48,7 +48,7 @@ namespace Dorvetec.Designer
 		/// </summary>
 		[Category("Zawartość")]
 		[LDesigner]
-		[DefaultValue("Code128")]
+		[DefaultValue(WariantKodu2D.L)]
 		public WariantKodu2D WariantKodu
 		{
 			get { return wariant; }

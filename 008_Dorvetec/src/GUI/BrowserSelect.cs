@@ -67,6 +67,14 @@ namespace Dorvetec.GUI
 			return ServicesHelper.Create<TBrowser>();
 		}
 
+		/// <summary>
+		/// Records offered in the combo when no getter is given: all records of the type.
+		/// </summary>
+		internal static IEnumerable<TRecord> DefaultGetData(IPersistence p)
+		{
+			return p.GetAll<TRecord>();
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 

@@ -56,6 +56,13 @@ namespace Dorvetec.GUI {
 			filter.Value = Value;
 		}
 
+		/// <summary>
+		/// Operator numbers, in the order of FilterPanel's operator list.
+		/// </summary>
+		public static class OpName {
+			public const int Equal = 0, NotEqual = 1, Greater = 2, Less = 3, Contains = 4, Empty = 5, StartsWith = 6, EndsWith = 7;
+		}
+
 	}
 
 }

@@ -33,3 +33,13 @@ namespace Dorvetec.ServiceProvider {
 		BindingType BindingType { get; }
 	}
 }
+
+namespace Dorvetec.ServiceProvider {
+	/// <summary>
+	/// What a layout is bound to: each data row (Row, the default) or the parent/header row (Header).
+	/// </summary>
+	public enum BindingType {
+		Row,
+		Header
+	}
+}
