@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using Dorvetec.ServiceProvider;
 using System.Drawing.Printing;

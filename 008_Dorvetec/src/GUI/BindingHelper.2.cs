@@ -113,7 +113,7 @@ namespace Dorvetec.GUI
 					// clash.
 					Func<T, bool> where = t => t.ID != recedit.Record.ID;
 					T record;
-					T[] rx = p.GetBy<T>(LogicOperator.And, prop, true);
+					T[] rx = p.GetBy<T>(prop, true);
 					record = rx.Where(where).FirstOrDefault();
 					
 					if (record == null)

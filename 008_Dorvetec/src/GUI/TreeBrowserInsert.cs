@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Core;
+using Resources = Dorvetec.Core.Resources;
 
 namespace Dorvetec.GUI
 {

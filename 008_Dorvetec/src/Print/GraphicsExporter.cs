@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Dorvetec.ServiceProvider;
 
 namespace Dorvetec.Print {
 	public class GraphicsExporter: IPrintExporter, IDisposable {

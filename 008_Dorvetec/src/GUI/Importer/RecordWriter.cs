@@ -209,7 +209,7 @@ namespace Dorvetec.GUI.Importer {
 			if (!mapping.TryGetValue(key, out mem)) return base.FindOrCreateRecord(p, row);
 			object value = row[mem];
 			T item = p.GetFirstBy<T>(key, value);
-			if (item != null) return (RecordBase)item;
+			if (item != null) return (RecordBase)(object)item;
 			else return base.FindOrCreateRecord(p, row);
 		}
 		protected override IRecord CreateRecord(IPersistence p) {
