@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Dorvetec.ServiceProvider;
 
@@ -109,21 +108,29 @@ namespace Dorvetec.Designer
 		}
 
 		/// <summary>
-		/// Drukuje element z danymi wiersza w jego położeniu (jednostki grafiki: piksele pulpitu)
+		/// Drukuje element z danymi wiersza w jego położeniu (jednostki świata grafiki: piksele pulpitu).
+		/// Element jest rysowany na bitmapie w rozdzielczości urządzenia (do 4 pikseli na piksel pulpitu),
+		/// więc czcionki i kreski zachowują proporcje niezależnie od jednostek strony.
 		/// </summary>
 		public virtual void Print(Graphics g, IRow row)
 		{
 			currentRow = row;
-			GraphicsState state = g.Save();
 			try
 			{
-				g.TranslateTransform(Left, Top);
-				g.IntersectClip(new Rectangle(0, 0, Width, Height));
-				OnPaint(new PaintEventArgs(g, new Rectangle(0, 0, Width, Height)));
+				float[] m = g.Transform.Elements;
+				float k = Math.Max(1f, Math.Min(4f, g.DpiX / 96f * (float)Math.Sqrt(m[0] * m[0] + m[1] * m[1])));
+				using (Bitmap bmp = new Bitmap(Math.Max(1, (int)Math.Ceiling(Width * k)), Math.Max(1, (int)Math.Ceiling(Height * k))))
+				{
+					using (Graphics bg = Graphics.FromImage(bmp))
+					{
+						bg.ScaleTransform(k, k);
+						OnPaint(new PaintEventArgs(bg, new Rectangle(0, 0, Width, Height)));
+					}
+					g.DrawImage(bmp, new RectangleF(Left, Top, Width, Height));
+				}
 			}
 			finally
 			{
-				g.Restore(state);
 				currentRow = null;
 			}
 		}

@@ -42,11 +42,8 @@ namespace Dorvetec.Designer
 			IRow row = rows.Dequeue();
 			Graphics g = e.Graphics;
 			GraphicsState state = g.Save();
-			// One page unit = 1/96 inch = one designer pixel, so fonts given in points keep their size
-			// relative to the fields.
-			g.PageUnit = GraphicsUnit.Inch;
-			g.PageScale = 1f / 96f;
-			// Page bounds are in 1/100 inch.
+			// Print coordinates are in 1/100 inch; one designer pixel is 1/96 inch.
+			g.ScaleTransform(100f / 96f, 100f / 96f);
 			float pageW = e.PageBounds.Width * 0.96f, pageH = e.PageBounds.Height * 0.96f;
 			float labelW = root.Width, labelH = root.Height;
 			if (!root.NieObracaj && (labelW > labelH) != (pageW > pageH))
