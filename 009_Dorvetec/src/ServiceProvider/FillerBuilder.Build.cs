@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace Dorvetec.ServiceProvider
@@ -6,8 +5,8 @@ namespace Dorvetec.ServiceProvider
     partial class FillerBuilder<T> where T : IRecord
     {
         /// <summary>
-        /// Records of one generated type all have the pattern's columns, in the table's order, so
-        /// the filler copies them by position.
+        /// Records of one generated type all have the pattern's columns, so one filler serves
+        /// every call.
         /// </summary>
         private static void Build(T pattern)
         {
@@ -15,7 +14,7 @@ namespace Dorvetec.ServiceProvider
         }
 
         /// <summary>
-        /// Adds a table row for each record (kept with its row), its values taken by position.
+        /// Adds a table row for each record (kept with its row).
         /// </summary>
         internal static void AddRows(RecordDataTable<T> tab, IEnumerable<T> rows)
         {
@@ -23,12 +22,7 @@ namespace Dorvetec.ServiceProvider
             try
             {
                 foreach (T record in rows)
-                {
-                    object[] values = new object[tab.Columns.Count];
-                    for (int i = 0; i < values.Length; i++)
-                        values[i] = (i < record.Size ? record[i] : null) ?? DBNull.Value;
-                    tab.AddRecord(record, values);
-                }
+                    tab.AddRecord(record);
             }
             finally
             {
