@@ -562,6 +562,9 @@ namespace Dorvetec.DB
          var token = TraceQueryStart (command);
          try
          {
+            // A provider may hand out the same reader object again (Npgsql does), so the column
+            // map cached for an earlier reader is dropped here.
+            readerCache = null;
             // Outside Mono the reader is sequential and single-result, so columns must be read in
             // order. ProcessReaderOne does this through GetValues. The trace here covers only
             // opening the reader, not reading its rows.
