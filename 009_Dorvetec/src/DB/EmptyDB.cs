@@ -13,9 +13,13 @@ namespace Dorvetec.DB
 	{
 		bool instantLocks;
 
+		/// <summary>
+		/// Any dialect does; with PostgreSQL's the key of an insert is read through ExecuteScalar,
+		/// which gives 0 here.
+		/// </summary>
 		public override DBSyntax Syntax
 		{
-			get { return DBSyntax.MSSQL; }
+			get { return DBSyntax.PGSQL; }
 		}
 
 		public override bool InstantLocks
