@@ -155,13 +155,7 @@ namespace Dorvetec.GUI
 				pendingCurrentId = current.ID;
 			RecordDataTable<T> t = new RecordDataTable<T>();
 			SetLoading(true);
-			if (manualMode)
-			{
-				using (IPersistence p = Services.Get<IPersistence>(transaction))
-					p.Fill(t, manualRecords ?? new List<T>());
-				Loaded(t);
-			}
-			else if (DorvetecEnv.MultiThread)
+			if (!manualMode && DorvetecEnv.MultiThread)
 			{
 				worker = new BackgroundWorker();
 				worker.DoWork += delegate { LoadData(t); };
@@ -179,20 +173,22 @@ namespace Dorvetec.GUI
 					}
 				};
 				worker.RunWorkerAsync();
+				return;
 			}
-			else
+			try
 			{
-				try
-				{
+				if (manualMode)
+					using (IPersistence p = Services.Get<IPersistence>(transaction))
+						p.Fill(t, manualRecords ?? new List<T>());
+				else
 					LoadData(t);
-				}
-				catch (Exception e)
-				{
-					LoadFailed(e);
-					return;
-				}
-				Loaded(t);
 			}
+			catch (Exception e)
+			{
+				LoadFailed(e);
+				return;
+			}
+			Loaded(t);
 		}
 
 		private void LoadFailed(Exception e)
@@ -209,6 +205,13 @@ namespace Dorvetec.GUI
 			source.DataSource = t;
 			if (string.IsNullOrEmpty(source.Sort) && !string.IsNullOrEmpty(baseSort))
 				source.Sort = baseSort;
+			// The grid is bound again: Mono's grid does not pick up the new list's columns otherwise.
+			DataGridView g = Browser;
+			if (g != null && g.DataSource == source)
+			{
+				g.DataSource = null;
+				g.DataSource = source;
+			}
 			SetLoading(false);
 			MarkSortedColumns();
 			DoFilter();

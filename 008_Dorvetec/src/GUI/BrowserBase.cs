@@ -284,6 +284,8 @@ namespace Dorvetec.GUI
 				lblStatus.Text = DorvetecLocale.Current.Browser_Loading;
 				lnkLimit.Visible = false;
 			}
+			else
+				UpdateStatus();
 		}
 
 		protected void OnInsert() { if (Insert != null) Insert(this); }
