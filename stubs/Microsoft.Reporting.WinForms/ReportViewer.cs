@@ -1,6 +1,6 @@
 // Plain stand-in for Microsoft.Reporting.WinForms (the Windows-only RDLC ReportViewer is not served here).
 // Only the members Dorvetec.Core calls: the viewer keeps the report definition and its data sources and shows
-// each data source as a plain table; PrintDialog prints that table as text.
+// each data source as a plain table (the fields the definition names); PrintDialog prints that table as text.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace Microsoft.Reporting.WinForms
 {
@@ -41,6 +42,25 @@ namespace Microsoft.Reporting.WinForms
 		{
 			using (StreamReader r = new StreamReader(report))
 				Definition = r.ReadToEnd();
+		}
+
+		/// <summary>
+		/// DataField names of the named data set in the definition; null when the definition does not list them.
+		/// </summary>
+		internal ArrayList GetFields(string dataSet)
+		{
+			if (string.IsNullOrEmpty(Definition)) return null;
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(Definition);
+			foreach (XmlNode ds in doc.GetElementsByTagName("DataSet"))
+			{
+				if (ds.Attributes["Name"] == null || ds.Attributes["Name"].Value != dataSet) continue;
+				ArrayList fields = new ArrayList();
+				foreach (XmlNode f in ((XmlElement)ds).GetElementsByTagName("DataField"))
+					fields.Add(f.InnerText);
+				return fields;
+			}
+			return null;
 		}
 	}
 
@@ -81,6 +101,15 @@ namespace Microsoft.Reporting.WinForms
 				TabPage page = new TabPage(ds.Name);
 				page.Controls.Add(grid);
 				tabs.TabPages.Add(page);
+				// Only the fields the definition uses are shown, in its order.
+				ArrayList fields = localReport.GetFields(ds.Name);
+				if (fields != null)
+					foreach (DataGridViewColumn c in grid.Columns)
+					{
+						int i = fields.IndexOf(c.DataPropertyName);
+						c.Visible = i >= 0;
+						if (i >= 0) c.DisplayIndex = Math.Min(i, grid.Columns.Count - 1);
+					}
 			}
 			if (RenderingComplete == null) return;
 			if (IsHandleCreated)

@@ -11,10 +11,13 @@ namespace Dorvetec.GUI
 	{
 		protected override void OnLoad(EventArgs e)
 		{
+			// Dialogs shown before the services are up (e.g. the licence form) keep the defaults.
 			if (!DorvetecEnv.Design)
 			{
-				Icon = Services.Get<IBrand>().Icon;
-				Services.Get<IGUI>().InstallStyles(this);
+				if (Services.IsRegistered<IBrand>())
+					Icon = Services.Get<IBrand>().Icon;
+				if (Services.IsRegistered<IGUI>())
+					Services.Get<IGUI>().InstallStyles(this);
 			}
 			base.OnLoad(e);
 		}
