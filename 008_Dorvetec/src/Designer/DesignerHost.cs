@@ -197,7 +197,7 @@ namespace Dorvetec.Designer
 		}
 
 		/// <summary>
-		/// A click on the empty label puts the selected toolbox item there, or clears the selection.
+		/// A click on the empty label puts the selected toolbox item there, or selects the label itself.
 		/// </summary>
 		private void root_MouseDown(object sender, MouseEventArgs e)
 		{
@@ -206,7 +206,7 @@ namespace Dorvetec.Designer
 			ToolboxItem ti = tb == null ? null : tb.GetSelectedToolboxItem(this);
 			if (ti == null)
 			{
-				selection.SetSelectedComponents(new IComponent[0]);
+				selection.SetSelectedComponents(new IComponent[] { rootComponent });
 				return;
 			}
 			IComponent[] created = ti.CreateComponents(this);

@@ -30,10 +30,11 @@ namespace Dorvetec.Designer
 		public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
 		{
 			//nie podbijamy dla pierwszej strony, bo jest to domyślnie tolerowane przez system
-			if (first)
+			// The first page, and every page where StandardPrintController has no private "dc"
+			// field (Mono), goes through the base implementation; only later pages call StartPage
+			// directly.
+			if (first || typeof(StandardPrintController).GetField("dc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance) == null)
 			{
-				// The first page goes through the base implementation; only later pages call
-				// StartPage directly.
 				first = false;
 				return base.OnStartPage(document, e);
 			}
@@ -42,8 +43,7 @@ namespace Dorvetec.Designer
 				//pobieramy DC
 				object dc = typeof(StandardPrintController).GetField("dc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(this);
 				// Reads the private "dc" and "graphics" fields of StandardPrintController by
-				// reflection, so this depends on those framework field names. If either is absent,
-				// GetField returns null and the call throws NullReferenceException.
+				// reflection, so this depends on those framework field names.
 				IntPtr hdc = (IntPtr)dc.GetType().GetProperty("Hdc").GetValue(dc, null);
 				HandleRef hRef = new HandleRef(dc, hdc);
 

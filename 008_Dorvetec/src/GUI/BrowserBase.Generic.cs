@@ -202,9 +202,14 @@ namespace Dorvetec.GUI
 			HookGrid();
 			table = t;
 			SuspendSelectionChange();
+			// The sort (the user's, else baseSort) is put on the new table's view before binding, as
+			// Mono's BindingSource does not carry it over to a new list.
+			string sort = string.IsNullOrEmpty(source.Sort) ? baseSort : source.Sort;
+			if (!string.IsNullOrEmpty(sort))
+				t.DefaultView.Sort = sort;
 			source.DataSource = t;
-			if (string.IsNullOrEmpty(source.Sort) && !string.IsNullOrEmpty(baseSort))
-				source.Sort = baseSort;
+			if (!string.IsNullOrEmpty(sort))
+				source.Sort = sort;
 			// The grid is bound again: Mono's grid does not pick up the new list's columns otherwise.
 			DataGridView g = Browser;
 			if (g != null && g.DataSource == source)

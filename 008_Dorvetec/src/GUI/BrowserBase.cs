@@ -26,7 +26,7 @@ namespace Dorvetec.GUI
 		protected Label lblStatus;
 		protected ProgressBar pbLoading;
 		protected LinkLabel lnkLimit;
-		protected ToolStripButton btnInsert, btnModify, btnDelete, btnFilter, btnPrint;
+		protected ToolStripButton btnInsert, btnModify, btnDelete, btnFilter, btnSearch, btnPrint;
 		protected DataGridView dgvCache;
 		/// <summary>
 		/// Fixed row filter and default sort (DataView syntax), combined with the user's filter panels.
@@ -55,6 +55,8 @@ namespace Dorvetec.GUI
 			btnDelete.ToolTipText = DorvetecLocale.Current.Browser_Delete_Hint;
 			btnFilter.Text = DorvetecLocale.Current.Browser_Filter;
 			btnFilter.ToolTipText = DorvetecLocale.Current.Browser_Filter_Hint;
+			btnSearch.Text = DorvetecLocale.Current.Browser_Search;
+			btnSearch.ToolTipText = DorvetecLocale.Current.Browser_Search_Hint;
 			lblStatus.Text = DorvetecLocale.Current.Browser_Loading;
 		}
 
@@ -333,6 +335,115 @@ namespace Dorvetec.GUI
 			g.CellFormatting += Grid_CellFormatting;
 			g.RowValidated += delegate (object s, DataGridViewCellEventArgs e) { if (editable) SaveRow(e.RowIndex); };
 			g.Sorted += delegate { MarkSortedColumns(); OnRecordsChanged(); };
+			ApplyColumnLayout();
+			// Only what the user drags with the mouse is stored, not widths set by code or by resizing.
+			g.ColumnWidthChanged += delegate { if (Control.MouseButtons == MouseButtons.Left) SaveColumnLayout(); };
+			g.ColumnDisplayIndexChanged += delegate { if (Control.MouseButtons == MouseButtons.Left) SaveColumnLayout(); };
+			g.ColumnHeaderMouseClick += delegate (object s, DataGridViewCellMouseEventArgs e)
+			{
+				if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0)
+					BuildColumnMenu(g.Columns[e.ColumnIndex]).Show(g, g.PointToClient(Control.MousePosition));
+			};
+		}
+
+		private BrowserProperties columnLayout;
+		private List<ColumnProperties> defaultLayout;
+		private bool applyingLayout;
+
+		/// <summary>
+		/// Remembers the designer's column layout and applies the one the user saved for this browser.
+		/// </summary>
+		private void ApplyColumnLayout()
+		{
+			defaultLayout = new List<ColumnProperties>();
+			foreach (DataGridViewColumn c in Browser.Columns)
+				defaultLayout.Add(new ColumnProperties(c.Name) { Width = c.Width, DisplayIndex = c.DisplayIndex, Visible = c.Visible });
+			if (DorvetecEnv.Design) return;
+			columnLayout = BrowserPropertiesStore.Instance.Get(GetType());
+			applyingLayout = true;
+			try
+			{
+				foreach (DataGridViewColumn c in Browser.Columns)
+				{
+					ColumnProperties cp = columnLayout.GetColumn(c);
+					// Only columns whose settings were stored carry a width.
+					if (cp.Width < 0) continue;
+					c.Width = cp.Width;
+					c.Visible = cp.Visible;
+					c.DisplayIndex = Math.Min(cp.DisplayIndex, Browser.Columns.Count - 1);
+				}
+			}
+			finally
+			{
+				applyingLayout = false;
+			}
+		}
+
+		private void SaveColumnLayout()
+		{
+			if (applyingLayout || columnLayout == null) return;
+			foreach (DataGridViewColumn c in Browser.Columns)
+			{
+				ColumnProperties cp = columnLayout.GetColumn(c);
+				cp.Width = c.Width;
+				cp.DisplayIndex = c.DisplayIndex;
+				cp.Visible = c.Visible;
+			}
+			BrowserPropertiesStore.Instance.Save(columnLayout);
+		}
+
+		/// <summary>
+		/// Menu of a column header: sort, add to the sort, visible, frozen, font, show all, reset.
+		/// </summary>
+		private ContextMenuStrip BuildColumnMenu(DataGridViewColumn column)
+		{
+			DataGridView g = Browser;
+			ContextMenuStrip menu = new ContextMenuStrip();
+			string field = "[" + column.DataPropertyName + "]";
+			bool sortable = !string.IsNullOrEmpty(column.DataPropertyName) && source.DataSource is DataTable;
+			menu.Items.Add(DorvetecLocale.Current.Browser_Sort, null, delegate { source.Sort = field; MarkSortedColumns(); OnRecordsChanged(); }).Enabled = sortable;
+			menu.Items.Add(DorvetecLocale.Current.Browser_AddToSort, null, delegate
+			{
+				source.Sort = string.IsNullOrEmpty(source.Sort) ? field : source.Sort + ", " + field;
+				MarkSortedColumns();
+				OnRecordsChanged();
+			}).Enabled = sortable;
+			menu.Items.Add(new ToolStripSeparator());
+			ToolStripMenuItem visible = new ToolStripMenuItem(DorvetecLocale.Current.Browser_Visible, null, delegate { column.Visible = false; SaveColumnLayout(); });
+			visible.Checked = true;
+			menu.Items.Add(visible);
+			ToolStripMenuItem frozen = new ToolStripMenuItem(DorvetecLocale.Current.Browser_Freeze, null, delegate { column.Frozen = !column.Frozen; });
+			frozen.Checked = column.Frozen;
+			menu.Items.Add(frozen);
+			menu.Items.Add(DorvetecLocale.Current.Browser_Font, null, delegate
+			{
+				using (FontDialog fd = new FontDialog())
+				{
+					fd.Font = g.Font;
+					if (fd.ShowDialog(this) == DialogResult.OK) g.Font = fd.Font;
+				}
+			});
+			menu.Items.Add(new ToolStripSeparator());
+			menu.Items.Add(DorvetecLocale.Current.Browser_ShowAll, null, delegate
+			{
+				foreach (DataGridViewColumn c in g.Columns) c.Visible = true;
+				SaveColumnLayout();
+			});
+			menu.Items.Add(DorvetecLocale.Current.Browser_Reset, null, delegate
+			{
+				applyingLayout = true;
+				foreach (ColumnProperties cp in defaultLayout)
+				{
+					DataGridViewColumn c = g.Columns[cp.Name];
+					if (c == null) continue;
+					c.Width = cp.Width;
+					c.Visible = cp.Visible;
+					c.DisplayIndex = cp.DisplayIndex;
+				}
+				applyingLayout = false;
+				SaveColumnLayout();
+			});
+			return menu;
 		}
 
 		protected abstract void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e);
@@ -422,6 +533,7 @@ namespace Dorvetec.GUI
 			this.btnModify = new ToolStripButton();
 			this.btnDelete = new ToolStripButton();
 			this.btnFilter = new ToolStripButton();
+			this.btnSearch = new ToolStripButton();
 			this.btnPrint = new ToolStripButton();
 			this.pnlContent = new Panel();
 			this.lblStatus = new Label();
@@ -435,7 +547,7 @@ namespace Dorvetec.GUI
 			// 
 			this.tsActions.GripStyle = ToolStripGripStyle.Hidden;
 			this.tsActions.ImageScalingSize = new Size(32, 32);
-			this.tsActions.Items.AddRange(new ToolStripItem[] { this.btnInsert, this.btnModify, this.btnDelete, this.btnFilter, this.btnPrint });
+			this.tsActions.Items.AddRange(new ToolStripItem[] { this.btnInsert, this.btnModify, this.btnDelete, this.btnFilter, this.btnSearch, this.btnPrint });
 			this.tsActions.Location = new Point(0, 0);
 			this.tsActions.Name = "tsActions";
 			this.tsActions.Size = new Size(572, 39);
@@ -467,6 +579,12 @@ namespace Dorvetec.GUI
 			this.btnFilter.Image = Dorvetec.Core.Resources.Icons.find;
 			this.btnFilter.Name = "btnFilter";
 			this.btnFilter.Click += delegate { CreateFilterPanel(); };
+			// 
+			// btnSearch
+			// 
+			this.btnSearch.Image = Dorvetec.Core.Resources.Icons.search;
+			this.btnSearch.Name = "btnSearch";
+			this.btnSearch.Click += delegate { ShowSearch(); };
 			// 
 			// btnPrint
 			// 
