@@ -120,7 +120,6 @@ namespace Dorvetec.License
 			this.tableLayoutPanel.Controls.Add(this.txtKey, 1, 3);
 			this.tableLayoutPanel.Controls.Add(this.btnEnter, 2, 3);
 			this.tableLayoutPanel.Controls.Add(this.lnkNewKey, 1, 4);
-			this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel.Name = "tableLayoutPanel";
 			this.tableLayoutPanel.RowCount = 5;
 			this.tableLayoutPanel.TabIndex = 0;
@@ -193,6 +192,7 @@ namespace Dorvetec.License
 			// LicenseWindow
 			// 
 			this.AutoSize = true;
+			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.Controls.Add(this.tableLayoutPanel);
 			this.Name = "LicenseWindow";
 			this.tableLayoutPanel.ResumeLayout(false);
