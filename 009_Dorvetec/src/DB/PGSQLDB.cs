@@ -55,11 +55,21 @@ namespace Dorvetec.DB
 		}
 
 		/// <summary>
-		/// Creates the database named in the connection string when the server lacks it
-		/// (connected to the "postgres" database for that).
+		/// Opens the database named in the connection string; when the server lacks it
+		/// (SQLSTATE 3D000), creates it through the "postgres" database.
 		/// </summary>
 		protected override void Create()
 		{
+			try
+			{
+				ProviderHelper.Open(Factory, ConnectionString).Dispose();
+				return;
+			}
+			catch (DbException exc)
+			{
+				if ((ProviderHelper.Code(exc, "SqlState") as string) != "3D000")
+					throw;
+			}
 			DbConnectionStringBuilder csb = Factory.CreateConnectionStringBuilder();
 			csb.ConnectionString = ConnectionString;
 			object name;
