@@ -37,7 +37,7 @@ namespace Dorvetec.GUI
 		internal readonly ContextMenuStrip cmsActions = new ContextMenuStrip();
 		private readonly List<FilterPanel> filterPanels = new List<FilterPanel>();
 		private SearchPanel searchPanel;
-		private bool readOnly, editable, closeOnEscape, gridHooked;
+		private bool readOnly, editable, closeOnEscape, gridHooked, showToolbar = true, loading;
 		private int selectionSuspended;
 		private int limit;
 
@@ -117,10 +117,11 @@ namespace Dorvetec.GUI
 		[DefaultValue(true)]
 		public bool ShowToolbar
 		{
-			get { return tsActions.Visible; }
+			get { return showToolbar; }
 			set
 			{
-				if (tsActions.Visible == value) return;
+				if (showToolbar == value) return;
+				showToolbar = value;
 				int bottom = pnlContent.Bottom;
 				tsActions.Visible = value;
 				pnlContent.Top = value ? tsActions.Bottom + 3 : 3;
@@ -263,7 +264,7 @@ namespace Dorvetec.GUI
 
 		private void UpdateStatus()
 		{
-			if (pbLoading.Visible) return;
+			if (loading) return;
 			int visible = source.Count, all = LoadedCount;
 			string text = visible == all ? Expanders.F(DorvetecLocale.Current.Browser_Count, all)
 				: visible == 0 ? Expanders.F(DorvetecLocale.Current.Browser_NoMatching, all)
@@ -280,6 +281,7 @@ namespace Dorvetec.GUI
 		/// </summary>
 		protected void SetLoading(bool loading)
 		{
+			this.loading = loading;
 			pbLoading.Visible = loading;
 			if (loading)
 			{
@@ -307,10 +309,10 @@ namespace Dorvetec.GUI
 
 		private void UpdateStandardButtons()
 		{
-			btnInsert.Visible = Insert != null && !readOnly;
-			btnModify.Visible = Modify != null && !readOnly;
-			btnDelete.Visible = Delete != null && !readOnly;
-			btnPrint.Visible = btnPrint.Visible && Print != null;
+			btnInsert.Available = Insert != null && !readOnly;
+			btnModify.Available = Modify != null && !readOnly;
+			btnDelete.Available = Delete != null && !readOnly;
+			btnPrint.Available = btnPrint.Available && Print != null;
 		}
 
 		/// <summary>
@@ -490,12 +492,12 @@ namespace Dorvetec.GUI
 			}
 			bool plain = !e.Control && !e.Shift && !e.Alt;
 			bool handled = true;
-			if (e.KeyCode == Keys.Insert && plain && btnInsert.Visible && btnInsert.Enabled) OnInsert();
-			else if ((e.KeyCode == Keys.F2 || (e.KeyCode == Keys.M && !editable)) && plain && btnModify.Visible && btnModify.Enabled) OnModify();
-			else if (e.KeyCode == Keys.Delete && plain && !editable && btnDelete.Visible && btnDelete.Enabled) OnDelete();
-			else if ((e.KeyCode == Keys.F4 && plain) || (e.KeyCode == Keys.G && e.Control)) { if (btnFilter.Visible) CreateFilterPanel(); }
+			if (e.KeyCode == Keys.Insert && plain && btnInsert.Available && btnInsert.Enabled) OnInsert();
+			else if ((e.KeyCode == Keys.F2 || (e.KeyCode == Keys.M && !editable)) && plain && btnModify.Available && btnModify.Enabled) OnModify();
+			else if (e.KeyCode == Keys.Delete && plain && !editable && btnDelete.Available && btnDelete.Enabled) OnDelete();
+			else if ((e.KeyCode == Keys.F4 && plain) || (e.KeyCode == Keys.G && e.Control)) { if (btnFilter.Available) CreateFilterPanel(); }
 			else if ((e.KeyCode == Keys.F3 && plain) || (e.KeyCode == Keys.F && e.Control)) ShowSearch();
-			else if (e.KeyCode == Keys.P && e.Control && btnPrint.Visible && btnPrint.Enabled) OnPrint();
+			else if (e.KeyCode == Keys.P && e.Control && btnPrint.Available && btnPrint.Enabled) OnPrint();
 			else if (e.KeyCode == Keys.Return && plain && !editable) OnSelected();
 			else if (e.KeyCode == Keys.Escape && closeOnEscape && FindForm() != null)
 			{
