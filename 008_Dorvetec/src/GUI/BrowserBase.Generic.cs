@@ -369,7 +369,9 @@ namespace Dorvetec.GUI
 		{
 			if (rowIndex < 0 || table == null) return;
 			DataRowView v = Browser.Rows[rowIndex].DataBoundItem as DataRowView;
-			if (v == null || v.Row.RowState != DataRowState.Modified) return;
+			if (v == null) return;
+			v.EndEdit();
+			if (v.Row.RowState != DataRowState.Modified) return;
 			DataRow row = v.Row;
 			T record = table.GetRecord(row);
 			try

@@ -46,6 +46,7 @@ namespace Dorvetec.GUI
 		protected BrowserBase()
 		{
 			InitializeComponent();
+			cmsActions.Opening += delegate (object s, CancelEventArgs e) { e.Cancel = cmsActions.Items.Count == 0; };
 			if (DorvetecEnv.Design) return;
 			btnInsert.Text = DorvetecLocale.Current.Browser_Insert;
 			btnInsert.ToolTipText = DorvetecLocale.Current.Browser_Insert_Hint;
