@@ -28,32 +28,45 @@ namespace Dorvetec.Designer
 			get { return new CategoryNameCollection(new string[] { selectedCategory ?? "" }); }
 		}
 
+		private System.Drawing.Rectangle dragBox = System.Drawing.Rectangle.Empty;
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
-			ToolboxItem ti = SelectedItem as ToolboxItem;
-			if (ti != null && e.Button == MouseButtons.Left && designPanel != null)
-			{
-				if (!panelHooked) HookDesignPanel();
-				DoDragDrop(ti, DragDropEffects.Copy);
-			}
+			System.Drawing.Size d = SystemInformation.DragSize;
+			dragBox = new System.Drawing.Rectangle(e.X - d.Width / 2, e.Y - d.Height / 2, d.Width, d.Height);
 		}
 
 		/// <summary>
-		/// The design panel accepts a dragged tool and creates it where it is dropped.
+		/// Dragging a tool out of the list (past the system drag distance) drops it on the design panel.
+		/// </summary>
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			ToolboxItem ti = SelectedItem as ToolboxItem;
+			if (ti == null || e.Button != MouseButtons.Left || designPanel == null || dragBox.IsEmpty || dragBox.Contains(e.X, e.Y)) return;
+			dragBox = System.Drawing.Rectangle.Empty;
+			if (!panelHooked) HookDesignPanel();
+			DoDragDrop(ti, DragDropEffects.Copy);
+		}
+
+		/// <summary>
+		/// The label on the design panel accepts a dragged tool and creates it where it is dropped.
 		/// </summary>
 		private void HookDesignPanel()
 		{
+			Control root = FindRoot(designPanel);
+			if (root == null) return;
 			panelHooked = true;
-			designPanel.AllowDrop = true;
-			designPanel.DragEnter += delegate (object s, DragEventArgs e) { if (e.Data.GetDataPresent(typeof(ToolboxItem))) e.Effect = DragDropEffects.Copy; };
-			designPanel.DragDrop += delegate (object s, DragEventArgs e)
+			root.AllowDrop = true;
+			root.DragEnter += delegate (object s, DragEventArgs e) { if (e.Data.GetDataPresent(typeof(ToolboxItem))) e.Effect = DragDropEffects.Copy; };
+			root.DragDrop += delegate (object s, DragEventArgs e)
 			{
 				ToolboxItem ti = (ToolboxItem)e.Data.GetData(typeof(ToolboxItem));
-				Control root = FindRoot(designPanel);
-				if (ti == null || root == null) return;
+				if (ti == null) return;
 				IDesignerHost host = (IDesignerHost)root.Site.GetService(typeof(IDesignerHost));
-				foreach (IComponent c in ti.CreateComponents(host))
+				IComponent[] created = ti.CreateComponents(host);
+				foreach (IComponent c in created)
 				{
 					Control ctl = c as Control;
 					if (ctl == null) continue;
@@ -62,6 +75,8 @@ namespace Dorvetec.Designer
 					ctl.BringToFront();
 				}
 				SelectedToolboxItemUsed();
+				ISelectionService sel = (ISelectionService)root.Site.GetService(typeof(ISelectionService));
+				if (sel != null) sel.SetSelectedComponents(created);
 			};
 		}
 
