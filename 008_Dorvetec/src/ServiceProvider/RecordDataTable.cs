@@ -7,13 +7,16 @@ namespace Dorvetec.ServiceProvider {
 	/// </summary>
 	public class RecordDataTable<T> : DataTable where T : IRecord {
 		/// <summary>
-		/// Adds a row for the record; each column gets the record's value of the same name.
+		/// Adds a row for the record; each column gets the record's value of the same name,
+		/// converted to the column's type when it is of another type (e.g. an enum in an int column).
 		/// </summary>
 		public DataRow AddRecord(T record) {
 			var row = (RecordRow)NewRow();
 			row.Record = record;
-			foreach (DataColumn col in Columns)
-				row[col] = record[col.ColumnName] ?? DBNull.Value;
+			foreach (DataColumn col in Columns) {
+				object v = record[col.ColumnName];
+				row[col] = v == null ? DBNull.Value : col.DataType.IsInstanceOfType(v) ? v : ServicesHelper.Cast(col.DataType, v) ?? DBNull.Value;
+			}
 			Rows.Add(row);
 			return row;
 		}
