@@ -37,8 +37,8 @@ namespace Inwentaryzacja
 		protected virtual void InitializeServices()
 		{
 			var localization = Services.Get<ILocalization>();
-			localization.Register<Locale>(new pl_PL());
-			localization.Register<Locale>(new en_GB());
+			localization.Register<Locale>(new Localization.pl_PL());
+			localization.Register<Locale>(new Localization.en_GB());
 			localization.Language = Services.Get<IConfiguration>().GetString("language", "pl_PL");
 			
 			ui.LoaderMessage = Locale.Current.Loader_Services;
@@ -57,11 +57,13 @@ namespace Inwentaryzacja
 			
 			Services.Register<License>();
 
-			// Any value other than "sql" selects OLE DB.
+			// "sql" selects SQL Server, the PostgreSQL names select PGSQLDB, any other value OLE DB.
 			var provider = Services.Get<IConfiguration>()["dbprovider"].ToLower();
 
 			if (provider == "sql")
 				Services.Register<Dorvetec.DB.SQLDB>();
+			else if (provider == "pgsql" || provider == "postgre" || provider == "postgres" || provider == "postgresql")
+				Services.Register<Dorvetec.DB.PGSQLDB>();
 			else
 			{
 				// The OLE DB file is not created here; Bootstrap copies it from the template.
@@ -271,7 +273,7 @@ namespace Inwentaryzacja
 				else
 					ui.Content = ServicesHelper.Create<SrodekTrwalyBrowser>();
 			}
-			else if (license.Program == ProgramKind.Etykiety)
+			else if (license.Program == ProgramKind.EtykietyTowarowe)
 			{
 				ui.Title = "Etykiety towarowe";
 				ui.Content = new SrodekTrwalyBrowser();

@@ -35,11 +35,11 @@ namespace Inwentaryzacja.Prints
 			// line.
 			Lokalizacja o = parent as Lokalizacja;
 			fldTytul.Content = "Karta inwentarzowa " + o.Nazwa;
-			// Only assets in the states Aktywny, Widmo or Inwentaryzacja are listed; any other
+			// Only assets in the states Aktywny, Zinwentaryzowany or Inwentaryzowany are listed; any other
 			// state is left off the card.
 			return p.GetWhere<SrodekTrwaly>(
 				"st_Lokalizacja = @P0 AND st_Stan IN (@P1, @P2, @P3)",
-				o, STStan.Aktywny, STStan.Widmo, STStan.Inwentaryzacja);
+				o, STStan.Aktywny, STStan.Zinwentaryzowany, STStan.Inwentaryzowany);
 		}
 		#endregion
 

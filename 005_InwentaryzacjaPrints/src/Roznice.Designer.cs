@@ -248,8 +248,8 @@ namespace Inwentaryzacja.Prints
             this.textField7.BorderRightWidth = 1;
             this.textField7.BorderTopColor = System.Drawing.Color.Black;
             this.textField7.Content = "Lokalizacja";
-            this.textField7.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "Lokalizacja", true)});
+            this.textField7.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "Lokalizacja", true));
             this.textField7.Format = null;
             this.textField7.Location = new System.Drawing.Point(607, 0);
             this.textField7.Margin = new System.Windows.Forms.Padding(0);
@@ -269,8 +269,8 @@ namespace Inwentaryzacja.Prints
             this.textField8.BorderRightWidth = 1;
             this.textField8.BorderTopColor = System.Drawing.Color.Black;
             this.textField8.Content = "Wartość";
-            this.textField8.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "IloscFaktyczna", true)});
+            this.textField8.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "IloscFaktyczna", true));
             this.textField8.Format = null;
             this.textField8.Location = new System.Drawing.Point(451, 0);
             this.textField8.Margin = new System.Windows.Forms.Padding(0);
@@ -290,8 +290,8 @@ namespace Inwentaryzacja.Prints
             this.textField9.BorderRightWidth = 1;
             this.textField9.BorderTopColor = System.Drawing.Color.Black;
             this.textField9.Content = "Ilość";
-            this.textField9.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "Ilosc", true)});
+            this.textField9.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "Ilosc", true));
             this.textField9.Format = null;
             this.textField9.Location = new System.Drawing.Point(379, 0);
             this.textField9.Margin = new System.Windows.Forms.Padding(0);
@@ -311,8 +311,8 @@ namespace Inwentaryzacja.Prints
             this.textField10.BorderRightWidth = 1;
             this.textField10.BorderTopColor = System.Drawing.Color.Black;
             this.textField10.Content = "Nazwa";
-            this.textField10.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "Nazwa", true)});
+            this.textField10.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "Nazwa", true));
             this.textField10.Format = null;
             this.textField10.Location = new System.Drawing.Point(108, 0);
             this.textField10.Margin = new System.Windows.Forms.Padding(0);
@@ -333,8 +333,8 @@ namespace Inwentaryzacja.Prints
             this.textField11.BorderRightWidth = 1;
             this.textField11.BorderTopColor = System.Drawing.Color.Black;
             this.textField11.Content = "Kod";
-            this.textField11.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "Kod", true)});
+            this.textField11.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "Kod", true));
             this.textField11.Format = null;
             this.textField11.Location = new System.Drawing.Point(0, 0);
             this.textField11.Margin = new System.Windows.Forms.Padding(0);
@@ -393,8 +393,8 @@ namespace Inwentaryzacja.Prints
             this.textField2.BorderRightWidth = 1;
             this.textField2.BorderTopColor = System.Drawing.Color.Black;
             this.textField2.Content = "Wartość";
-            this.textField2.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "Roznica", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N2")});
+            this.textField2.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "Roznica", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N2"));
             this.textField2.Format = null;
             this.textField2.Location = new System.Drawing.Point(498, 0);
             this.textField2.Margin = new System.Windows.Forms.Padding(0);
@@ -434,8 +434,8 @@ namespace Inwentaryzacja.Prints
             this.textField3.BorderRightWidth = 1;
             this.textField3.BorderTopColor = System.Drawing.Color.Black;
             this.textField3.Content = "Wartość";
-            this.textField3.DataBindings.AddRange(new System.Windows.Forms.Binding[] {
-            new System.Windows.Forms.Binding("Content", this.sourceRow, "WartoscDoWydrukow", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N2")});
+            this.textField3.DataBindings.Add(
+            new System.Windows.Forms.Binding("Content", this.sourceRow, "WartoscDoWydrukow", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation, null, "N2"));
             this.textField3.Format = null;
             this.textField3.Location = new System.Drawing.Point(545, 0);
             this.textField3.Margin = new System.Windows.Forms.Padding(0);

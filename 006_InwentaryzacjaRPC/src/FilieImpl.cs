@@ -8,10 +8,10 @@ namespace Inwentaryzacja.RPC
 	public class FilieImpl : RemoteDatabaseHandler<Inwentaryzacja.Terminal.Filia, string, Inwentaryzacja.DB.Filia>, IFilieRemoteDatabase
 	{
         /// <summary>
-        /// Branches are keyed by their Symbol column, so lookups by key from the terminal match on
-        /// Symbol rather than on ID.
+        /// Branches are keyed by their unique Nazwa column, the terminal's branch text, so lookups by
+        /// key from the terminal match on Nazwa rather than on ID.
         /// </summary>
-        protected override string KeyField { get { return "Symbol"; } }
+        protected override string KeyField { get { return "Nazwa"; } }
 
         protected override Terminal.Filia Translate(Inwentaryzacja.DB.Filia dbitem)
         {
@@ -35,7 +35,7 @@ namespace Inwentaryzacja.RPC
         }
         
         /// <summary>
-        /// Only the name is written back; ID and Symbol of an existing row are left untouched.
+        /// Only the name is written back; the ID of an existing row is left untouched.
         /// </summary>
         protected override void Translate(Inwentaryzacja.DB.Filia dbitem, Terminal.Filia item)
         {

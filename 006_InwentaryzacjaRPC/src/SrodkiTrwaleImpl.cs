@@ -61,7 +61,7 @@ namespace Inwentaryzacja.RPC
             item.odczyt4 = dbitem.Odczyt4 ?? 0;
             item.odczyt5 = dbitem.Odczyt5 ?? 0;
             item.opis = dbitem.Opis;
-            item.stan = dbitem.Stan;
+            item.stan = (Inwentaryzacja.Terminal.STStan)dbitem.Stan;
             item.text = dbitem.Nazwa;
             item.wartosc = dbitem.Wartosc ?? 0;
             item.wlasne1 = dbitem.Wlasne1;
@@ -175,7 +175,7 @@ namespace Inwentaryzacja.RPC
             }
 
             dbitem.Opis = item.opis;
-            dbitem.Stan = item.stan;
+            dbitem.Stan = (Inwentaryzacja.DB.STStan)item.stan;
 
             if (item.wartosc > 0)
             {

@@ -1,8 +1,6 @@
 using Dorvetec;
 using System;
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.CodeGen;
 
 using Inwentaryzacja.Localization;
 

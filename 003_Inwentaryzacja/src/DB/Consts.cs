@@ -1,9 +1,7 @@
 using System.Data.Common;
 
 using Dorvetec;
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.CodeGen;
 
 using Inwentaryzacja.Localization;
 

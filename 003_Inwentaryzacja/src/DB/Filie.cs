@@ -1,9 +1,7 @@
 using System;
 
 using Dorvetec;
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.CodeGen;
 
 using Inwentaryzacja.Localization;
 

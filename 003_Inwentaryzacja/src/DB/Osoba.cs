@@ -3,9 +3,7 @@ using System.Text;
 using System.Data.Common;
 
 using Dorvetec;
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.CodeGen;
 
 using Inwentaryzacja.Localization;
 

@@ -2,9 +2,7 @@ using System;
 using System.Data.Common;
 
 using Dorvetec;
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.CodeGen;
 
 using Inwentaryzacja.Localization;
 

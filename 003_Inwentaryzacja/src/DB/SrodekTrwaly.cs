@@ -5,7 +5,6 @@ using Dorvetec.ServiceProvider;
 using System.Security.Principal;
 using System.IO;
 using System.Diagnostics;
-using Dorvetec.ServiceProvider.Expressions;
 using Inwentaryzacja.Localization;
 
 namespace Inwentaryzacja.DB {
@@ -410,7 +409,7 @@ namespace Inwentaryzacja.DB {
                 this.ZapiszZmiane(p, Locale.Current.Asset_Quantity, poprzedni.Ilosc.ToString(), this.Ilosc.ToString());
 
             if (poprzedni.IloscFaktyczna != this.IloscFaktyczna)
-                this.ZapiszZmiane(p, Locale.Current.Asset_Quantity_Inventory,
+                this.ZapiszZmiane(p, Locale.Current.Asset_RealQuantity,
                   poprzedni.IloscFaktyczna.ToString(), this.IloscFaktyczna.ToString());
 
             if (poprzedni.Wartosc != this.Wartosc)

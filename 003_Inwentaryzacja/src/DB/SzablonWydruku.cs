@@ -3,14 +3,9 @@ using System;
 using Dorvetec;
 using System.Data.Common;
 
-using Dorvetec.Data;
 
-using Dorvetec.CodeGen;
 using Dorvetec.ServiceProvider;
-using Dorvetec.GUI.Utils;
-using Dorvetec.GUI.CodeGen;
 
-using RTF = Dorvetec.GUI.RTF;
 using Inwentaryzacja.Localization;
 
 namespace Inwentaryzacja.DB
