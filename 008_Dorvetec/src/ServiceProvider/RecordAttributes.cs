@@ -37,7 +37,7 @@ namespace Dorvetec.ServiceProvider
         {
         }
 
-        public TableAttribute(string prefix, string name)
+        public TableAttribute(string name, string prefix)
         {
             Prefix = prefix;
             Name = name;
