@@ -4,10 +4,8 @@ namespace Dorvetec.ServiceProvider
 {
     /// <summary>
     /// All is Insert, Update and Delete combined (1+2+4=7); AllDetailed adds Detailed (7+8=15).
-    /// Created/Save, Modified, Removed and PropertyChanged are the trackers' names for the same values.
     /// </summary>
-    [Flags()]public enum ChangeKind { None = 0, Insert = 1, Update = 2, Delete = 4, Detailed = 8, All = 7, AllDetailed = 15,
-        Created = Insert, Save = Insert, Modified = Update, Removed = Delete, PropertyChanged = Detailed }
+    [Flags()]public enum ChangeKind { None = 0, Insert = 1, Update = 2, Delete = 4, Detailed = 8, All = 7, AllDetailed = 15 }
     /// <summary>
     /// Flags, so Cascade and SetNull can be combined bitwise. Delete is another name for Cascade.
     /// </summary>

@@ -33,8 +33,8 @@ namespace Dorvetec.ServiceProvider {
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
 	/// Program kinds for ILicense.Program and ILicense.DecodedProgram. None is the framework brand's
-	/// Dorvetec (no program chosen yet); Etykiety and A are short names.
+	/// Dorvetec (no program chosen yet).
 	/// </summary>
 	public enum ProgramKind { Dorvetec, Inwentaryzacja, EtykietyTowarowe, WMS, Amortyzacja, Faktura, CRM, Greensoft, Archiwum, Subiekt, Dokumenty, MiniInwentaryzacja, AutoInwenT, Rozszerzenie, Majatek,
-		None = Dorvetec, Etykiety = EtykietyTowarowe, A = Amortyzacja }
+		None = Dorvetec }
 }
