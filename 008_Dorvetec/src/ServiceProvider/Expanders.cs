@@ -74,11 +74,12 @@ namespace Dorvetec.ServiceProvider
 		}
 
 		/// <summary>
-		/// True for null and DBNull.
+		/// True for null, DBNull and a record with ID 0 (the framework's empty reference, see
+		/// RecordBase.NN: a reference column without a value loads as such a record).
 		/// </summary>
 		public static bool IsNull(object o)
 		{
-			return o == null || o is DBNull;
+			return o == null || o is DBNull || (o is IRecord && ((IRecord)o).ID == 0);
 		}
 
 		/// <summary>
