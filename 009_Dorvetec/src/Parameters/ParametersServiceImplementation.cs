@@ -115,7 +115,7 @@ namespace Dorvetec.Parameters
     {
       using(Transaction tr=Services.BeginTransaction())
       {
-        Parameters p=tr.Get<IPersistence>().GetBy<Parameters>(1,"Type",key,"User",user).FirstOrDefault();
+        Parameters p=tr.Get<IPersistence>().GetBy<Parameters>(1,"Type",key,"User",(object)user).FirstOrDefault();
         if(p==null)
           return null;
         return p.Data;
@@ -126,7 +126,7 @@ namespace Dorvetec.Parameters
       using(Transaction tr=Services.BeginTransaction())
       {
         IPersistence p=tr.Get<IPersistence>();
-        Parameters par=p.GetBy<Parameters>(1,"Type",key,"User",user).FirstOrDefault();
+        Parameters par=p.GetBy<Parameters>(1,"Type",key,"User",(object)user).FirstOrDefault();
         if(par==null)
         {
           par=p.New<Parameters>();

@@ -23,8 +23,8 @@ namespace Dorvetec.Persistence
         protected override string TypeDECIMAL { get { return "NUMERIC({0}, {1})"; } }
         protected override string TypeBOOL { get { return "SMALLINT"; } }
         protected override string TypeCHAR { get { return "CHAR"; } }
-        protected override string TypeMaxBLOB { get { return "VARBIT"; } }
-        protected override string TypeBLOB { get { return "VARBIT"; } }
+        protected override string TypeMaxBLOB { get { return "BYTEA"; } }
+        protected override string TypeBLOB { get { return "BYTEA"; } }
 
         /// <summary>
         /// Strings over 255 become TEXT; shorter ones stay VARCHAR(n).
@@ -140,7 +140,8 @@ namespace Dorvetec.Persistence
 
         /// <summary>
         /// Identifiers are left unquoted, so PostgreSQL folds them to lower case; the
-        /// information_schema checks below compare lower-cased names for that reason.
+        /// information_schema checks below compare lower-cased names for that reason, within the
+        /// current schema (information_schema itself has tables such as "parameters").
         /// </summary>
         public override string Escape(string ident)
         {
@@ -183,7 +184,7 @@ namespace Dorvetec.Persistence
 
                 if (field.Name == "ID")
                 {
-                    cmds.Add(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.tables WHERE table_name = '" + meta.dbtable.ToLower() + @"') THEN CREATE SEQUENCE " + meta.dbtable + @"_SEQ START WITH " + IDSeed + @"; END IF; END; $$;");
+                    cmds.Add(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = '" + meta.dbtable.ToLower() + @"') THEN CREATE SEQUENCE " + meta.dbtable + @"_SEQ START WITH " + IDSeed + @"; END IF; END; $$;");
                 }
             }
 
@@ -202,7 +203,7 @@ namespace Dorvetec.Persistence
         {
             // Header and footer wrap CREATE TABLE in a DO block, so a second run leaves an
             // existing table untouched.
-            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.tables WHERE table_name = '");
+            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.tables WHERE table_schema = current_schema() AND table_name = '");
             sb.Append(meta.dbtable.ToLower());
             sb.Append(@"') THEN ");
         }
@@ -216,7 +217,7 @@ namespace Dorvetec.Persistence
         {
             // Each ALTER TABLE ADD runs only when information_schema has no column with this
             // lower-cased name, which makes the per-column commands repeatable.
-            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.columns WHERE table_name = '");
+            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.columns WHERE table_schema = current_schema() AND table_name = '");
             sb.Append(meta.dbtable.ToLower());
             sb.Append(@"' AND column_name = '");
             sb.Append(field.dbname.ToLower());
@@ -230,7 +231,7 @@ namespace Dorvetec.Persistence
 
         protected override void AppendCreateFKHeader(Meta meta, Field field, string name, StringBuilder sb)
         {
-            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.table_constraints WHERE table_name = '");
+            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM information_schema.table_constraints WHERE table_schema = current_schema() AND table_name = '");
             sb.Append(meta.dbtable.ToLower());
             sb.Append(@"' AND constraint_name = '");
             sb.Append(name.ToLower());
@@ -244,8 +245,8 @@ namespace Dorvetec.Persistence
 
         protected override void AppendCreateIndexHeader(Meta meta, Index index, StringBuilder sb)
         {
-            // The index check matches only by name in pg_indexes, across all tables and schemas.
-            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM pg_indexes WHERE indexname='");
+            // The index check matches by name in pg_indexes, across all tables of the current schema.
+            sb.Append(@"DO $$ BEGIN IF NOT EXISTS(SELECT 1 FROM pg_indexes WHERE schemaname = current_schema() AND indexname='");
             sb.Append(index.name.F(meta.dbtable).ToLower());
             sb.AppendLine(@"') THEN ");
         }
