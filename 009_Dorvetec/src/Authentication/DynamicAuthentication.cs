@@ -34,16 +34,23 @@ namespace Dorvetec.Authentication
                     foreach (Type type in types)
                     {
                         if (type == null) continue;
-                        foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                        List<string> roles = new List<string>();
+                        try
                         {
-                            if (member.MemberType != MemberTypes.Method && member.MemberType != MemberTypes.Property)
-                                continue;
-                            foreach (RequiredRoleAttribute required in member.GetCustomAttributes(typeof(RequiredRoleAttribute), false))
-                            {
-                                if (string.IsNullOrEmpty(required.Role)) continue;
-                                try { auth.RequireRole(required.Role); }
-                                catch (Exception exc) { DorvetecTrace.App.TraceWarning("Authentication: role " + required.Role + ": " + exc.Message); }
-                            }
+                            foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                                if (member.MemberType == MemberTypes.Method || member.MemberType == MemberTypes.Property)
+                                    foreach (RequiredRoleAttribute required in member.GetCustomAttributes(typeof(RequiredRoleAttribute), false))
+                                        if (!string.IsNullOrEmpty(required.Role) && !roles.Contains(required.Role))
+                                            roles.Add(required.Role);
+                        }
+                        catch (Exception exc)
+                        {
+                            DorvetecTrace.App.TraceWarning("Authentication: " + type.FullName + " not visited: " + exc.Message);
+                        }
+                        foreach (string role in roles)
+                        {
+                            try { auth.RequireRole(role); }
+                            catch (Exception exc) { DorvetecTrace.App.TraceWarning("Authentication: role " + role + ": " + exc.Message); }
                         }
                     }
                 }
