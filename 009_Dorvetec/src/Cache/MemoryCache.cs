@@ -46,8 +46,18 @@ namespace Dorvetec.Cache
 			{
 				if (complete)
 					return;
-				Fill(Persistence.GetAll<T>());
+				// Set first: loading the rows may ask for this cache again (a record type
+				// referring to itself).
 				complete = true;
+				try
+				{
+					Fill(Persistence.GetAll<T>());
+				}
+				catch
+				{
+					complete = false;
+					throw;
+				}
 			}
 
 			public void Fill(Expression<Func<T, bool>> expression)
