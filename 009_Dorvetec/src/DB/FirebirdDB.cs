@@ -44,14 +44,15 @@ namespace Dorvetec.DB
 
 		/// <summary>
 		/// Creates the database file (FbConnection.CreateDatabase) when the connection string
-		/// names a local file that does not exist; otherwise checks that it opens.
+		/// names a file on this machine that does not exist; otherwise checks that it opens.
 		/// </summary>
 		protected override void Create()
 		{
 			DbConnectionStringBuilder csb = Factory.CreateConnectionStringBuilder();
 			csb.ConnectionString = ConnectionString;
-			object file;
-			if ((csb.TryGetValue("Database", out file) || csb.TryGetValue("Initial Catalog", out file)) &&
+			object file, server;
+			bool local = !csb.TryGetValue("DataSource", out server) || string.IsNullOrEmpty(server as string) || "localhost".Equals(server) || "127.0.0.1".Equals(server);
+			if (local && (csb.TryGetValue("Database", out file) || csb.TryGetValue("Initial Catalog", out file)) &&
 				Path.IsPathRooted((string)file) && !File.Exists((string)file))
 			{
 				using (DbConnection conn = Factory.CreateConnection())
