@@ -33,7 +33,7 @@ namespace Dorvetec.Collector
 	/// <summary>
 	/// The code entry window of CollectorManual.
 	/// </summary>
-	class ManualWindow : Form
+	class ManualWindow : Dorvetec.GUI.BrandedForm
 	{
 		private System.Windows.Forms.Label lblOpis;
 		private System.Windows.Forms.Label lblKod;
