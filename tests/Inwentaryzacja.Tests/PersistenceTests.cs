@@ -135,9 +135,11 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void CreateStructureAgainChangesNothing()
 		{
-			const string schema = "SELECT string_agg(table_name || '.' || column_name || ':' || data_type, ',' ORDER BY table_name, column_name) FROM information_schema.columns WHERE table_schema = 'public'";
+			const string schema = "SELECT (SELECT string_agg(table_name || '.' || column_name || ':' || data_type, ',' ORDER BY table_name, column_name) FROM information_schema.columns WHERE table_schema = 'public')"
+				+ " || (SELECT count(*) FROM pg_indexes WHERE schemaname = 'public') || '/' || (SELECT count(*) FROM information_schema.table_constraints WHERE table_schema = 'public')";
 			Seed();
 			string before = Read(p => (string)p.DB.ExecuteQueryFirst(schema)[0]);
+			PersistenceService.createdTypes.Clear(); // as at the next start of the program
 			Run(p => p.CreateStructure());
 			Assert.Equal(before, Read(p => (string)p.DB.ExecuteQueryFirst(schema)[0]));
 			Assert.Contains("t5rzecz.t5r_grupa", before.ToLowerInvariant());
