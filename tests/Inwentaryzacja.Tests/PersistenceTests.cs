@@ -115,7 +115,7 @@ namespace Inwentaryzacja.Tests
 			return string.Join(",", names);
 		}
 
-		/// <summary>Fresh rows: two groups, five things.</summary>
+		/// <summary>Fresh rows: two groups, five things (Regał before Biurko, so ThenBy has a tie to order).</summary>
 		static void Seed()
 		{
 			Run(p =>
@@ -124,9 +124,9 @@ namespace Inwentaryzacja.Tests
 				p.Delete<T5Grupa>();
 				T5Grupa biuro = p.New<T5Grupa>(); biuro.Nazwa = "Biuro"; p.Insert(biuro);
 				T5Grupa hala = p.New<T5Grupa>(); hala.Nazwa = "Hala"; p.Insert(hala);
-				Add(p, "Biurko", 3, biuro);
 				Add(p, "Krzesło", 8, biuro);
 				Add(p, "Regał", 3, hala);
+				Add(p, "Biurko", 3, biuro);
 				Add(p, "Wózek", 1, hala);
 				Add(p, "Tablica", 5, null);
 			});
