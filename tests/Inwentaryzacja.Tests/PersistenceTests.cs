@@ -97,14 +97,13 @@ namespace Inwentaryzacja.Tests
 				return body(t.Get<IPersistence>());
 		}
 
-		static T5Rzecz Add(IPersistence p, string nazwa, int ilosc, T5Grupa g)
+		static void Add(IPersistence p, string nazwa, int ilosc, T5Grupa g)
 		{
 			T5Rzecz r = p.New<T5Rzecz>();
 			r.Nazwa = nazwa;
 			r.Ilosc = ilosc;
 			r.Grupa = g;
 			p.Insert(r);
-			return r;
 		}
 
 		static string Names(T5Rzecz[] rs, bool sort = true)
