@@ -145,7 +145,7 @@ namespace Inwentaryzacja.UI
 		protected override SrodekTrwaly PrepareRecord( Transaction tr )
 		{
 			SrodekTrwaly r = base.PrepareRecord( tr );
-			r.Rodzaj = STRodzaj.ST;
+			r.Rodzaj = STRodzaj.ŚrodekTrwały;
 			return r;
 		}
 	}
@@ -170,7 +170,7 @@ namespace Inwentaryzacja.UI
 		protected override SrodekTrwaly PrepareRecord( Transaction tr )
 		{
 			SrodekTrwaly r = base.PrepareRecord( tr );
-			r.Rodzaj = STRodzaj.NC;
+			r.Rodzaj = STRodzaj.Niskocenny;
 			return r;
 		}
 	}

@@ -102,8 +102,9 @@ namespace Inwentaryzacja.UI
 		{
 			// Inverted: a ticked box sets EkranStartowy to false. The value is written on every
 			// toggle, not only when the screen closes.
-			InwentaryzacjaParams parameters = Services.Get<IParameters<InwentaryzacjaParams>>().Get;
-			parameters.EkranStartowy = !cbNiePokazuj.Checked;
+			IParameters<InwentaryzacjaParams> parameters = Services.Get<IParameters<InwentaryzacjaParams>>();
+			parameters.Get.EkranStartowy = !cbNiePokazuj.Checked;
+			parameters.Save();
 		}
 
 		private void btnImport_Click(Object sender, EventArgs e)

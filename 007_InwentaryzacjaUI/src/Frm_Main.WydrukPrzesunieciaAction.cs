@@ -6,6 +6,7 @@ using System.Drawing;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Prints;
 using Dorvetec.Core;
+using Resources = Dorvetec.Core.Resources;
 
 namespace Inwentaryzacja.UI
 {

@@ -17,7 +17,6 @@ namespace Inwentaryzacja.UI {
   using Inwentaryzacja.UI.Wypozyczenia;
   using Dorvetec.Core.Resources;
   using Dorvetec.GUI;
-  using Dorvetec.Services;
   using Dorvetec.ServiceProvider;
   using Dorvetec.Terminal;
 
@@ -135,7 +134,7 @@ namespace Inwentaryzacja.UI {
     [RequiredRole(SecurityAction.Demand, Role = "Wypożyczenia")]
     public static void Wypozyczenie() {
       var gui = Services.Get<IGUI>();
-      gui.Content = ServicesHelper.Create<Wypozyczenie1Osoba>();
+      gui.Content = ServicesHelper.Create<Wypozyczenia.Wypozyczenie>();
     }
 
     [RequiredRole(SecurityAction.Demand, Role = "Wypożyczenia")]
@@ -373,9 +372,9 @@ namespace Inwentaryzacja.UI {
           using (var x = gui.StartMessage(Locale.Current.Common_RetrievingData)) {
             lista = new List<IRow>(p.GetAll<SrodekTrwaly>());
           }
-          // The database fallback leaves out assets in the liquidated/taken-over state. Rows taken
+          // The database fallback leaves out liquidated assets. Rows taken
           // from the browser are not filtered this way.
-          lista.RemoveAll(row => (row as SrodekTrwaly).Stan == STStan.ZlikwidowanyPrzejetyNaMajatek);
+          lista.RemoveAll(row => (row as SrodekTrwaly).Stan == STStan.Zlikwidowany);
         }
 
         // This applies to both sources. Assets without a location are always kept, while assets

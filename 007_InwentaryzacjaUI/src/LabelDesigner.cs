@@ -2,6 +2,7 @@ using Inwentaryzacja.DB;
 using Inwentaryzacja.Localization;
 
 using Dorvetec.Core;
+using Resources = Dorvetec.Core.Resources;
 using Dorvetec.Designer;
 using Dorvetec.ServiceProvider;
 

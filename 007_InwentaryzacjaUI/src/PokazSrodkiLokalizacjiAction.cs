@@ -1,4 +1,5 @@
 using Dorvetec.Core;
+using Resources = Dorvetec.Core.Resources;
 using System.Drawing;
 using Inwentaryzacja.DB;
 using Inwentaryzacja.Localization;

@@ -726,19 +726,19 @@ namespace Inwentaryzacja.UI
             }
 
             // These three branches exclude each other, and PokazZlikwidowane wins over
-            // PokazWypozyczone. In the default branch, both liquidated-to-costs and loaned assets
+            // PokazWypozyczone. In the default branch, both liquidated and loaned assets
             // are hidden.
             if (PokazZlikwidowane)
             {
-                srodki = srodki.Where(s => s.Stan == STStan.ZlikwidowanyKoszty || s.Stan == STStan.Wypozyczony);
+                srodki = srodki.Where(s => s.Stan == STStan.Zlikwidowany || s.Stan == STStan.Przekazany);
             }
             else if (PokazWypozyczone)
             {
-                srodki = srodki.Where(s => s.Stan == STStan.Wypozyczony);
+                srodki = srodki.Where(s => s.Stan == STStan.Przekazany);
             }
             else
             {
-                srodki = srodki.Where(s => s.Stan != STStan.ZlikwidowanyKoszty && s.Stan != STStan.Wypozyczony);
+                srodki = srodki.Where(s => s.Stan != STStan.Zlikwidowany && s.Stan != STStan.Przekazany);
             }
 
             if (PokazDuplikaty)
@@ -926,9 +926,9 @@ OR (Odczyt1 IS NULL AND Odczyt2 IS NULL AND Odczyt3 IS NULL AND Odczyt4 IS NULL 
                 if (mark)
                 {
                     // When both conditions match, the later checks win: rows missing approval and
-                    // overdue loans end up red, and the grey for ZlikwidowanyBilans can be
+                    // overdue loans end up red, and the grey for Nieaktywny can be
                     // overridden by red.
-                    if (st.IloscFaktyczna == 0 && st.IloscFaktyczna != null && st.Stan != STStan.ZlikwidowanyKoszty)
+                    if (st.IloscFaktyczna == 0 && st.IloscFaktyczna != null && st.Stan != STStan.Zlikwidowany)
                     {
                         e.CellStyle.ForeColor = Color.Red;
                     }
@@ -937,7 +937,7 @@ OR (Odczyt1 IS NULL AND Odczyt2 IS NULL AND Odczyt3 IS NULL AND Odczyt4 IS NULL 
                         e.CellStyle.ForeColor = Color.Blue;
                     }
                 }
-                if (st.Stan == STStan.ZlikwidowanyBilans)
+                if (st.Stan == STStan.Nieaktywny)
                 {
                     e.CellStyle.ForeColor = Color.Gray;
                 }
@@ -958,7 +958,7 @@ OR (Odczyt1 IS NULL AND Odczyt2 IS NULL AND Odczyt3 IS NULL AND Odczyt4 IS NULL 
                 {
                     e.CellStyle.ForeColor = Color.Red;
                 }
-                if (st.Stan == STStan.Wypozyczony && st.TerminWypozyczenia != null && st.TerminWypozyczenia < DateTime.Now)
+                if (st.Stan == STStan.Przekazany && st.TerminWypozyczenia != null && st.TerminWypozyczenia < DateTime.Now)
                 {
                     e.CellStyle.ForeColor = Color.Red;
                 }

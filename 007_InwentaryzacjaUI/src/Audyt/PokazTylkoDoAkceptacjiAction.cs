@@ -1,5 +1,6 @@
 namespace Inwentaryzacja.UI.Audyt {
     using Dorvetec.Core;
+    using Resources = Dorvetec.Core.Resources;
     using Dorvetec.ServiceProvider;
     using Inwentaryzacja.DB;
     using Inwentaryzacja.Localization;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Dorvetec;
 using Dorvetec.GUI;
+using ServiceProvider = Dorvetec.ServiceProvider;
 
 namespace Inwentaryzacja.UI.SeriaLokalizacji
 {
@@ -85,7 +86,7 @@ namespace Inwentaryzacja.UI.SeriaLokalizacji
 						var symbol = prefiksKodu + n.ToString(o) + sufiksKodu;
 						var nazwa = prefiks + n.ToString(o) + sufiks;
 
-						if (persistence.GetFirstBy<DB.Lokalizacja>("LOK_Nazwa", symbol) == null)
+						if (persistence.GetFirstBy<DB.Lokalizacja>("LOK_Symbol", symbol) == null)
 						{
 							var lokalizacja = persistence.New<DB.Lokalizacja>();
 							lokalizacja.Nazwa = nazwa;

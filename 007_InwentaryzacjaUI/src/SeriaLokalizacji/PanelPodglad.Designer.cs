@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Dorvetec;
 using Dorvetec.GUI;
+using ServiceProvider = Dorvetec.ServiceProvider;
 
 namespace Inwentaryzacja.UI.SeriaLokalizacji
 {

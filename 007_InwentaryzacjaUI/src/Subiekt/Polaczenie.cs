@@ -86,6 +86,7 @@ namespace Inwentaryzacja.UI.Subiekt
 			bool autsql = (cbAutentykacja.SelectedIndex > 0);
 			txtLogin.Enabled = autsql;
 			txtHaslo.Enabled = autsql;
+			config.Get.AutentykacjaSQL = autsql; config.Save();
 		}
 		void TxtSerwerTextChanged(object sender, EventArgs e)
 		{

@@ -1,8 +1,6 @@
 using System;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.DB;
-using Dorvetec.Services;
-using Dorvetec.Services.Security;
 using Dorvetec.Core;
 
 namespace Inwentaryzacja.UI.Subiekt

@@ -47,7 +47,7 @@ namespace Inwentaryzacja.UI.Wydruki
 				{
 					// Each template gets its own action instance, so the Szablon set here stays
 					// bound to that one action.
-					DrukujSzablonWydrukuAction akcja = (DrukujSzablonWydrukuAction)default(create<DrukujSzablonWydrukuAction>);
+					DrukujSzablonWydrukuAction akcja = ServicesHelper.Create<DrukujSzablonWydrukuAction>();
 					akcja.Szablon = szablon;
 					AddAction<DrukujSzablonWydrukuAction>(akcja);
 				}

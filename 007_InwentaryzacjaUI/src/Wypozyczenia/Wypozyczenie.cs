@@ -70,7 +70,7 @@ namespace Inwentaryzacja.UI.Wypozyczenia
                     // is still readable here.
                     srodek.ZapiszZmiane(trans.Get<IPersistence>(), "Wypożyczenie", Expanders.NN(srodek.Osoba).ToString(), osoba.ToString());
 
-                    srodek.Stan = STStan.Wypożyczony;
+                    srodek.Stan = STStan.Przekazany;
                     srodek.TerminWypozyczenia = ndtpDataZwrotu.DateTime;
                     srodek.Osoba = osoba;
                     srodek.IloscWypozyczona += item.Ilosc;
