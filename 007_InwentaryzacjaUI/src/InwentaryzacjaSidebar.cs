@@ -81,6 +81,7 @@ namespace Inwentaryzacja.UI {
 
           new Group(Locale.Current.Sidebar_Informations,
             new Item(Locale.Current.Sidebar_Informations_Help, Icons.pomoc, PokazPomoc),
+            new Item(Locale.Current.Sidebar_Informations_ReportProblem, Icons.www, PokazMantisa),
             new Item(Locale.Current.Sidebar_Informations_About, Icons.info, PokazOProgramie))
           );
 
