@@ -4,7 +4,6 @@ using Inwentaryzacja.Localization;
 using Dorvetec.Core.Resources;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
-using Dorvetec.ServiceProvider.DBType.UI;
 using System.Windows.Forms.Layout;
 using System.Windows.Forms;
 

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using Inwentaryzacja.Localization;
 using System.ComponentModel;
-using Dorvetec.Core.Model.Interfaces;
 using Dorvetec.Core;
 using System.Drawing;
 using Inwentaryzacja.DB;

@@ -2,11 +2,9 @@ using System.Drawing;
 using Inwentaryzacja.DB;
 using Inwentaryzacja.Localization;
 using Inwentaryzacja.UI.Poczatek;
-using Inwentaryzacja.UI.Ustawienia;
 using Dorvetec.Core.Resources;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
-using Dorvetec.ServiceProvider.DBType.UI;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Inwentaryzacja.DB;
 using Dorvetec.GUI;
-using Dorvetec.Common;
 
 namespace Inwentaryzacja.UI
 {

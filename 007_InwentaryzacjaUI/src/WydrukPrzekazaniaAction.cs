@@ -2,12 +2,9 @@ using Inwentaryzacja.DB;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Localization;
-using Inwentaryzacja.UI.Narzedzia;
 using Dorvetec.Core.Resources;
 using Inwentaryzacja.RPC;
-using Dorvetec.ServiceProvider.DBType.UI;
 using System.Drawing;
-using Inwentaryzacja.UI.Drukuj;
 using Inwentaryzacja.Prints;
 
 namespace Inwentaryzacja.UI

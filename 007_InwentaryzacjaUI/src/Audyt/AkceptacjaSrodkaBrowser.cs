@@ -3,7 +3,6 @@ namespace Inwentaryzacja.UI.Audyt {
     using System.Windows.Forms;
     using System.Collections.Generic;
     using Dorvetec.Core;
-    using Dorvetec.Terminal.Mobile;
     using Dorvetec.ServiceProvider;
     using Dorvetec.GUI;
     using Inwentaryzacja.DB;

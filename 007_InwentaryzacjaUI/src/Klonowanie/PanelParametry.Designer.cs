@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Inwentaryzacja.DB;
-using Inwentaryzacja.UI.Rozpoznawanie;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Localization;
 using Dorvetec.Terminal;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Inwentaryzacja.DB;
-using Inwentaryzacja.UI.Rozpoznawanie;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Localization;
 using Dorvetec.Terminal;

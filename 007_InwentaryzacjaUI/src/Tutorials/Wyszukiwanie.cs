@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Core.Scripting;
 using Inwentaryzacja.Prints;
 using Inwentaryzacja.DB;
 
