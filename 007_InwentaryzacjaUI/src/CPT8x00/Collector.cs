@@ -12,7 +12,7 @@ namespace Inwentaryzacja.UI.CPT8x00
     /// Collector for a barcode terminal on a serial IR link: a background thread reads blocks,
     /// verifies per-line checksums and raises DataPushed with one string array per row.
     /// </summary>
-    public class Collector : ServiceBase, ICollector
+    public class Collector : ServiceBase, ICollector, IInstantiableService
     {
         private DataPushedEvent m_Callback;
         private TextDelegate m_ErrorCallback;

@@ -20,7 +20,7 @@ namespace Inwentaryzacja.UI.Eksporter
       lblOpis.Text = Locale.Current.Export_Backup_Description;
       lblPlik.Text = Locale.Current.Export_Destination;
       lblPodsumowanie.Text = Locale.Current.Export_Backup_Footer;
-      fileChooser.Directory = Path.Combine(DorvetecEnv.UserDir, "Backup");
+      fileChooser.Directory = Path.Combine(DorvetecEnv.WritableDataDir, "Backup");
 		}
 
 		private void btnPowrot_Click(object sender, EventArgs e)

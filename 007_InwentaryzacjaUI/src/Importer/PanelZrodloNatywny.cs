@@ -35,7 +35,7 @@ namespace Inwentaryzacja.UI.Importer
 
       chkWyczysc.Checked = true;
 
-      fileChooser.Directory = Path.Combine(DorvetecEnv.UserDir, "Backup");
+      fileChooser.Directory = Path.Combine(DorvetecEnv.WritableDataDir, "Backup");
     }
 
     private void btnDalej_Click(object sender, EventArgs e)

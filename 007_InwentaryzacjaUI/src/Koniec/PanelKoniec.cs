@@ -62,14 +62,14 @@ namespace Inwentaryzacja.UI.Koniec
                     bool nieRozpoczeta = false;
                     using (gui.StartMessage(Locale.Current.Common_RetrievingData))
                     {
-                        sts = p.GetBy<SrodekTrwaly>("Stan", STStan.Rozpoczeta);
+                        sts = p.GetBy<SrodekTrwaly>("Stan", STStan.Inwentaryzowany);
                         // If no asset is in the started state, the user may confirm widening the
-                        // run to Zakupiona and WTrakcie assets. nieRozpoczeta also widens the set
+                        // run to Aktywny and Zinwentaryzowany assets. nieRozpoczeta also widens the set
                         // pass further down.
                         if (sts.Length == 0 && gui.Confirm(Locale.Current.Finishing_NotStarted))
                         {
                             nieRozpoczeta = true;
-                            sts = p.GetWhere<SrodekTrwaly>("ST_Stan=@P0 OR ST_Stan=@P1",STStan.Zakupiona,STStan.WTrakcie);
+                            sts = p.GetWhere<SrodekTrwaly>("ST_Stan=@P0 OR ST_Stan=@P1",STStan.Aktywny,STStan.Zinwentaryzowany);
                         }
                     }
 
@@ -100,7 +100,7 @@ namespace Inwentaryzacja.UI.Koniec
                                     continue;
 
                                 // Every processed asset leaves the started state, scanned or not.
-                                st.Stan = STStan.WTrakcie;
+                                st.Stan = STStan.Zinwentaryzowany;
 
                                 // An asset counts as unscanned only when all five readings are
                                 // null.
@@ -110,7 +110,7 @@ namespace Inwentaryzacja.UI.Koniec
                                     {
                                         st.IloscFaktyczna = 0;
                                         if (zeruj)
-                                            st.Stan = STStan.Brak;
+                                            st.Stan = STStan.Zlikwidowany;
                                     }
                                 }
                                 else
@@ -176,13 +176,13 @@ namespace Inwentaryzacja.UI.Koniec
                                                 srodekDoSprawdzenia = st;
                                             // The set is updated only when every element is in
                                             // progress with a positive count.
-                                            zestawDoAktualizacji &= (srodekDoSprawdzenia.Stan == STStan.WTrakcie &&
+                                            zestawDoAktualizacji &= (srodekDoSprawdzenia.Stan == STStan.Zinwentaryzowany &&
                                                 srodekDoSprawdzenia.IloscFaktyczna > 0 && srodekDoSprawdzenia.IloscFaktyczna != null);
                                         }
 
                                         if (zestawDoAktualizacji)
                                         {
-                                            zestaw.Stan = STStan.WTrakcie;
+                                            zestaw.Stan = STStan.Zinwentaryzowany;
                                             // The set takes the count of the element that
                                             // completed it.
                                             zestaw.IloscFaktyczna = st.IloscFaktyczna;
@@ -199,14 +199,14 @@ namespace Inwentaryzacja.UI.Koniec
                             sts = p.GetBy<SrodekTrwaly>("CzyZestaw", true);
                             foreach (SrodekTrwaly st in sts)
                             {
-                                // && binds tighter than ||. Started sets always qualify; purchased
+                                // && binds tighter than ||. Started sets always qualify; active
                                 // sets qualify only when the widened run was confirmed.
-                                if (nieRozpoczeta && (st.Stan == STStan.Rozpoczeta || st.Stan == STStan.Zakupiona) || st.Stan == STStan.Rozpoczeta)
+                                if (nieRozpoczeta && (st.Stan == STStan.Inwentaryzowany || st.Stan == STStan.Aktywny) || st.Stan == STStan.Inwentaryzowany)
                                 {
                                     if (zeruj)
-                                        st.Stan = STStan.Brak;
+                                        st.Stan = STStan.Zlikwidowany;
                                     else
-                                        st.Stan = STStan.WTrakcie;
+                                        st.Stan = STStan.Zinwentaryzowany;
                                     
                                     if (likwidacja)
                                         st.IloscFaktyczna = 0;

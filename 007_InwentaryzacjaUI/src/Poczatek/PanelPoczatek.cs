@@ -134,7 +134,7 @@ namespace Inwentaryzacja.UI.Poczatek
 
                         string sqlODCZYT = "UPDATE SrodekTrwaly SET st_Odczyt1=NULL, st_Odczyt2=NULL, st_Odczyt3=NULL, st_Odczyt4=NULL, st_Odczyt5=NULL, st_IloscFaktyczna=NULL, st_Stan=@STAN WHERE (st_Stan = @AKTYWNY OR st_Stan = @ZINWENTARYZOWANY OR st_Stan = @NIEAKTYWNY)";
                         string sqlAMOUNT = "UPDATE SrodekTrwaly SET st_Ilosc=st_IloscFaktyczna WHERE st_IloscFaktyczna IS NOT NULL AND (st_Stan = @AKTYWNY OR st_Stan = @ZINWENTARYZOWANY OR st_Stan = @NIEAKTYWNY)";
-                        // Disposed assets go back to active before the readings are cleared, so
+                        // Assets left marked for stocktaking go back to active before the readings are cleared, so
                         // the clearing update, which matches active, counted and inactive states,
                         // also resets them to the state passed as @STAN.
                         string sqlORIGINALS = "UPDATE SrodekTrwaly SET st_Stan=@NOWY WHERE st_Stan=@STARY";
@@ -148,14 +148,14 @@ namespace Inwentaryzacja.UI.Poczatek
                             sqlORIGINALS += " AND st_Filia = " + Consts.Filia.ID;
                         }
 
-                        // Runs before the kind filter is appended, so disposed assets of every
+                        // Runs before the kind filter is appended, so marked assets of every
                         // kind are reset, not just the chosen kind.
                         using (var cOR = db.CreateCommand(sqlORIGINALS))
                         {
                             db.AddParameter(cOR, "@NOWY",
-                                            STStan.AKTYWNY);
+                                            STStan.Aktywny);
                             db.AddParameter(cOR, "@STARY",
-                                            STStan.ALIENACJA);
+                                            STStan.Inwentaryzowany);
                             db.ExecuteNonQuery(cOR);
                         }
 
@@ -190,11 +190,11 @@ namespace Inwentaryzacja.UI.Poczatek
                                         // be rerun with a new @ID.
                                         db.ClearParameters(cAMOUNT);
                                         db.AddParameter(cAMOUNT, "@AKTYWNY",
-                                            STStan.AKTYWNY);
+                                            STStan.Aktywny);
                                         db.AddParameter(cAMOUNT, "@ZINWENTARYZOWANY",
-                                            STStan.ZINWENTARYZOWANY);
+                                            STStan.Zinwentaryzowany);
                                         db.AddParameter(cAMOUNT, "@NIEAKTYWNY",
-                                            STStan.NIEAKTYWNY);
+                                            STStan.Nieaktywny);
 
                                         db.AddParameter(cAMOUNT, "@ID",
                                             st.ID);
@@ -203,13 +203,13 @@ namespace Inwentaryzacja.UI.Poczatek
 
                                     db.ClearParameters(cODCZYT);
                                     db.AddParameter(cODCZYT, "@STAN",
-                                        STStan.ALIENACJA);
+                                        STStan.Inwentaryzowany);
                                     db.AddParameter(cODCZYT, "@AKTYWNY",
-                                        STStan.AKTYWNY);
+                                        STStan.Aktywny);
                                     db.AddParameter(cODCZYT, "@ZINWENTARYZOWANY",
-                                        STStan.ZINWENTARYZOWANY);
+                                        STStan.Zinwentaryzowany);
                                     db.AddParameter(cODCZYT, "@NIEAKTYWNY",
-                                            STStan.NIEAKTYWNY);
+                                            STStan.Nieaktywny);
 
                                     db.AddParameter(cODCZYT, "@ID",
                                         st.ID);
@@ -228,11 +228,11 @@ namespace Inwentaryzacja.UI.Poczatek
                                 using (var cAMOUNT = db.CreateCommand(sqlAMOUNT))
                                 {
                                     db.AddParameter(cAMOUNT, "@AKTYWNY",
-                                        STStan.AKTYWNY);
+                                        STStan.Aktywny);
                                     db.AddParameter(cAMOUNT, "@ZINWENTARYZOWANY",
-                                        STStan.ZINWENTARYZOWANY);
+                                        STStan.Zinwentaryzowany);
                                     db.AddParameter(cAMOUNT, "@NIEAKTYWNY",
-                                            STStan.NIEAKTYWNY);
+                                            STStan.Nieaktywny);
                                      db.ExecuteNonQuery(cAMOUNT);
                                 }
                             }
@@ -241,13 +241,13 @@ namespace Inwentaryzacja.UI.Poczatek
                             using (var cODCZYT = db.CreateCommand(sqlODCZYT))
                             {
                                 db.AddParameter(cODCZYT, "@STAN",
-                                    STStan.ALIENACJA);
+                                    STStan.Inwentaryzowany);
                                 db.AddParameter(cODCZYT, "@AKTYWNY",
-                                    STStan.AKTYWNY);
+                                    STStan.Aktywny);
                                 db.AddParameter(cODCZYT, "@ZINWENTARYZOWANY",
-                                    STStan.ZINWENTARYZOWANY);
+                                    STStan.Zinwentaryzowany);
                                 db.AddParameter(cODCZYT, "@NIEAKTYWNY",
-                                            STStan.NIEAKTYWNY);
+                                            STStan.Nieaktywny);
                                 db.ExecuteNonQuery(cODCZYT);
                             }
                         }
@@ -262,11 +262,11 @@ namespace Inwentaryzacja.UI.Poczatek
                                     {
                                         db.ClearParameters(cAMOUNT);
                                         db.AddParameter(cAMOUNT, "@AKTYWNY",
-                                            DB.STStan.AKTYWNY);
+                                            DB.STStan.Aktywny);
                                         db.AddParameter(cAMOUNT, "@ZINWENTARYZOWANY",
-                                            DB.STStan.ZINWENTARYZOWANY);
+                                            DB.STStan.Zinwentaryzowany);
                                         db.AddParameter(cAMOUNT, "@NIEAKTYWNY",
-                                            DB.STStan.NIEAKTYWNY);
+                                            DB.STStan.Nieaktywny);
 
                                         db.AddParameter(cAMOUNT, "@LOK",
                                             l.ID);
@@ -275,13 +275,13 @@ namespace Inwentaryzacja.UI.Poczatek
 
                                     db.ClearParameters(cODCZYT);
                                     db.AddParameter(cODCZYT, "@STAN",
-                                        DB.STStan.ALIENACJA);
+                                        DB.STStan.Inwentaryzowany);
                                     db.AddParameter(cODCZYT, "@AKTYWNY",
-                                        STStan.AKTYWNY);
+                                        STStan.Aktywny);
                                     db.AddParameter(cODCZYT, "@ZINWENTARYZOWANY",
-                                        STStan.ZINWENTARYZOWANY);
+                                        STStan.Zinwentaryzowany);
                                     db.AddParameter(cODCZYT, "@NIEAKTYWNY",
-                                            DB.STStan.NIEAKTYWNY);
+                                            DB.STStan.Nieaktywny);
                                     db.AddParameter(cODCZYT, "@LOK",
                                         l.ID);
                                     db.ExecuteNonQuery(cODCZYT);
