@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Dorvetec.Expressions;
 using System.Data.Common;
 using System.Runtime.Serialization.Formatters.Binary;
 using Inwentaryzacja.DB;

@@ -3,10 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using Inwentaryzacja.DB;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Data;
 using Dorvetec.GUI;
-using Dorvetec.Services;
-using Dorvetec.Components;
 namespace Inwentaryzacja.UI.Eksporter {
     public partial class PanelTerminal : WizardScreen  {
         public PanelTerminal() {

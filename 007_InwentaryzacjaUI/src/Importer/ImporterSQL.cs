@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Dorvetec.Services;
 using Dorvetec.ServiceProvider;
 
 namespace Inwentaryzacja.UI.Importer

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Inwentaryzacja.DB;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Data;
 using Dorvetec.GUI;
-using Dorvetec.Services;
-using Dorvetec.Components;
 namespace Inwentaryzacja.UI.Importer {
     public partial class PanelZrodloTerminal : WizardScreen {
         public PanelZrodloTerminal() {

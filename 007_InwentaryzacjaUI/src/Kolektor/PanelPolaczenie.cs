@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 
 using Dorvetec;
-using Dorvetec.Data;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
-using Dorvetec.Services;
 using Dorvetec.Collector;
 
 using Inwentaryzacja.DB;
