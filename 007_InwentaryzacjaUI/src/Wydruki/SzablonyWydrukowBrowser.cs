@@ -93,8 +93,8 @@ namespace Inwentaryzacja.UI.Wydruki
 			((DataGridViewColumn)iDDataGridViewTextBoxColumn).HeaderText = "ID";
 			((DataGridViewColumn)iDDataGridViewTextBoxColumn).Name = "iDDataGridViewTextBoxColumn";
 			((DataGridViewColumn)iDDataGridViewTextBoxColumn).Width = 75;
-			((Control)this).AutoScaleDimensions = new SizeF(6f, 13f);
-			((Control)this).AutoScaleMode = AutoScaleMode.Font;
+			((ContainerControl)this).AutoScaleDimensions = new SizeF(6f, 13f);
+			((ContainerControl)this).AutoScaleMode = AutoScaleMode.Font;
 			((Control)this).Name = "WydrukiBrowser";
 			((Control)this).Size = new Size(572, 312);
 			((Control)this).Controls.SetChildIndex((Control)(object)lnkLimit, 0);
