@@ -4,7 +4,6 @@ using Inwentaryzacja.Localization;
 using Dorvetec.Core.Resources;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
-using Dorvetec.ServiceProvider.DBType.UI;
 using System.Windows.Forms.Layout;
 using System.Windows.Forms;
 
@@ -145,7 +144,7 @@ namespace Inwentaryzacja.UI
 		protected override SrodekTrwaly PrepareRecord( Transaction tr )
 		{
 			SrodekTrwaly r = base.PrepareRecord( tr );
-			r.Rodzaj = STRodzaj.ST;
+			r.Rodzaj = STRodzaj.ŚrodekTrwały;
 			return r;
 		}
 	}
@@ -170,7 +169,7 @@ namespace Inwentaryzacja.UI
 		protected override SrodekTrwaly PrepareRecord( Transaction tr )
 		{
 			SrodekTrwaly r = base.PrepareRecord( tr );
-			r.Rodzaj = STRodzaj.NC;
+			r.Rodzaj = STRodzaj.Niskocenny;
 			return r;
 		}
 	}

@@ -17,7 +17,6 @@ namespace Inwentaryzacja.UI {
   using Inwentaryzacja.UI.Wypozyczenia;
   using Dorvetec.Core.Resources;
   using Dorvetec.GUI;
-  using Dorvetec.Services;
   using Dorvetec.ServiceProvider;
   using Dorvetec.Terminal;
 
@@ -82,6 +81,7 @@ namespace Inwentaryzacja.UI {
 
           new Group(Locale.Current.Sidebar_Informations,
             new Item(Locale.Current.Sidebar_Informations_Help, Icons.pomoc, PokazPomoc),
+            new Item(Locale.Current.Sidebar_Informations_ReportProblem, Icons.www, PokazMantisa),
             new Item(Locale.Current.Sidebar_Informations_About, Icons.info, PokazOProgramie))
           );
 
@@ -135,7 +135,7 @@ namespace Inwentaryzacja.UI {
     [RequiredRole(SecurityAction.Demand, Role = "Wypożyczenia")]
     public static void Wypozyczenie() {
       var gui = Services.Get<IGUI>();
-      gui.Content = ServicesHelper.Create<Wypozyczenie1Osoba>();
+      gui.Content = ServicesHelper.Create<Wypozyczenia.Wypozyczenie>();
     }
 
     [RequiredRole(SecurityAction.Demand, Role = "Wypożyczenia")]
@@ -373,9 +373,9 @@ namespace Inwentaryzacja.UI {
           using (var x = gui.StartMessage(Locale.Current.Common_RetrievingData)) {
             lista = new List<IRow>(p.GetAll<SrodekTrwaly>());
           }
-          // The database fallback leaves out assets in the liquidated/taken-over state. Rows taken
+          // The database fallback leaves out liquidated assets. Rows taken
           // from the browser are not filtered this way.
-          lista.RemoveAll(row => (row as SrodekTrwaly).Stan == STStan.ZlikwidowanyPrzejetyNaMajatek);
+          lista.RemoveAll(row => (row as SrodekTrwaly).Stan == STStan.Zlikwidowany);
         }
 
         // This applies to both sources. Assets without a location are always kept, while assets

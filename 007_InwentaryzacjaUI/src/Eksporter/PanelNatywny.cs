@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Dorvetec.Expressions;
 using System.Data.Common;
 using System.Runtime.Serialization.Formatters.Binary;
 using Inwentaryzacja.DB;
@@ -20,7 +19,7 @@ namespace Inwentaryzacja.UI.Eksporter
       lblOpis.Text = Locale.Current.Export_Backup_Description;
       lblPlik.Text = Locale.Current.Export_Destination;
       lblPodsumowanie.Text = Locale.Current.Export_Backup_Footer;
-      fileChooser.Directory = Path.Combine(DorvetecEnv.UserDir, "Backup");
+      fileChooser.Directory = Path.Combine(DorvetecEnv.WritableDataDir, "Backup");
 		}
 
 		private void btnPowrot_Click(object sender, EventArgs e)
