@@ -40,62 +40,30 @@ namespace Inwentaryzacja.Tests
 
 	/// <summary>
 	/// Records through DynamicPersistence and PGSQLDB on the PostgreSQL that CI starts (127.0.0.1:54329),
-	/// services registered as Entry.InitializeServices registers them.
+	/// services as the program's own start (ProgramStart) registers them.
 	/// </summary>
 	public class PersistenceTests
 	{
-		const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
 		static bool ready;
 
 		public PersistenceTests()
 		{
 			if (ready)
 				return;
-			using (var conn = new NpgsqlConnection(Server + "Database=postgres"))
-			{
-				conn.Open();
-				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test5 WITH (FORCE)", conn).ExecuteNonQuery();
-			}
-			Config()["db"] = Server + "Database=inw_test5";
-			Services.Register<Dorvetec.TypeFactory.TypeFactory>();
-			Services.Register<PGSQLDB>(); // creates the database
-			Services.Register<Dorvetec.Cache.MemoryCache>();
-			Services.Register<DynamicPersistence>();
-			Services.Register<Dorvetec.Numerator.Numerator>();
+			ProgramStart.Start();
 			Run(p => { p.Register<T5Grupa>(); p.Register<T5Rzecz>(); p.Register<T5Czesc>(); p.CreateStructure(); });
 			ready = true;
 		}
 
-		static bool configured;
-
 		internal static IConfiguration Config()
 		{
-			if (!configured)
-			{
-				// No entry assembly in xunit's AppDomain: DorvetecEnv.AppDir takes the web host's
-				// application path, here the test's own folder (data in its App_Data).
-				AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-				Services.Register<MemoryConfiguration>();
-				Services.Get<IConfiguration>()["LocalData"] = "true";
-				configured = true;
-			}
+			ProgramStart.Start();
 			return Services.Get<IConfiguration>();
 		}
 
-		static void Run(Action<IPersistence> body)
-		{
-			using (Transaction t = Services.BeginTransaction())
-			{
-				body(t.Get<IPersistence>());
-				t.Commit();
-			}
-		}
+		static void Run(Action<IPersistence> body) => ProgramStart.Run(body);
 
-		static T Read<T>(Func<IPersistence, T> body)
-		{
-			using (Transaction t = Services.BeginTransaction())
-				return body(t.Get<IPersistence>());
-		}
+		static T Read<T>(Func<IPersistence, T> body) => ProgramStart.Read(body);
 
 		static void Add(IPersistence p, string nazwa, int ilosc, T5Grupa g)
 		{
