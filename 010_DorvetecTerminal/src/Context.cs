@@ -22,7 +22,7 @@ namespace Dorvetec.Terminal {
     static Context() {
       net = new Network();
       dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-      dir = dir.TrimEnd('\\') + '\\';
+      dir = dir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
     }
 
     public static int ScreenWidth {

@@ -175,7 +175,7 @@ namespace Inwentaryzacja.Terminal
                 else {
                     txtNazwa.Text = Baza.Locale.Scanning_Scanned_Location;
                     txtStan.Text = String.Format(Baza.Locale.Scanning_Location_Changed,lok.text);
-                    lstLokalizacja.SelectedItem = lok;
+                    txtLokalizacja.Text = lok.symbol;
                     btnUtworz.Visible = false;
                 }
             } else {
