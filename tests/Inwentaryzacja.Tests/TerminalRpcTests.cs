@@ -1,0 +1,228 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using Dorvetec.ServiceProvider;
+using Dorvetec.Terminal;
+using Dorvetec.Terminal.Protocol;
+using Inwentaryzacja.Terminal;
+using Npgsql;
+using Xunit;
+using DB = Inwentaryzacja.DB;
+
+namespace Inwentaryzacja.Tests
+{
+	/// <summary>
+	/// The desktop side started as Program.Initialize starts it (services, TypeFactory.Load of
+	/// Inwentaryzacja.RPC.dll, whose RPCExpander registers SocketRPC and the handlers) on PostgreSQL
+	/// database inw_term, TCP port 19455, with a pre-shared key; the terminal side is the script's
+	/// precompiled proxies through Context.Invoke, connected by the forced hint "!tcp:127.0.0.1:19455".
+	/// </summary>
+	public class TerminalRpcFixture : IDisposable
+	{
+		const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
+		internal const int Port = 19455, Assets = 300;
+		internal const string Haslo = "haslo terminala";
+
+		public TerminalRpcFixture()
+		{
+			using (var conn = new NpgsqlConnection(Server + "Database=postgres"))
+			{
+				conn.Open();
+				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_term WITH (FORCE)", conn).ExecuteNonQuery();
+			}
+			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			if (!Services.IsRegistered<IConfiguration>())
+				Services.Register<Dorvetec.Configuration.MemoryConfiguration>();
+			var conf = Services.Get<IConfiguration>();
+			conf["LocalData"] = "true";
+			conf["db"] = Server + "Database=inw_term";
+			conf["rpc-port"] = Port.ToString();
+			conf["rpc-udp"] = "false";
+			conf["rpc-psk"] = Haslo;
+
+			// Program.InitializeServices
+			var localization = Services.Get<ILocalization>();
+			localization.Register<Localization.Locale>(new Localization.pl_PL());
+			localization.Register<Localization.Locale>(new Localization.en_GB());
+			localization.Language = "en_GB";
+			Services.Register<Dorvetec.Parameters.FileParametersProvider>();
+			Services.Register<Dorvetec.Parameters.FileParameters<InwentaryzacjaParams>>();
+			if (Services.IsRegistered<IDB>())
+				Services.Unregister<Dorvetec.DB.PGSQLDB>();
+			Services.Register<Dorvetec.DB.PGSQLDB>();
+			if (!Services.IsRegistered<ICache>())
+				Services.Register<Dorvetec.Cache.MemoryCache>();
+			if (!Services.IsRegistered<IPersistence>())
+				Services.Register<Dorvetec.Persistence.DynamicPersistence>();
+			if (!Services.IsRegistered<ITypeFactory>())
+				Services.Register<Dorvetec.TypeFactory.TypeFactory>();
+			// Program.InitializeExpanders
+			Services.Get<ITypeFactory>().Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inwentaryzacja.RPC.dll"));
+			// Program.InitializeDB, then the data: 2 branches, 2 locations, Assets assets
+			using (Transaction t = Services.BeginTransaction())
+			{
+				var p = t.Get<IPersistence>();
+				p.Register<DB.Akceptacja>(); p.Register<DB.AkceptacjaSrodka>(); p.Register<DB.Filia>(); p.Register<DB.Lokalizacja>();
+				p.Register<DB.SrodekTrwaly>(); p.Register<DB.SrodekTrwalyZmiana>(); p.Register<DB.Plik>(); p.Register<DB.Zawartosc>();
+				p.Register<DB.Naprawa>(); p.Register<DB.Osoba>(); p.Register<DB.SzablonWydruku>(); p.Register<DB.RodzajWlasny>();
+				p.CreateStructure();
+				var filia = p.New<DB.Filia>(); filia.Nazwa = "Centrala"; p.Insert(filia);
+				var lok = p.New<DB.Lokalizacja>(); lok.Nazwa = "Pokój 12"; lok.Symbol = "P12"; lok.Filia = filia; p.Insert(lok);
+				var lok2 = p.New<DB.Lokalizacja>(); lok2.Nazwa = "Magazyn"; lok2.Symbol = "MAG"; p.Insert(lok2);
+				for (int i = 1; i <= Assets; i++)
+				{
+					var st = p.New<DB.SrodekTrwaly>(); st.Kod = "ST/" + i; st.Nazwa = "Biurko " + i; st.Ilosc = 1;
+					st.Lokalizacja = lok; st.Filia = filia; st.Wlasne2 = i % 2 == 0 ? "parzysty" : "nieparzysty"; p.Insert(st);
+				}
+				t.Commit();
+			}
+
+			// the terminal: its files in a folder of its own, the key in psk.txt as on the handheld
+			Context.Dir = Path.Combine(Path.GetTempPath(), "inw_term_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Context.Dir);
+			File.WriteAllText(Context.Dir + "psk.txt", Haslo);
+			Precompiled.Run();
+			Context.Network.ParseHint("!tcp:127.0.0.1:" + Port);
+		}
+
+		public void Dispose()
+		{
+			Services.Unregister<Dorvetec.RPC.SocketRPC>();
+			Services.Unregister<Dorvetec.DB.PGSQLDB>();
+		}
+
+		internal static T Db<T>(Func<IPersistence, T> query)
+		{
+			using (Transaction t = Services.BeginTransaction())
+				return query(t.Get<IPersistence>());
+		}
+	}
+
+	public class TerminalRpcTests : IClassFixture<TerminalRpcFixture>
+	{
+		[Fact]
+		public void ServerTextsAndOptions()
+		{
+			var inw = Context.Invoke<IInwentaryzacja>();
+			Locale locale = inw.PobierzLocale();
+			Assert.Equal("Dorvetec Stock Management", locale.Main_Title); // en_GB, not the script's built-in Polish
+			Assert.Equal(DB.Modules.Current.Filie, inw.PobierzOpcje().filie);
+			Assert.Equal(new[] { "nieparzysty", "parzysty" }, inw.PobierzSufflery()[1]);
+			Assert.Empty(inw.PobierzSufflery()[0]);
+			Assert.Equal("script.dll", Context.Invoke<IBootstrap>().GetScriptName());
+			Assert.Equal(File.ReadAllBytes(typeof(Glowny).Assembly.Location), Context.Invoke<IBootstrap>().GetScript());
+		}
+
+		[Fact]
+		public void FindsAssetsLocationsAndBranchesByKey()
+		{
+			var st = Context.Invoke<ISrodkiTrwaleRemoteDatabase>();
+			SrodekTrwaly a = st.ZnajdzPoKodzie("ST/7");
+			Assert.Equal("Biurko 7", a.nazwa);
+			Assert.Equal("P12", a.lokalizacja.symbol);
+			Assert.Equal("Centrala", a.lokalizacja.filia.text);
+			Assert.True(a.dostepny);
+			Assert.Equal(a.id, st.GetByKey("ST/7").id);
+			Assert.Null(st.ZnajdzPoKodzie("ST/9999"));
+			Assert.Equal("Magazyn", Context.Invoke<ILokalizacjeRemoteDatabase>().GetByKey("MAG").text);
+			Assert.Equal(a.filia.id, Context.Invoke<IFilieRemoteDatabase>().GetByKey("Centrala").id);
+		}
+
+		[Fact]
+		public void ScanWritesTheReadingAndMovesTheAsset()
+		{
+			// what Skanowanie does online: odczyt{N} + 1, the location typed in the box, Modify
+			var st = Context.Invoke<ISrodkiTrwaleRemoteDatabase>();
+			SrodekTrwaly a = st.ZnajdzPoKodzie("ST/3");
+			a.odczyt2 += 1;
+			a.lokalizacja = Context.Invoke<ILokalizacjeRemoteDatabase>().GetByKey("MAG");
+			st.Modify(a);
+
+			var row = TerminalRpcFixture.Db(p => p.GetFirstBy<DB.SrodekTrwaly>("Kod", "ST/3"));
+			Assert.Equal(1, row.Odczyt2);
+			Assert.Null(row.Odczyt1);
+			Assert.Equal("MAG", TerminalRpcFixture.Db(p => p.GetFirstBy<DB.SrodekTrwaly>("Kod", "ST/3").Lokalizacja.Symbol));
+			Assert.Equal("MAG", st.GetByKey("ST/3").lokalizacja.symbol);
+		}
+
+		[Fact]
+		public void OfflineChangesUploadAndAllDataDownloadsInBlocks()
+		{
+			// offline: a scan and 20 new assets go to SrodekTrwaly.xdb (21 changes = 2 upload blocks of 16)
+			SrodekTrwaly a = Context.Invoke<ISrodkiTrwaleRemoteDatabase>().GetByKey("ST/5");
+			Context.Offline = true;
+			try
+			{
+				Assert.Same(SrodkiTrwale.Instance, Baza.SrodkiTrwale);
+				a.odczyt1 += 1;
+				Baza.SrodkiTrwale.Modify(a);
+				for (int i = 0; i < 20; i++)
+					Baza.SrodkiTrwale.Add(new SrodekTrwaly { kod = "NOWY/" + i, nazwa = "Nowy " + i, ilosc = 1, dostepny = true });
+				Assert.True(File.Exists(Context.Dir + "SrodekTrwaly.xdb"));
+			}
+			finally
+			{
+				Context.Offline = false;
+			}
+			SrodkiTrwale.Instance.UploadChanges(null);
+
+			Assert.Equal(1, TerminalRpcFixture.Db(p => p.GetFirstBy<DB.SrodekTrwaly>("Kod", "ST/5")).Odczyt1);
+			Assert.Equal("Nowy 19", TerminalRpcFixture.Db(p => p.GetFirstBy<DB.SrodekTrwaly>("Kod", "NOWY/19")).Nazwa);
+			int total = TerminalRpcFixture.Db(p => p.GetAll<DB.SrodekTrwaly>().Length);
+			Assert.Equal(TerminalRpcFixture.Assets + 20, total);
+
+			// the remote blocks: 128 each, then an empty one
+			var st = Context.Invoke<ISrodkiTrwaleRemoteDatabase>();
+			Assert.Equal(new[] { 128, 128, total - 256, 0 }, new[] { 0, 1, 2, 3 }.Select(n => st.DownloadBlock(n).Length).ToArray());
+
+			// the terminal's sync download: the whole table into SrodekTrwaly.db, readable offline
+			SrodkiTrwale.Instance.DownloadData(null);
+			Assert.Equal(total, SrodkiTrwale.Instance.GetAll().Length);
+			Assert.Equal(1, SrodkiTrwale.Instance.GetByKey("ST/5").odczyt1);
+			Assert.Equal("Nowy 0", SrodkiTrwale.Instance.GetByKey("NOWY/0").nazwa);
+		}
+
+		[Fact]
+		public void TrafficIsEncryptedWithThePreSharedKey()
+		{
+			byte[] key = Crypto.CreatePSK(TerminalRpcFixture.Haslo);
+			Assert.Equal(key, Context.PSK); // read from psk.txt; every proxy call above went through it
+
+			// the same request by hand on a raw TCP frame: the answer opens only with the key
+			var req = new MemoryStream();
+			using (Stream s = Crypto.CreateEncoder(req, key))
+			{
+				var e = new Encoder(s);
+				e.Encode("IInwentaryzacja.PobierzLocale");
+				e.Encode(0);
+			}
+			byte[] resp;
+			using (var tcp = new TcpClient("127.0.0.1", TerminalRpcFixture.Port))
+			{
+				var ns = tcp.GetStream();
+				Assert.Equal(0, BitConverter.ToInt32(Read(ns, 4), 0)); // greeting
+				byte[] data = req.ToArray();
+				ns.Write(BitConverter.GetBytes(data.Length), 0, 4);
+				ns.Write(data, 0, data.Length);
+				resp = Read(ns, BitConverter.ToInt32(Read(ns, 4), 0));
+			}
+			Assert.IsNotType<Locale>(Decode(new MemoryStream(resp)));
+			Assert.Equal("Dorvetec Stock Management", Assert.IsType<Locale>(Decode(Crypto.CreateDecoder(new MemoryStream(resp), key))).Main_Title);
+		}
+
+		static object Decode(Stream s)
+		{
+			try { return new Decoder(s).Decode(); }
+			catch (Exception x) { return x; }
+		}
+
+		static byte[] Read(Stream s, int len)
+		{
+			byte[] b = new byte[len];
+			for (int n = 0; n < len; )
+				n += s.Read(b, n, len - n);
+			return b;
+		}
+	}
+}
