@@ -10,6 +10,7 @@ namespace Dorvetec.Terminal.UI
     {
         public static T Invoke<T>(Control ctl, Handler<T> method)
         {
+            ctl = Owner(ctl);
             if (ctl.InvokeRequired)
             {
                 object ret = ctl.Invoke(method);
@@ -27,6 +28,7 @@ namespace Dorvetec.Terminal.UI
 
         public static void Invoke(Control ctl, Handler method)
         {
+            ctl = Owner(ctl);
             if (ctl.InvokeRequired)
             {
                 ctl.Invoke(method);
@@ -35,6 +37,16 @@ namespace Dorvetec.Terminal.UI
             {
                 method();
             }
+        }
+
+        /// <summary>
+        /// A control not yet shown has no window, and Mono then answers InvokeRequired with false on
+        /// any thread: made visible from the event queue it would get its window on that thread, which
+        /// never paints it. The form's thread creates it instead.
+        /// </summary>
+        static Control Owner(Control ctl)
+        {
+            return (!ctl.IsHandleCreated && Context.Form != null && ctl != Context.Form) ? Context.Form : ctl;
         }
 
         /// <summary>

@@ -924,10 +924,12 @@ namespace Dorvetec.Terminal.BuiltIn {
                 prevBatteryLevel = batteryLevel;
                 flag = true;
             }
-            WLANInfo[] adapters = WZC.GetAdapters();
+            // iphlpapi exists on Windows only: elsewhere the clock still ticks, without adapter info.
+            WLANInfo[] adapters = null;
+            try { adapters = WZC.GetAdapters(); } catch (System.DllNotFoundException) { } catch (System.EntryPointNotFoundException) { }
             // With no adapter the last adapter and AP info are kept, so the IP and AP views can
             // show stale values.
-            if (adapters.Length > 0) {
+            if (adapters != null && adapters.Length > 0) {
                 wi = adapters[0];
                 ap = WZC.GetAP(wi);
             }
