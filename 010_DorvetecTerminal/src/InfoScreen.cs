@@ -74,9 +74,9 @@ namespace Dorvetec.Terminal
             PInvoke.MEMORYSTATUS ms = new PInvoke.MEMORYSTATUS();
             // Kernel32 exists on Windows only: elsewhere the memory line stays empty.
             try {
-            PInvoke.GlobalMemoryStatus(ms);
-            lblPamiec.Text = InternalLocale.Current.Info_Memory + (100 - ms.dwMemoryLoad) + "% (" +
-                ms.dwAvailPhys / 1024 + "kb / " + ms.dwTotalPhys / 1024 + " kb)";
+                PInvoke.GlobalMemoryStatus(ms);
+                lblPamiec.Text = InternalLocale.Current.Info_Memory + (100 - ms.dwMemoryLoad) + "% (" +
+                    ms.dwAvailPhys / 1024 + "kb / " + ms.dwTotalPhys / 1024 + " kb)";
             } catch (DllNotFoundException) {
             } catch (EntryPointNotFoundException) {
             }
