@@ -9,11 +9,14 @@ namespace Inwentaryzacja.Tests
 	/// <summary>
 	/// The program's own start, once per test run, up to its licence check: Bootstrap, then Program's
 	/// InitializeServices, InitializeExpanders and InitializeDB as Program.Initialize calls them, on the
-	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test, made anew).
+	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test, made anew), its RPC server on TCP 19455 with a
+	/// pre-shared key, in English.
 	/// </summary>
 	internal static class ProgramStart
 	{
 		internal const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
+		internal const int RpcPort = 19455;
+		internal const string RpcPsk = "haslo terminala";
 		static Program program;
 
 		internal static Program Start()
@@ -33,8 +36,11 @@ namespace Inwentaryzacja.Tests
 			IConfiguration conf = Services.Get<IConfiguration>();
 			conf["LocalData"] = "true";
 			conf["dbprovider"] = "pgsql";
+			conf["language"] = "en_GB"; // unlike the texts the terminal script carries
 			conf["db"] = Server + "Database=inw_test";
-			conf["rpc-port"] = "19456";
+			conf["rpc-port"] = RpcPort.ToString();
+			conf["rpc-udp"] = "false";
+			conf["rpc-psk"] = RpcPsk;
 			program = bootstrap.Load();
 			typeof(Program).GetField("ui", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(program, Services.Get<IGUI>());
 			foreach (string step in new[] { "InitializeServices", "InitializeExpanders", "InitializeDB" })
