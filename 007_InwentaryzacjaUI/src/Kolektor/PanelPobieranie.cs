@@ -80,7 +80,7 @@ namespace Inwentaryzacja.UI.Kolektor {
         private void col_StateUpdate(String message) {
             // State messages are appended through Invoke because the text box may only be changed
             // from its own thread.
-            txtLog.Invoke(x => txtLog.Text += message + "\r\n");
+            InvokeHelper.Invoke(txtLog, x => txtLog.Text += message + "\r\n");
         }
 
         private void col_DataPushed(string[][] incomingData) {
