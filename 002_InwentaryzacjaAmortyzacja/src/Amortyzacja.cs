@@ -1,5 +1,3 @@
-using Inwentaryzacja.Database;
-using Inwentaryzacja.Forms;
 using System.Windows.Forms;
 
 namespace Inwentaryzacja.Amortyzacja

@@ -1,4 +1,3 @@
-using Inwentaryzacja.DB.Amortyzacja;
 
 namespace Inwentaryzacja.Amortyzacja
 {

@@ -8,7 +8,6 @@ using Dorvetec.Core;
 using Dorvetec.ServiceProvider;
 
 using Inwentaryzacja.DB;
-using Inwentaryzacja.DB.Amortyzacja;
 using Inwentaryzacja.UI;
 
 namespace Inwentaryzacja.Amortyzacja

@@ -19,7 +19,7 @@ namespace Inwentaryzacja.Amortyzacja
         /// previews one OT document covering every passed asset, including those that already had a
         /// number.
         /// </summary>
-        public static void WystawOT(ICollection<SrodekTrwaly> srodki)
+        public static void WystawOT(ICollection<DB.SrodekTrwaly> srodki)
         {
             List<IRow> rows = new List<IRow>();
             using (Transaction tr = Services.BeginTransaction())
@@ -107,7 +107,7 @@ namespace Inwentaryzacja.Amortyzacja
         /// Same dialog flow as WystawOT, but each asset gets its own ZT number, and no depreciation
         /// plan is recalculated.
         /// </summary>
-        public static void WystawLT(ICollection<SrodekTrwaly> srodki)
+        public static void WystawLT(ICollection<DB.SrodekTrwaly> srodki)
         {
             List<IRow> rows = new List<IRow>();
 
@@ -179,7 +179,7 @@ namespace Inwentaryzacja.Amortyzacja
         /// Prints asset cards only; nothing is saved, and the transaction serves the reads done by
         /// the report.
         /// </summary>
-        public static void DrukujST(ICollection<SrodekTrwaly> srodki)
+        public static void DrukujST(ICollection<DB.SrodekTrwaly> srodki)
         {
             using (Transaction tr = Services.BeginTransaction())
             {

@@ -107,7 +107,7 @@ namespace Inwentaryzacja.Amortyzacja
                 {
                     // A write-off dated inside a month is moved to the first day of the following
                     // month, so it is booked after that month's regular depreciation.
-                    if (z.RodzajZmiany == RodzajZmiany.Umorzenie)
+                    if (z.RodzajZmiany == RodzajZmiany.Odpis)
                         z.DataZmiany = z.DataZmiany.AddDays(1 - z.DataZmiany.Day).AddMonths(1);
 
                     int okresZmiany = (z.DataZmiany.Month + z.DataZmiany.Year * 12);

@@ -6,7 +6,6 @@ using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
 using Dorvetec.ServiceProvider.DataGridView;
 using Inwentaryzacja.DB;
-using Inwentaryzacja.Reports;
 
 namespace Inwentaryzacja.Amortyzacja
 {
@@ -116,7 +115,7 @@ namespace Inwentaryzacja.Amortyzacja
             base.OnLoad(e);
         }
 
-        protected override void LoadData(RecordDataTable<SrodekTrwaly> table)
+        protected override void LoadData(RecordDataTable<DB.SrodekTrwaly> table)
         {
             // The date filter replaces the base loading and recomputes each asset's figures as of
             // DoDnia; with neither date set, the base loader is used unchanged.

@@ -1254,7 +1254,7 @@ namespace Inwentaryzacja.Amortyzacja
             // 
             // sourceGrupa
             // 
-            this.sourceGrupa.DataSource = typeof(DB.KST);
+            this.sourceGrupa.DataSource = typeof(Grupa);
             // 
             // cbKST
             // 
@@ -1275,7 +1275,7 @@ namespace Inwentaryzacja.Amortyzacja
             // 
             // sourceKST
             // 
-            this.sourceKST.DataSource = typeof(DB.KST);
+            this.sourceKST.DataSource = typeof(KST);
             // 
             // label23
             // 

@@ -20,6 +20,7 @@ namespace Inwentaryzacja.Amortyzacja
     internal class KSTStandard
     {
         IPersistence p;
+        System.Collections.Generic.Dictionary<string, int> kody = new System.Collections.Generic.Dictionary<string, int>();
 
         /// <summary>
         /// The given persistence is kept as is and used for every insert.
@@ -212,6 +213,12 @@ namespace Inwentaryzacja.Amortyzacja
         /// </summary>
         private void Dodaj(decimal stawka, string kst, string opis)
         {
+            // KST.Kod is unique, but the rate list repeats a code for items with different rates
+            // (e.g. 461 at 18 % and at 20 %): each repetition keeps the code with a suffix, "461/2".
+            int n = (kody.ContainsKey(kst) ? kody[kst] : 0) + 1;
+            kody[kst] = n;
+            if (n > 1) kst += "/" + n;
+
             // The record is obtained from the persistence layer rather than constructed directly,
             // because KST is abstract. Its properties are filled in before Insert so the row is
             // stored complete.

@@ -1,0 +1,14 @@
+using Dorvetec.GUI;
+
+namespace Inwentaryzacja.Amortyzacja
+{
+    /// <summary>
+    /// Browser for ZmianaWartosci records, with all behaviour inherited from BrowserBase.
+    /// </summary>
+    public class ZmianaWartosciBrowserBase : BrowserBase<ZmianaWartosci>
+    {
+        public ZmianaWartosciBrowserBase()
+        {
+        }
+    }
+}
