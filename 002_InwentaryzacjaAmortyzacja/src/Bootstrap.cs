@@ -37,7 +37,7 @@ namespace Inwentaryzacja.Amortyzacja
 			{
 				tf.Register<AmortyzacjaSidebar>();
 				ILicense l = Services.Get<ILicense>();
-				l.Program = ProgramKind.A;
+				l.Program = ProgramKind.Amortyzacja;
 				IGUI g = Services.Get<IGUI>();
 				g.Title = "Dorvetec Amortyzacja";
 			}
