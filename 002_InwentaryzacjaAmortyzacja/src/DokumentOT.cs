@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Dorvetec;
-using Dorvetec.Presentation;
 using Dorvetec.Print;
 using Dorvetec.ServiceProvider;
 

@@ -1,7 +1,5 @@
 using Dorvetec.ServiceProvider;
 using Dorvetec.GUI;
-using Dorvetec.ServiceProvider.DataGridView;
-using Dorvetec.ServiceProvider.Actions;
 
 namespace Inwentaryzacja.Amortyzacja
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
-using Dorvetec.ServiceProvider.DataGridView;
 using Inwentaryzacja.DB;
 
 namespace Inwentaryzacja.Amortyzacja

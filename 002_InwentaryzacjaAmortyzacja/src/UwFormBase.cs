@@ -4,9 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 using Dorvetec;
-using Dorvetec.Collections;
 using Dorvetec.GUI;
-using Dorvetec.Utils;
 using Dorvetec.ServiceProvider;
 
 using Inwentaryzacja.UI;
