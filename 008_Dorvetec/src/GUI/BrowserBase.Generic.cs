@@ -155,13 +155,7 @@ namespace Dorvetec.GUI
 				pendingCurrentId = current.ID;
 			RecordDataTable<T> t = new RecordDataTable<T>();
 			SetLoading(true);
-			if (manualMode)
-			{
-				using (IPersistence p = Services.Get<IPersistence>(transaction))
-					p.Fill(t, manualRecords ?? new List<T>());
-				Loaded(t);
-			}
-			else if (DorvetecEnv.MultiThread)
+			if (!manualMode && DorvetecEnv.MultiThread)
 			{
 				worker = new BackgroundWorker();
 				worker.DoWork += delegate { LoadData(t); };
@@ -179,20 +173,22 @@ namespace Dorvetec.GUI
 					}
 				};
 				worker.RunWorkerAsync();
+				return;
 			}
-			else
+			try
 			{
-				try
-				{
+				if (manualMode)
+					using (IPersistence p = Services.Get<IPersistence>(transaction))
+						p.Fill(t, manualRecords ?? new List<T>());
+				else
 					LoadData(t);
-				}
-				catch (Exception e)
-				{
-					LoadFailed(e);
-					return;
-				}
-				Loaded(t);
 			}
+			catch (Exception e)
+			{
+				LoadFailed(e);
+				return;
+			}
+			Loaded(t);
 		}
 
 		private void LoadFailed(Exception e)
@@ -206,9 +202,21 @@ namespace Dorvetec.GUI
 			HookGrid();
 			table = t;
 			SuspendSelectionChange();
+			// The sort (the user's, else baseSort) is put on the new table's view before binding, as
+			// Mono's BindingSource does not carry it over to a new list.
+			string sort = string.IsNullOrEmpty(source.Sort) ? baseSort : source.Sort;
+			if (!string.IsNullOrEmpty(sort))
+				t.DefaultView.Sort = sort;
 			source.DataSource = t;
-			if (string.IsNullOrEmpty(source.Sort) && !string.IsNullOrEmpty(baseSort))
-				source.Sort = baseSort;
+			if (!string.IsNullOrEmpty(sort))
+				source.Sort = sort;
+			// The grid is bound again: Mono's grid does not pick up the new list's columns otherwise.
+			DataGridView g = Browser;
+			if (g != null && g.DataSource == source)
+			{
+				g.DataSource = null;
+				g.DataSource = source;
+			}
 			SetLoading(false);
 			MarkSortedColumns();
 			DoFilter();
@@ -361,7 +369,9 @@ namespace Dorvetec.GUI
 		{
 			if (rowIndex < 0 || table == null) return;
 			DataRowView v = Browser.Rows[rowIndex].DataBoundItem as DataRowView;
-			if (v == null || v.Row.RowState != DataRowState.Modified) return;
+			if (v == null) return;
+			v.EndEdit();
+			if (v.Row.RowState != DataRowState.Modified) return;
 			DataRow row = v.Row;
 			T record = table.GetRecord(row);
 			try
