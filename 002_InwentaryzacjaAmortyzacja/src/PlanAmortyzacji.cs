@@ -10,8 +10,11 @@ namespace Inwentaryzacja.Amortyzacja
 	[Table("PlanAmortyzacji", "PA")]
 	public abstract class PlanAmortyzacji : RecordBase
 	{
+		/// <summary>
+		/// Joined eagerly: the depreciation table filters and sorts the plans by fields of the asset.
+		/// </summary>
 		[Persistent]
-		[Lookup(LookupMethod.Default)]
+		[Lookup(LookupMethod.Fetch)]
 		public abstract SrodekTrwaly SrodekTrwaly { get; set; }
 
 		[Persistent]
