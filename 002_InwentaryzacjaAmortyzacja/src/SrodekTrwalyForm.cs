@@ -198,7 +198,7 @@ namespace Inwentaryzacja.Amortyzacja
       }     
     }
 
-    protected override void OnModelChanged(SrodekTrwaly previousRecord)
+    protected override void OnModelChanged(DB.SrodekTrwaly previousRecord)
     {
       base.OnModelChanged(previousRecord);
 
@@ -1420,7 +1420,6 @@ namespace Inwentaryzacja.Amortyzacja
             this.planAmortyzacjiBrowser.Location = new System.Drawing.Point(0, 0);
             this.planAmortyzacjiBrowser.ManualMode = false;
             this.planAmortyzacjiBrowser.Margin = new System.Windows.Forms.Padding(0);
-            this.planAmortyzacjiBrowser.MultiSelect = true;
             this.planAmortyzacjiBrowser.Name = "planAmortyzacjiBrowser";
             this.planAmortyzacjiBrowser.ParentRecord = null;
             this.planAmortyzacjiBrowser.ReadOnly = false;
@@ -1449,7 +1448,6 @@ namespace Inwentaryzacja.Amortyzacja
             this.zmianaWartosciBrowser.Location = new System.Drawing.Point(3, 3);
             this.zmianaWartosciBrowser.ManualMode = false;
             this.zmianaWartosciBrowser.Margin = new System.Windows.Forms.Padding(0);
-            this.zmianaWartosciBrowser.MultiSelect = true;
             this.zmianaWartosciBrowser.Name = "zmianaWartosciBrowser";
             this.zmianaWartosciBrowser.ParentRecord = null;
             this.zmianaWartosciBrowser.ReadOnly = false;
