@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using System.Reflection;
 using Dorvetec.ServiceProvider;
 using Npgsql;
@@ -33,6 +35,8 @@ namespace Inwentaryzacja.Tests
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Bootstrap bootstrap = new Bootstrap();
+			Services.Unregister<IGUI>();
+			Services.Register<TestGUI>();
 			IConfiguration conf = Services.Get<IConfiguration>();
 			conf["LocalData"] = "true";
 			conf["dbprovider"] = "pgsql";
@@ -62,6 +66,23 @@ namespace Inwentaryzacja.Tests
 			using (Transaction t = Services.BeginTransaction())
 				return body(t.Get<IPersistence>());
 		}
+	}
+
+	/// <summary>
+	/// The program's GUI service, its message boxes and questions answered by the test instead of a person.
+	/// </summary>
+	internal class TestGUI : Dorvetec.GUI.GUIService, IGUI
+	{
+		internal static readonly List<string> Messages = new List<string>();
+		internal static bool ConfirmAnswer;
+		internal static int ButtonAnswer = -1;
+		internal static string PromptAnswer;
+
+		public new void MessageBox(string message, MessageBoxIcon icon) { Messages.Add(message); }
+		public new int MessageBox(string message, MessageBoxIcon icon, params string[] buttons) { Messages.Add(message); return ButtonAnswer; }
+		public new int SelectBox(string message, params string[] options) { Messages.Add(message); return ButtonAnswer; }
+		public new string Prompt(string message, string title, string defvalue, bool password) { Messages.Add(message); return PromptAnswer; }
+		public new bool Confirm(string message) { Messages.Add(message); return ConfirmAnswer; }
 	}
 
 	public class StartTests
