@@ -122,7 +122,7 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal("Biurko,Wózek", Names(Read(p => p.GetWhere<T5Rzecz>(r => r.Ilosc == 3 && r.Nazwa.StartsWith("B") || r.Ilosc < 2))));
 			Assert.Equal("Regał", Names(Read(p => p.GetWhere<T5Rzecz>(r => r.Nazwa.Contains("ał")))));
 			Assert.Equal("Regał,Wózek", Names(Read(p => p.GetWhere<T5Rzecz>(r => r.Grupa.Nazwa == "Hala"))));
-			Assert.Equal("Regał", Names(Read(p => p.GetWhere<T5Rzecz>("T5R_Ilosc = @P0 AND T5R_Nazwa <> @P1", 3, "Biurko"))));
+			Assert.Equal("Regał", Names(Read(p => p.GetWhere<T5Rzecz>("[T5R_Ilosc] = @P0 AND T5R_Nazwa <> @P1", 3, "Biurko"))));
 		}
 
 		[Fact]

@@ -26,11 +26,15 @@ namespace Dorvetec.GUI
 		}
 
 		/// <summary>
-		/// Queues the call on the control's thread without waiting.
+		/// Queues the call on the control's thread without waiting; before the control has a window
+		/// (nothing to queue on yet) the call runs at once.
 		/// </summary>
 		public static void InvokeAsync(Control c, EmptyDelegate d)
 		{
-			c.BeginInvoke(d);
+			if (c.IsHandleCreated)
+				c.BeginInvoke(d);
+			else
+				d();
 		}
 	}
 }

@@ -84,12 +84,13 @@ namespace Dorvetec.DB
 		}
 
 		/// <summary>
-		/// Rewrites the "@Name" parameter markers of SQL text as ":Name", outside quoted text,
-		/// quoted names, dollar-quoted bodies and comments.
+		/// Rewrites the "@Name" parameter markers of SQL text as ":Name", and drops the brackets of
+		/// "[Name]" identifiers (SQL Server/Access quoting), outside quoted text, quoted names,
+		/// dollar-quoted bodies and comments.
 		/// </summary>
 		public static string ColonParameters(string sql)
 		{
-			if (sql == null || sql.IndexOf('@') < 0)
+			if (sql == null || sql.IndexOf('@') < 0 && sql.IndexOf('[') < 0)
 				return sql;
 			StringBuilder sb = new StringBuilder(sql);
 			int i = 0;
@@ -121,6 +122,9 @@ namespace Dorvetec.DB
 				{
 					if (c == '@' && i + 1 < sql.Length && (char.IsLetter(sql[i + 1]) || sql[i + 1] == '_') && (i == 0 || !IsName(sql[i - 1]) && sql[i - 1] != '@'))
 						sb[i] = ':';
+					int close = c == '[' && (i == 0 || !IsName(sql[i - 1])) ? sql.IndexOf(']', i) : -1;
+					if (close > i + 1 && !char.IsDigit(sql[i + 1]) && IsNameOnly(sql.Substring(i + 1, close - i - 1)))
+						sb[i] = sb[close] = ' ';
 					i++;
 				}
 			}
