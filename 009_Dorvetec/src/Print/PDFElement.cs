@@ -274,9 +274,9 @@ namespace Dorvetec.Print
 			bmp.SetResolution(96 * 1, 96 * 1);
 			using (Graphics gr = Graphics.FromImage(bmp))
 			{
-				// Measuring at size 1 gives widths per unit of font size, which the factor 750
-				// below scales to glyph-space units.
-				Font font2 = new Font(font.FontFamily, 1, font.Style);
+				// Measuring at size 100 (size 1 rounds each glyph to whole pixels) gives widths per
+				// 100 units of font size, which the factor 7.5 below scales to glyph-space units.
+				Font font2 = new Font(font.FontFamily, 100, font.Style);
 				
 				for (int i = 0; i < 256; i++)
 				{
@@ -284,7 +284,7 @@ namespace Dorvetec.Print
 					// The space character is measured with the default format because the
 					// typographic format trims trailing spaces and would give it no width.
 					SizeF size = gr.MeasureString(ch, font2, int.MaxValue, i == 32 ? StringFormat.GenericDefault : StringFormat.GenericTypographic);
-					widths.Add((PDFInteger)((int)((size.Width * 750))));
+					widths.Add((PDFInteger)((int)((size.Width * 7.5))));
 				}
 			}
 
