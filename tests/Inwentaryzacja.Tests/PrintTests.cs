@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using Dorvetec.Designer;
+using Dorvetec.ServiceProvider;
+using Inwentaryzacja.Prints;
+using Xunit;
+using ZXing;
+using DB = Inwentaryzacja.DB;
+
+namespace Inwentaryzacja.Tests
+{
+	/// <summary>Collects the texts a print page draws.</summary>
+	internal class TextExporter : IPrintExporter
+	{
+		internal readonly List<string> Texts = new List<string>();
+		readonly Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+		public bool IsVisible(Rectangle box) { return true; }
+		public void Translate(double x, double y) { }
+		public void FillRect(double x, double y, double width, double height, Color fillColor) { }
+		public SizeF MeasureString(string text, Font font) { return g.MeasureString(text, font); }
+		public void DrawString(double x, double y, string text, Font font, Color color) { Texts.Add(text); }
+		public void DrawLine(double x1, double y1, double x2, double y2, Color color, double width, System.Drawing.Drawing2D.DashStyle dash) { }
+		public void DrawImage(double x, double y, double width, double height, Image image) { }
+		public void Dispose() { }
+	}
+
+	/// <summary>A print controller that draws each page onto a bitmap instead of a printer.</summary>
+	internal class BitmapController : PrintController
+	{
+		internal readonly List<Bitmap> Pages = new List<Bitmap>();
+		public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+		{
+			var b = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
+			b.SetResolution(300, 300);
+			Pages.Add(b);
+			Graphics g = Graphics.FromImage(b);
+			g.Clear(Color.White);
+			g.PageUnit = GraphicsUnit.Display;
+			g.ScaleTransform(3, 3);
+			return g;
+		}
+		public override void OnEndPage(PrintDocument document, PrintPageEventArgs e) { e.Graphics.Dispose(); }
+	}
+
+	public class PrintFixture
+	{
+		internal DB.Lokalizacja Lok;
+		internal List<IRow> Assets = new List<IRow>();
+		internal DB.SrodekTrwalyZmiana Zmiana;
+
+		public PrintFixture()
+		{
+			ProgramStart.Start();
+			ProgramStart.Run(p =>
+			{
+				Lok = p.New<DB.Lokalizacja>(); Lok.Nazwa = "Sala PRN"; Lok.Symbol = "PRN1"; p.Insert(Lok);
+				for (int i = 1; i <= 70; i++)
+				{
+					var st = p.New<DB.SrodekTrwaly>(); st.Kod = "PR/" + i; st.Nazwa = "Krzesło " + i; st.Ilosc = 2; st.Wartosc = 10.5m;
+					st.Lokalizacja = Lok; st.Stan = DB.STStan.Zinwentaryzowany; st.IloscFaktyczna = i <= 3 ? 1 : 2;
+					p.Insert(st); Assets.Add(st);
+				}
+				Zmiana = p.New<DB.SrodekTrwalyZmiana>(); Zmiana.SrodekTrwaly = (DB.SrodekTrwaly)Assets[0]; Zmiana.Czas = new DateTime(2026, 3, 2);
+				Zmiana.Opis = "Lokalizacja"; Zmiana.Poprzednio = "Magazyn PRN"; Zmiana.Teraz = "Sala PRN"; p.Insert(Zmiana);
+			});
+		}
+
+		/// <summary>The texts of each page of the prepared print, laid out on A4 as its PDF export does.</summary>
+		internal static List<string> Pages(IPrintInstance ins)
+		{
+			var r = new List<string>();
+			foreach (IPrintPageInstance page in ins.GetPages(null, 745, 1169))
+			{
+				var e = new TextExporter();
+				page.Paint(e);
+				r.Add(string.Join("|", e.Texts.ToArray()));
+			}
+			return r;
+		}
+	}
+
+	public class PrintTests : IClassFixture<PrintFixture>
+	{
+		readonly PrintFixture f;
+		public PrintTests(PrintFixture f) { this.f = f; }
+
+		static List<string> Print(IPrintPage doc, IRow parent)
+		{
+			using (var pr = Services.Get<IPrint>())
+			using (var ins = pr.Prepare(doc, parent))
+			{
+				string pdf = Path.GetTempFileName();
+				ins.ExportPDF(pdf);
+				var pages = PrintFixture.Pages(ins);
+				string text = File.ReadAllText(pdf);
+				Assert.StartsWith("%PDF", text);
+				Assert.Equal(pages.Count, text.Split(new[] { "/Type /Page\n" }, StringSplitOptions.None).Length - 1);
+				return pages;
+			}
+		}
+
+		[Fact]
+		public void RegisterPrintSumsEachPageAndCarriesThemOver()
+		{
+			var doc = ServicesHelper.Create<Kartoteka>();
+			doc.Rows = f.Assets;
+			var pages = Print(doc, null);
+			Assert.Equal(2, pages.Count);
+			Assert.Contains("|PR/48|", pages[0]);
+			Assert.Contains("|PR/70|", pages[1]);
+			// this page, previous pages, total: 48 rows × 2 × 10.50 on page 1, 22 on page 2
+			Assert.Contains("1,008.00|96|0.00|0|", pages[0]);
+			Assert.Contains("1,470.00|140|1,008.00|96|", pages[1]);
+			Assert.Contains("462.00|This page|44", pages[1]);
+		}
+
+		[Fact]
+		public void RoomCardListsTheLocationsAssets()
+		{
+			var pages = Print(ServicesHelper.Create<KartaPomieszczenia>(), f.Lok);
+			string all = string.Join("|", pages.ToArray());
+			Assert.Contains("Sala PRN", all);
+			for (int i = 1; i <= 70; i++)
+				Assert.Contains("|PR/" + i + "|", all);
+		}
+
+		[Fact]
+		public void StocktakePrintsListDifferencesAndCountedAssets()
+		{
+			string roznice = string.Join("|", Print(ServicesHelper.Create<Roznice>(), null).ToArray());
+			Assert.Contains("|PR/3|", roznice);
+			Assert.DoesNotContain("|PR/4|", roznice);
+			string natura = string.Join("|", Print(ServicesHelper.Create<ZNatury>(), null).ToArray());
+			Assert.Contains("|PR/70|", natura);
+		}
+
+		[Fact]
+		public void TransferAndHandoverDocumentsShowTheChange()
+		{
+			var move = ServicesHelper.Create<Przesuniecie>(); move.Zmiana = f.Zmiana;
+			string m = string.Join("|", Print(move, f.Assets[0]).ToArray());
+			Assert.Contains("Magazyn PRN", m);
+			Assert.Contains("PR/1", m);
+			var hand = ServicesHelper.Create<Przekazanie>(); hand.Zmiana = f.Zmiana;
+			string h = string.Join("|", Print(hand, f.Assets[0]).ToArray());
+			Assert.Contains("Protokół przekazania z " + f.Zmiana.Czas.ToLongDateString(), h);
+			Assert.Contains("Sala PRN", h);
+		}
+
+		[Fact]
+		public void RtfTemplateTakesTheAssetsColumns()
+		{
+			var st = (DB.SrodekTrwaly)f.Assets[1];
+			Assert.Equal(@"{\rtf1 Kod: PR/2, Nazwa: Krzes\'b3o 2, [Brak]}", st.Podstaw(@"{\rtf1 Kod: [Kod], Nazwa: [Nazwa], [Brak]}"));
+		}
+
+		static Design LabelDesign(int w, int h)
+		{
+			var d = new Design();
+			d.Root.Szerokość = w; d.Root.Wysokość = h;
+			d.Items.Add(new Kod2D { X = 10, Y = 10, Width = 80, Height = 80, Pole = "Kod", Źródło = Źródło.Pole, RodzajKodu = RodzajKodu2D.QR });
+			d.Items.Add(new PoleTekstowe { X = 100, Y = 10, Szerokość = 90, Wysokość = 20, Pole = "Nazwa", Źródło = Źródło.Pole });
+			return d;
+		}
+
+		/// <summary>Prints the rows with the design through the label printer onto bitmaps of the given paper (1/100 inch).</summary>
+		static List<Result> PrintLabels(Design d, IEnumerable<IRow> rows, int paperW, int paperH)
+		{
+			var ctl = new BitmapController();
+			var p = new Dorvetec.Designer.Printer(d.Root, d.Items, true);
+			p.DefaultPageSettings.PaperSize = new PaperSize("label", paperW, paperH);
+			p.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
+			p.PrintController = ctl;
+			foreach (var r in rows) p.AddRow(r);
+			p.Print();
+			var reader = new BarcodeReader();
+			reader.Options.PossibleFormats = new[] { BarcodeFormat.QR_CODE };
+			return ctl.Pages.ConvertAll(b => reader.Decode(b));
+		}
+
+		[Fact]
+		public void LabelsPrintOnePagePerRowWithReadableCodes()
+		{
+			var rows = f.Assets.GetRange(0, 3);
+			var res = PrintLabels(LabelDesign(200, 100), rows, 200, 100);
+			Assert.Equal(new[] { "PR/1", "PR/2", "PR/3" }, res.ConvertAll(r => r == null ? null : r.Text).ToArray());
+		}
+
+		[Fact]
+		public void LabelIsScaledAndTurnedToThePaperUnlessSwitchedOff()
+		{
+			Func<Result, float> size = r => Math.Abs(r.ResultPoints[2].X - r.ResultPoints[1].X) + Math.Abs(r.ResultPoints[2].Y - r.ResultPoints[1].Y);
+			var row = new[] { f.Assets[0] };
+			Design d = LabelDesign(200, 100);
+			Result plain = PrintLabels(d, row, 200, 100)[0];
+			Result big = PrintLabels(d, row, 400, 200)[0];
+			Assert.InRange(size(big) / size(plain), 1.9f, 2.1f);
+			Result turned = PrintLabels(d, row, 100, 200)[0];
+			// top-left to top-right finder runs downwards once the label is turned by 90°
+			Assert.True(Math.Abs(turned.ResultPoints[2].Y - turned.ResultPoints[1].Y) > Math.Abs(turned.ResultPoints[2].X - turned.ResultPoints[1].X));
+			d.Root.NieSkaluj = true; d.Root.NieObracaj = true;
+			Result kept = PrintLabels(d, row, 400, 800)[0];
+			Assert.InRange(size(kept) / size(plain), 0.9f, 1.1f);
+			Assert.True(Math.Abs(kept.ResultPoints[2].X - kept.ResultPoints[1].X) > Math.Abs(kept.ResultPoints[2].Y - kept.ResultPoints[1].Y));
+		}
+	}
+}
