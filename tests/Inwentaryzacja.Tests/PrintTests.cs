@@ -28,22 +28,28 @@ namespace Inwentaryzacja.Tests
 		public void Dispose() { }
 	}
 
-	/// <summary>A print controller that draws each page onto a bitmap instead of a printer.</summary>
-	internal class BitmapController : PrintController
+	/// <summary>The label printer, its pages drawn one by one onto bitmaps (at 3× the paper's 1/100 inch) as PrintDocument.Print would on a printer.</summary>
+	internal class LabelPages : Dorvetec.Designer.Printer
 	{
-		internal readonly List<Bitmap> Pages = new List<Bitmap>();
-		public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+		internal LabelPages(Design d) : base(d.Root, d.Items, true) { }
+		internal List<Bitmap> Print(int paperW, int paperH)
 		{
-			var b = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
-			b.SetResolution(300, 300);
-			Pages.Add(b);
-			Graphics g = Graphics.FromImage(b);
-			g.Clear(Color.White);
-			g.PageUnit = GraphicsUnit.Display;
-			g.ScaleTransform(3, 3);
-			return g;
+			var pages = new List<Bitmap>();
+			var e = new PrintPageEventArgs(null, Rectangle.Empty, new Rectangle(0, 0, paperW, paperH), null);
+			do
+			{
+				var b = new Bitmap(paperW * 3, paperH * 3);
+				using (Graphics g = Graphics.FromImage(b))
+				{
+					g.Clear(Color.White);
+					g.ScaleTransform(3, 3);
+					e = new PrintPageEventArgs(g, Rectangle.Empty, e.PageBounds, null);
+					OnPrintPage(e);
+				}
+				pages.Add(b);
+			} while (e.HasMorePages);
+			return pages;
 		}
-		public override void OnEndPage(PrintDocument document, PrintPageEventArgs e) { e.Graphics.Dispose(); }
 	}
 
 	public class PrintFixture
@@ -158,35 +164,31 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(@"{\rtf1 Kod: PR/2, Nazwa: Krzes\'b3o 2, [Brak]}", st.Podstaw(@"{\rtf1 Kod: [Kod], Nazwa: [Nazwa], [Brak]}"));
 		}
 
-		static Design LabelDesign(int w, int h)
+		static Design LabelDesign(int mmW, int mmH)
 		{
 			var d = new Design();
-			d.Root.Szerokość = w; d.Root.Wysokość = h;
-			d.Items.Add(new Kod2D { X = 10, Y = 10, Width = 80, Height = 80, Pole = "Kod", Źródło = Źródło.Pole, RodzajKodu = RodzajKodu2D.QR });
-			d.Items.Add(new PoleTekstowe { X = 100, Y = 10, Szerokość = 90, Wysokość = 20, Pole = "Nazwa", Źródło = Źródło.Pole });
+			d.Root.Szerokość = mmW; d.Root.Wysokość = mmH;
+			d.Items.Add(new Kod2D { X = 2, Y = 2, Width = 80, Height = 80, Pole = "Kod", Źródło = Źródło.Pole, RodzajKodu = RodzajKodu2D.QR });
+			d.Items.Add(new PoleTekstowe { X = 25, Y = 2, Width = 85, Height = 20, Pole = "Nazwa", Źródło = Źródło.Pole });
 			return d;
 		}
 
 		/// <summary>Prints the rows with the design through the label printer onto bitmaps of the given paper (1/100 inch).</summary>
 		static List<Result> PrintLabels(Design d, IEnumerable<IRow> rows, int paperW, int paperH)
 		{
-			var ctl = new BitmapController();
-			var p = new Dorvetec.Designer.Printer(d.Root, d.Items, true);
-			p.DefaultPageSettings.PaperSize = new PaperSize("label", paperW, paperH);
-			p.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
-			p.PrintController = ctl;
+			var p = new LabelPages(d);
 			foreach (var r in rows) p.AddRow(r);
-			p.Print();
+			var pages = p.Print(paperW, paperH);
 			var reader = new BarcodeReader();
 			reader.Options.PossibleFormats = new[] { BarcodeFormat.QR_CODE };
-			return ctl.Pages.ConvertAll(b => reader.Decode(b));
+			return pages.ConvertAll(b => reader.Decode(b));
 		}
 
 		[Fact]
 		public void LabelsPrintOnePagePerRowWithReadableCodes()
 		{
 			var rows = f.Assets.GetRange(0, 3);
-			var res = PrintLabels(LabelDesign(200, 100), rows, 200, 100);
+			var res = PrintLabels(LabelDesign(50, 25), rows, 197, 98);
 			Assert.Equal(new[] { "PR/1", "PR/2", "PR/3" }, res.ConvertAll(r => r == null ? null : r.Text).ToArray());
 		}
 
@@ -195,11 +197,11 @@ namespace Inwentaryzacja.Tests
 		{
 			Func<Result, float> size = r => Math.Abs(r.ResultPoints[2].X - r.ResultPoints[1].X) + Math.Abs(r.ResultPoints[2].Y - r.ResultPoints[1].Y);
 			var row = new[] { f.Assets[0] };
-			Design d = LabelDesign(200, 100);
-			Result plain = PrintLabels(d, row, 200, 100)[0];
-			Result big = PrintLabels(d, row, 400, 200)[0];
+			Design d = LabelDesign(50, 25); // on paper of the same size (197 × 98 hundredths of an inch)
+			Result plain = PrintLabels(d, row, 197, 98)[0];
+			Result big = PrintLabels(d, row, 394, 196)[0];
 			Assert.InRange(size(big) / size(plain), 1.9f, 2.1f);
-			Result turned = PrintLabels(d, row, 100, 200)[0];
+			Result turned = PrintLabels(d, row, 98, 197)[0];
 			// top-left to top-right finder runs downwards once the label is turned by 90°
 			Assert.True(Math.Abs(turned.ResultPoints[2].Y - turned.ResultPoints[1].Y) > Math.Abs(turned.ResultPoints[2].X - turned.ResultPoints[1].X));
 			d.Root.NieSkaluj = true; d.Root.NieObracaj = true;
