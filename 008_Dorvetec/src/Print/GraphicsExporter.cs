@@ -48,7 +48,8 @@ namespace Dorvetec.Print {
 		}
 
 		public bool IsVisible(Rectangle box) {
-			return g.IsVisible(box);
+			// Mono's printer graphics report an empty visible area: then everything is drawn.
+			return g.VisibleClipBounds.IsEmpty || g.IsVisible(box);
 		}
 
 		public void Translate(double x, double y) {

@@ -254,6 +254,9 @@ namespace Dorvetec.Print {
 		private void document_PrintPage(object sender, PrintPageEventArgs e) {
 
 			RectangleF pa = e.PageSettings.PrintableArea;
+			// Mono's CUPS printing leaves the printable area empty: then the whole page is printable.
+			if (pa.Width <= 0 || pa.Height <= 0)
+				pa = e.PageBounds;
 
 			int width, height;
 			if (design.Landscape) {
