@@ -125,6 +125,24 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void PreviewCountsThePagesAndItsSpreadsheetExportHoldsRowsAndTotals()
+		{
+			var doc = ServicesHelper.Create<Kartoteka>();
+			doc.Rows = f.Assets;
+			using (var pr = Services.Get<IPrint>())
+			{
+				var ins = pr.Prepare(doc);
+				var bar = (System.Windows.Forms.ToolStrip)ins.GetPreview().Controls.Find("toolStrip1", false)[0];
+				Assert.EndsWith(" 2", bar.Items["lblIloscStron"].Text);
+				string xls = Path.GetTempFileName();
+				ins.ExportHTML(xls);
+				string html = File.ReadAllText(xls);
+				Assert.Contains("PR/70", html);
+				Assert.Contains("1,470.00", html);
+			}
+		}
+
+		[Fact]
 		public void RoomCardListsTheLocationsAssets()
 		{
 			var pages = Print(ServicesHelper.Create<KartaPomieszczenia>(), f.Lok);
