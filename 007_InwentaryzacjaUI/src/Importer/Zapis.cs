@@ -339,9 +339,8 @@ namespace Inwentaryzacja.UI.Importer
                         Services.Get<IGUI>().MessageBox(Locale.Current.Import_Skipped.F(st.ToString(), err.UserMessage), MessageBoxIcon.Warning);
                     }
 
-                    // dodane is incremented before this check, so a demo licence stops once 26
-                    // rows have been queued for insert.
-                    if (this.dodane > 25 && license.Demo)
+                    // A demo licence stops once 25 rows have been queued for insert.
+                    if (this.dodane >= 25 && license.Demo)
                     {
                         break;
                     }
