@@ -11,13 +11,15 @@ namespace Inwentaryzacja.Tests
 	/// <summary>
 	/// The program's own start, once per test run, up to its licence check: Bootstrap, then Program's
 	/// InitializeServices, InitializeExpanders and InitializeDB as Program.Initialize calls them, on the
-	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test, made anew), its RPC server on TCP 19455 with a
+	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test_N, made anew), its RPC server on TCP 19455+N with a
 	/// pre-shared key, in English.
 	/// </summary>
 	internal static class ProgramStart
 	{
 		internal const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
-		internal const int RpcPort = 19455;
+		// N from the test's folder, so that test runs of several checkouts on one machine keep apart
+		static readonly int N = (int)((uint)AppDomain.CurrentDomain.BaseDirectory.GetHashCode() % 500);
+		internal static readonly int RpcPort = 19455 + N;
 		internal const string RpcPsk = "haslo terminala";
 		static Program program;
 
@@ -28,7 +30,7 @@ namespace Inwentaryzacja.Tests
 			using (var conn = new NpgsqlConnection(Server + "Database=postgres"))
 			{
 				conn.Open();
-				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test WITH (FORCE)", conn).ExecuteNonQuery();
+				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test_" + N + " WITH (FORCE)", conn).ExecuteNonQuery();
 			}
 			// No entry assembly in xunit's AppDomain: DorvetecEnv.AppDir takes the web host's application
 			// path, here the test's own folder (data in its App_Data, where no config.xml or licence is).
@@ -41,7 +43,7 @@ namespace Inwentaryzacja.Tests
 			conf["LocalData"] = "true";
 			conf["dbprovider"] = "pgsql";
 			conf["language"] = "en_GB"; // unlike the texts the terminal script carries
-			conf["db"] = Server + "Database=inw_test";
+			conf["db"] = Server + "Database=inw_test_" + N;
 			conf["rpc-port"] = RpcPort.ToString();
 			conf["rpc-udp"] = "false";
 			conf["rpc-psk"] = RpcPsk;

@@ -13,12 +13,13 @@ namespace Inwentaryzacja.Tests
 {
 	/// <summary>
 	/// The desktop side as the program's own start (ProgramStart) leaves it: RPCExpander has registered SocketRPC
-	/// and the handlers on TCP port 19455 with a pre-shared key, its texts in en_GB; the terminal side is
-	/// the script's precompiled proxies through Context.Invoke, connected by the forced hint "!tcp:127.0.0.1:19455".
+	/// and the handlers on TCP port ProgramStart.RpcPort with a pre-shared key, its texts in en_GB; the terminal side is
+	/// the script's precompiled proxies through Context.Invoke, connected by the forced hint "!tcp:127.0.0.1:PORT".
 	/// </summary>
 	public class TerminalRpcFixture
 	{
-		internal const int Port = ProgramStart.RpcPort, Assets = 300;
+		internal static readonly int Port = ProgramStart.RpcPort;
+		internal const int Assets = 300;
 		internal const string Haslo = ProgramStart.RpcPsk;
 
 		public TerminalRpcFixture()
