@@ -79,6 +79,8 @@ namespace Dorvetec.GUI {
 
             semRun.Release();
             semInit.WaitOne();
+            if (newMessage != null)
+                InvokeHelper.InvokeAsync(window, new EmptyDelegate(DoUpdateMessage));
             // Throttling in LimitInvoke starts only from here, so every update made before Start
             // reaches the window.
             started = true;
@@ -296,7 +298,8 @@ namespace Dorvetec.GUI {
 
             // If method hasn't updated 'newMessage' to be null i.e. there's an unprocessed message already,
             //  we don't need to queue action again
-            if (stored == null)
+            // Before Start the window has no handle to invoke on; Start queues the stored text.
+            if (stored == null && window.IsHandleCreated)
                 InvokeHelper.InvokeAsync(window, new EmptyDelegate(DoUpdateMessage));
         }
 
