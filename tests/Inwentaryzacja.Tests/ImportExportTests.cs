@@ -281,26 +281,65 @@ namespace Inwentaryzacja.Tests
 				+ " || (SELECT count(*) FROM users) || (SELECT count(*) FROM roles) || (SELECT count(*) FROM mpk)");
 		}
 
+		static string Backup()
+		{
+			string plik = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".lbak");
+			var eksport = new UI.Eksporter.PanelNatywny();
+			((FileChooser)Field(eksport, "fileChooser")).FileName = plik;
+			Click(eksport);
+			return plik;
+		}
+
+		static void Restore(string plik)
+		{
+			var import = new PanelZrodloNatywny();
+			((FileChooser)Field(import, "fileChooser")).FileName = plik;
+			Click(import);
+		}
+
 		[Fact]
 		public void BackupExportedAndRestoredIntoAnEmptiedDatabaseKeepsRowsAndValues()
 		{
 			AddAsset("J13-B1", "Szafa żółta", 7, 6);
 			ProgramStart.Run(p => p.DB.ExecuteNonQuery("INSERT INTO mpk (mpk_nazwa) VALUES ('J13 MPK')"));
-			string plik = Path.Combine(Dir, "kopia.lbak");
-			var eksport = new UI.Eksporter.PanelNatywny();
-			((FileChooser)Field(eksport, "fileChooser")).FileName = plik;
-			Click(eksport);
+			string plik = Backup();
 			Assert.Equal("Inwentaryzacja.Amortyzacja.EksporterNatywny", ServicesHelper.Create<UI.Eksporter.EksporterNatywny>().GetType().FullName);
 			string before = Snapshot();
 
 			ProgramStart.Run(p => p.DB.ExecuteNonQuery("TRUNCATE srodektrwaly, lokalizacja, mpk CASCADE"));
 			Assert.StartsWith("0:", Snapshot());
 
-			var import = new PanelZrodloNatywny();
-			((FileChooser)Field(import, "fileChooser")).FileName = plik;
-			Click(import);
+			Restore(plik);
 			Assert.Equal(before, Snapshot());
 			Assert.Equal("Szafa żółta", Asset("J13-B1").Nazwa);
+			Assert.Contains("Odtworzenie bazy danych z " + plik, (string)Sql("SELECT string_agg(stz_opis, ',') FROM srodektrwalyzmiana"));
+		}
+
+		[Fact]
+		public void RestoreWithinABranchReplacesOnlyThatBranchesAssets()
+		{
+			Filia filia = null;
+			ProgramStart.Run(p =>
+			{
+				filia = p.New<Filia>();
+				filia.Nazwa = "J13 Oddział";
+				p.Insert(filia);
+			});
+			AddAsset("J13-F1", "W oddziale", 1, null);
+			AddAsset("J13-F2", "Poza oddziałem", 1, null);
+			ProgramStart.Run(p => p.DB.ExecuteNonQuery("UPDATE srodektrwaly SET st_filia = " + filia.ID + " WHERE st_kod = 'J13-F1'"));
+			string plik = Backup();
+			ProgramStart.Run(p => p.DB.ExecuteNonQuery("UPDATE srodektrwaly SET st_ilosc = 9 WHERE st_kod IN ('J13-F1', 'J13-F2')"));
+			Consts.Filia = filia;
+			try
+			{
+				Restore(plik);
+			}
+			finally
+			{
+				Consts.Filia = null;
+			}
+			Assert.Equal(new[] { 1, 9 }, new[] { Asset("J13-F1").Ilosc, Asset("J13-F2").Ilosc });
 		}
 
 		[Fact]
