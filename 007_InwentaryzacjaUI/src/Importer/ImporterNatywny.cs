@@ -122,7 +122,7 @@ namespace Inwentaryzacja.UI.Importer
                 {
                     // Each referenced asset ID is replaced by its absolute value, so a change
                     // pointing at -12 is stored against asset 12.
-                    foreach (SrodekTrwalyZmiana x in stzs) x.SrodekTrwaly.ID = Math.Abs(x.SrodekTrwaly.ID);
+                    foreach (SrodekTrwalyZmiana x in stzs) if (x.SrodekTrwaly != null) x.SrodekTrwaly.ID = Math.Abs(x.SrodekTrwaly.ID);
                     p.InsertBulk<SrodekTrwalyZmiana>(stzs);
                 }
                 if (filie != null) p.InsertBulk<Filia>(filie);
