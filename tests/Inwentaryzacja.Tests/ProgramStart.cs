@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using System.Reflection;
 using Dorvetec.ServiceProvider;
 using Npgsql;
@@ -9,13 +11,15 @@ namespace Inwentaryzacja.Tests
 	/// <summary>
 	/// The program's own start, once per test run, up to its licence check: Bootstrap, then Program's
 	/// InitializeServices, InitializeExpanders and InitializeDB as Program.Initialize calls them, on the
-	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test, made anew), its RPC server on TCP 19455 with a
+	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test_N, made anew), its RPC server on TCP 19455+N with a
 	/// pre-shared key, in English.
 	/// </summary>
 	internal static class ProgramStart
 	{
 		internal const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
-		internal const int RpcPort = 19455;
+		// N from the test's folder, so that test runs of several checkouts on one machine keep apart
+		static readonly int N = (int)((uint)AppDomain.CurrentDomain.BaseDirectory.GetHashCode() % 500);
+		internal static readonly int RpcPort = 19455 + N;
 		internal const string RpcPsk = "haslo terminala";
 		static Program program;
 
@@ -26,18 +30,20 @@ namespace Inwentaryzacja.Tests
 			using (var conn = new NpgsqlConnection(Server + "Database=postgres"))
 			{
 				conn.Open();
-				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test WITH (FORCE)", conn).ExecuteNonQuery();
+				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test_" + N + " WITH (FORCE)", conn).ExecuteNonQuery();
 			}
 			// No entry assembly in xunit's AppDomain: DorvetecEnv.AppDir takes the web host's application
 			// path, here the test's own folder (data in its App_Data, where no config.xml or licence is).
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Bootstrap bootstrap = new Bootstrap();
+			Services.Unregister<IGUI>();
+			Services.Register<TestGUI>();
 			IConfiguration conf = Services.Get<IConfiguration>();
 			conf["LocalData"] = "true";
 			conf["dbprovider"] = "pgsql";
 			conf["language"] = "en_GB"; // unlike the texts the terminal script carries
-			conf["db"] = Server + "Database=inw_test";
+			conf["db"] = Server + "Database=inw_test_" + N;
 			conf["rpc-port"] = RpcPort.ToString();
 			conf["rpc-udp"] = "false";
 			conf["rpc-psk"] = RpcPsk;
@@ -62,6 +68,23 @@ namespace Inwentaryzacja.Tests
 			using (Transaction t = Services.BeginTransaction())
 				return body(t.Get<IPersistence>());
 		}
+	}
+
+	/// <summary>
+	/// The program's GUI service, its message boxes and questions answered by the test instead of a person.
+	/// </summary>
+	internal class TestGUI : Dorvetec.GUI.GUIService, IGUI
+	{
+		internal static readonly List<string> Messages = new List<string>();
+		internal static bool ConfirmAnswer;
+		internal static int ButtonAnswer = -1;
+		internal static string PromptAnswer;
+
+		public new void MessageBox(string message, MessageBoxIcon icon) { Messages.Add(message); }
+		public new int MessageBox(string message, MessageBoxIcon icon, params string[] buttons) { Messages.Add(message); return ButtonAnswer; }
+		public new int SelectBox(string message, params string[] options) { Messages.Add(message); return ButtonAnswer; }
+		public new string Prompt(string message, string title, string defvalue, bool password) { Messages.Add(message); return PromptAnswer; }
+		public new bool Confirm(string message) { Messages.Add(message); return ConfirmAnswer; }
 	}
 
 	public class StartTests
