@@ -499,7 +499,7 @@ namespace Inwentaryzacja.UI
 
             btnFilter.Visible = false;
 
-            baseSort = "[KodLubKodZestawu] ASC";
+            baseSort = "KodLubKodZestawu ASC";
 
             Rodzaj.HeaderText = Locale.Current.Asset_Kind;
             Kod.HeaderText = Locale.Current.Asset_Code;
