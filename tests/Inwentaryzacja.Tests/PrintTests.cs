@@ -176,6 +176,26 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void DepreciationDocumentsOfTheLoadedModuleShowTheirAssets()
+		{
+			System.Reflection.Assembly amort = null;
+			foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+				if (a.GetName().Name == "Inwentaryzacja.Amortyzacja") amort = a;
+			var rows = f.Assets.GetRange(0, 3);
+			var texts = new Dictionary<string, string>();
+			foreach (string name in new[] { "DokumentOT", "DokumentLT", "KartaSrodka" })
+			{
+				var doc = (IPrintPage)Activator.CreateInstance(amort.GetType("Inwentaryzacja.Amortyzacja." + name));
+				doc.GetType().GetProperty("Rows").SetValue(doc, rows, null);
+				texts[name] = string.Join("|", Print(doc, null).ToArray());
+			}
+			// OT: one form for the batch, its numbers and total quantity; LT and the asset card: one per asset
+			Assert.Contains("|6|Środek trwały|Krzesło 1|PR/1, PR/2, PR/3|", texts["DokumentOT"]);
+			Assert.Contains("|Krzesło 3|PR/3|", texts["DokumentLT"]);
+			Assert.Contains("|PR/3|Krzesło 3|", texts["KartaSrodka"]);
+		}
+
+		[Fact]
 		public void RtfTemplateTakesTheAssetsColumns()
 		{
 			var st = (DB.SrodekTrwaly)f.Assets[1];
