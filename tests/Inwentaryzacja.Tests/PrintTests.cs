@@ -103,6 +103,7 @@ namespace Inwentaryzacja.Tests
 				ins.ExportPDF(pdf);
 				var pages = PrintFixture.Pages(ins);
 				string text = File.ReadAllText(pdf);
+				File.Delete(pdf);
 				Assert.StartsWith("%PDF", text);
 				Assert.Equal(pages.Count, text.Split(new[] { "/Type /Page\n" }, StringSplitOptions.None).Length - 1);
 				return pages;
@@ -137,6 +138,7 @@ namespace Inwentaryzacja.Tests
 				string xls = Path.GetTempFileName();
 				ins.ExportHTML(xls);
 				string html = File.ReadAllText(xls);
+				File.Delete(xls);
 				Assert.Contains("PR/70", html);
 				Assert.Contains("1,470.00", html);
 			}
