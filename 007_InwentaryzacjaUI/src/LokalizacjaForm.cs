@@ -25,6 +25,8 @@ namespace Inwentaryzacja.UI
 		protected ComboBox cbFilia;
 		#endregion Controls
 
+		private bool autonumeracja;
+
 		public LokalizacjaForm()
 		{
 			InitializeComponent();
@@ -47,8 +49,8 @@ namespace Inwentaryzacja.UI
 				lblFilia.Text = Locale.Current.Branch;
 				lblFilia.Visible = cbFilia.Visible = Modules.Current.Filie;
 				// A new location without a symbol gets the next number of its branch sequence.
-				chkAutonumeracja.Visible = InsertMode && Record != null;
-				if (chkAutonumeracja.Visible)
+				chkAutonumeracja.Visible = autonumeracja = InsertMode && Record != null;
+				if (autonumeracja)
 				{
 					if (Record.Transaction == null) Record.Transaction = ParentTransaction;
 					chkAutonumeracja.Text = Locale.Current.Common_Autonumber.F(Record.Sekwencja().PeekNextNumber());
@@ -60,7 +62,7 @@ namespace Inwentaryzacja.UI
 
 		protected override void OnModelSave()
 		{
-			if (chkAutonumeracja.Visible && chkAutonumeracja.Checked && String.IsNullOrEmpty(Record.Symbol))
+			if (autonumeracja && chkAutonumeracja.Checked && String.IsNullOrEmpty(Record.Symbol))
 			{
 				Record.Symbol = Record.Sekwencja().GetNextNumber();
 			}

@@ -87,6 +87,8 @@ namespace Inwentaryzacja.UI
         protected Button btnWydrukWL;
         #endregion Controls
 
+        private bool autonumeracja;
+
         public SrodekTrwalyForm()
         {
             InitializeComponent();
@@ -246,8 +248,8 @@ namespace Inwentaryzacja.UI
 
                 // Autonumbering is offered for new assets: the code is drawn from the sequence
                 // only when the dialog is accepted, the label shows the number it will get.
-                chkAutonumeracja.Visible = InsertMode && InwentaryzacjaParams.Get.Numeracja;
-                if (chkAutonumeracja.Visible)
+                chkAutonumeracja.Visible = autonumeracja = InsertMode && InwentaryzacjaParams.Get.Numeracja;
+                if (autonumeracja)
                 {
                     chkAutonumeracja.Text = Locale.Current.Common_Autonumber.F(Record.SekwencjaWypelniona().PeekNextNumber());
                     chkAutonumeracja.Checked = String.IsNullOrEmpty(Record.Kod);
@@ -258,7 +260,7 @@ namespace Inwentaryzacja.UI
 
         protected override void OnModelSave()
         {
-            if (chkAutonumeracja.Visible && chkAutonumeracja.Checked && String.IsNullOrEmpty(Record.Kod))
+            if (autonumeracja && chkAutonumeracja.Checked && String.IsNullOrEmpty(Record.Kod))
             {
                 Record.Kod = Record.SekwencjaWypelniona().GetNextNumber();
             }

@@ -123,6 +123,10 @@ namespace Dorvetec.GUI
 					cb.SelectedIndex = -1;
 					cb.KeyDown += cb_KeyDown;
 				}
+				// "No choice" is written back as null: Mono's Binding otherwise writes DBNull, which a
+				// record-typed property refuses, so the form never validates.
+				Binding sel = cb.DataBindings["SelectedItem"];
+				if (sel != null) sel.DataSourceNullValue = null;
 			}
 			if (ctl is TextBox)
 			{
