@@ -22,9 +22,9 @@ namespace Inwentaryzacja.UI.Eksporter {
         private void btnDalej_Click(object sender, EventArgs e) {
             try {
                 string katalog = txtKatalog.Text;
-                // Adds a trailing backslash, e.g. C:\Term becomes C:\Term\. An empty box gives
-                // just "\".
-                if (!katalog.EndsWith("\\")) katalog = katalog + "\\";
+                // Adds a trailing directory separator, e.g. C:\Term becomes C:\Term\ (/tmp/term
+                // becomes /tmp/term/). An empty box gives just the separator.
+                if (!katalog.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) katalog = katalog + System.IO.Path.DirectorySeparatorChar;
                 // This is set before any terminal store below is created or written.
                 Dorvetec.Terminal.Context.Dir = katalog;
                 using (var persistence = Services.Get<IPersistence>()) {

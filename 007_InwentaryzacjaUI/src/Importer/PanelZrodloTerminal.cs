@@ -22,8 +22,8 @@ namespace Inwentaryzacja.UI.Importer {
         private void btnDalej_Click(object sender, EventArgs e) {
             try {
                 string katalog = txtKatalog.Text;
-                // Uses the same trailing-backslash rule as the export.
-                if (!katalog.EndsWith("\\")) katalog = katalog + "\\";
+                // Uses the same trailing-separator rule as the export.
+                if (!katalog.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) katalog = katalog + System.IO.Path.DirectorySeparatorChar;
                 Dorvetec.Terminal.Context.Dir = katalog;
                 using (Services.Get<IPersistence>()) {
                     using (Services.Get<IGUI>().StartMessage(Localization.Locale.Current.Common_SavingData)) {
