@@ -200,11 +200,8 @@ namespace Inwentaryzacja
 				Environment.Exit(0);
 		}
 		
-		protected virtual void InitializeUI()
+		private void ZglosUruchomienie(ICallHome callhome)
 		{
-			ui.LoaderMessage = Locale.Current.Loader_UI;
-
-			var callhome = Services.Get<ICallHome>();
 			var pc = Services.Get<IParameters<InwentaryzacjaParams>>();
 			var par = pc.Get;
 			
@@ -219,6 +216,14 @@ namespace Inwentaryzacja
 			// The launch count grows on every start and is saved together with the contact time.
 			par.IloscUruchomien++;
 			pc.Save();
+		}
+		
+		protected virtual void InitializeUI()
+		{
+			ui.LoaderMessage = Locale.Current.Loader_UI;
+
+			var callhome = Services.Get<ICallHome>();
+			ZglosUruchomienie(callhome);
 			
 			var license = Services.Get<ILicense>();
 			if (license.Program == ProgramKind.None)

@@ -251,8 +251,9 @@ namespace Inwentaryzacja.UI {
     public static void PokazPomoc(IItem item) {
       // The manual is opened with the shell's default PDF handler, and only if the file sits in
       // the application folder.
-      if (File.Exists(DorvetecEnv.AppDir + "\\Instrukcja_Dorvetec_Inwnetaryzacja.pdf")) {
-        System.Diagnostics.Process.Start(DorvetecEnv.AppDir + "\\Instrukcja_Dorvetec_Inwnetaryzacja.pdf");
+      string pdf = Path.Combine(DorvetecEnv.AppDir, "Instrukcja_Dorvetec_Inwnetaryzacja.pdf");
+      if (File.Exists(pdf)) {
+        System.Diagnostics.Process.Start(pdf);
       }
       else {
         var admin = Services.Get<IGUI>();

@@ -4,8 +4,8 @@ using System.Drawing;
 
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
-	/// A sidebar entry; PerformClick calls its handler. Changes of Name, Image, Enabled and
-	/// Visible raise SidebarStateChanged.
+	/// A sidebar entry; PerformClick calls its handler when the user has the roles its
+	/// [RequiredRole] marks ask for. Changes of Name, Image, Enabled and Visible raise SidebarStateChanged.
 	/// </summary>
 	public class Item : IItem {
 		private string name;
@@ -34,6 +34,9 @@ namespace Dorvetec.ServiceProvider {
 		public event EmptyDelegate SidebarStateChanged;
 
 		public void PerformClick() {
+			System.Delegate handler = clicked != null ? (System.Delegate)clicked : action;
+			if (handler != null && !ServicesHelper.PermissionCheck(handler.Method))
+				throw new System.Security.SecurityException(DorvetecLocale.Current.Authentication_NotInRole);
 			if (clicked != null) clicked(this);
 			if (action != null) action();
 		}
