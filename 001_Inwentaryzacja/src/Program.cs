@@ -392,7 +392,7 @@ namespace Inwentaryzacja
 		public void Update()
 		{
 			var callhome = Services.Get<ICallHome>();
-			callhome.CheckForUpdates(System.Reflection.Assembly.GetEntryAssembly().GetName().Version);
+			callhome.CheckForUpdates((System.Reflection.Assembly.GetEntryAssembly() ?? typeof(Program).Assembly).GetName().Version);
 		}
 	}
 }

@@ -462,8 +462,9 @@ namespace Inwentaryzacja.UI {
       // The message stays up for the whole update check and closes when the using block ends.
       using (var g = gui.StartMessage(Locale.Current.Common_RetrievingData)) {
         var ch = Services.Get<ICallHome>();
-        // The version checked is the entry assembly's version, not this module's.
-        ch.CheckForUpdates(Assembly.GetEntryAssembly().GetName().Version);
+        // The version checked is the entry assembly's version, not this module's (this one's only
+        // without an entry assembly, as in a web host).
+        ch.CheckForUpdates((Assembly.GetEntryAssembly() ?? typeof(InwentaryzacjaSidebar).Assembly).GetName().Version);
       }
     }
 

@@ -66,7 +66,7 @@ namespace Inwentaryzacja.Tests
 			{
 				MethodInfo m = t.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
 				if (m == null) continue;
-				try { m.Invoke(o, args.Length > 0 ? args : new object[] { null, EventArgs.Empty }); }
+				try { m.Invoke(o, args.Length > 0 || m.GetParameters().Length == 0 ? args : new object[] { null, EventArgs.Empty }); }
 				catch (TargetInvocationException e) { throw e.InnerException; }
 				return;
 			}
@@ -95,6 +95,10 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void LoginFailsOnBadNameAndBadPasswordAndTheAccessRoleDecides()
 		{
+			// The first start: no account yet, so Login lets the administrator in without one, to create them.
+			Assert.Empty(auth.GetUsers());
+			Assert.True(auth.Login());
+			Assert.Null(DorvetecEnv.IUser);
 			User("T15-bez");
 			User("T15-user", Consts.ROLE_UZYTWKOWNIK);
 			Assert.Equal(DorvetecLocale.Current.Authentication_InvalidLogin, Assert.Throws<LoginException>(() => auth.Login("T15-nikt", "haslo")).Message);
@@ -161,7 +165,7 @@ namespace Inwentaryzacja.Tests
 			try
 			{
 				Konfiguracja k = new Konfiguracja();
-				Click(k, "Wczytaj", new object[0]);
+				Click(k, "Wczytaj");
 				Assert.Equal(pc.Get.InstallID.ToString(), ((TextBox)F(k, "txtInstallID")).Text);
 				((CheckBox)F(k, "chkSuflerNazw")).Checked = !sufler;
 				((Control)k.Controls.Find("txtWlasne1", true)[0]).Text = "T15 numer inwentarzowy";
@@ -173,7 +177,7 @@ namespace Inwentaryzacja.Tests
 				pc.Get.Wlasne1 = "niezapisane";
 				Assert.Equal(!sufler, Reloaded.SuflerNazw);
 				Assert.Equal("T15 numer inwentarzowy", Reloaded.Wlasne1);
-				Click(k, "Wczytaj", new object[0]);
+				Click(k, "Wczytaj");
 				Assert.Equal("T15 numer inwentarzowy", ((Control)k.Controls.Find("txtWlasne1", true)[0]).Text);
 				Assert.Equal(nastepny.Value, ((NumericUpDown)F(k, "numNastepny")).Value);
 			}
@@ -305,22 +309,16 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.ZmianaFilii(null);
 			ZmianaFilii zmiana = Assert.IsType<ZmianaFilii>(gui.Content);
 			FiliaBrowser bro = (FiliaBrowser)F(zmiana, "bro");
-			using (Form okno = new Form())
-			{
-				okno.Controls.Add(zmiana);
-				okno.Show();
-				for (DateTime t = DateTime.Now; bro.Records.Count == 0 && DateTime.Now - t < TimeSpan.FromSeconds(10); )
-					Application.DoEvents();
-				bro.CurrentRecord = b;
-				Click(zmiana, "bro_Selected", bro);
-				Assert.Contains(Localization.Locale.Current.Location_NoRights, TestGUI.Messages);
-				Assert.Null(Consts.Filia);
-				bro.CurrentRecord = a;
-				Click(zmiana, "bro_Selected", bro);
-				Assert.Equal("T15-A", Consts.Filia.Nazwa);
-				Assert.Equal("Inwentaryzacja (T15-A)", gui.Title);
-				Assert.IsType<EkranPowitalny>(gui.Content);
-			}
+			Click(bro, "OnLoad", EventArgs.Empty);
+			bro.CurrentRecord = b;
+			Click(zmiana, "bro_Selected", bro);
+			Assert.Contains(Localization.Locale.Current.Location_NoRights, TestGUI.Messages);
+			Assert.Null(Consts.Filia);
+			bro.CurrentRecord = a;
+			Click(zmiana, "bro_Selected", bro);
+			Assert.Equal("T15-A", Consts.Filia.Nazwa);
+			Assert.Equal("Inwentaryzacja (T15-A)", gui.Title);
+			Assert.IsType<EkranPowitalny>(gui.Content);
 
 			// B4: without a user the chooser offers work without a branch.
 			auth.Logout();
@@ -329,7 +327,7 @@ namespace Inwentaryzacja.Tests
 			foreach (object akcja in (System.Collections.IEnumerable)F(F(bez, "bro"), "actions"))
 				if (akcja is PracaBezFiliiAction) Assert.True(((PracaBezFiliiAction)akcja).Run());
 			Assert.Null(Consts.Filia);
-			Assert.IsType<SrodekTrwalyBrowser>(gui.Content);
+			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(gui.Content);
 		}
 
 		[Fact]

@@ -4,8 +4,9 @@ using System.Drawing;
 
 namespace Dorvetec.ServiceProvider {
 	/// <summary>
-	/// A sidebar entry; PerformClick calls its handler when the user has the roles its
-	/// [RequiredRole] marks ask for. Changes of Name, Image, Enabled and Visible raise SidebarStateChanged.
+	/// A sidebar entry; PerformClick calls its handler, for a logged-in user only when a role its
+	/// [RequiredRole] marks name is his (with no user, as before the first account, every item
+	/// works). Changes of Name, Image, Enabled and Visible raise SidebarStateChanged.
 	/// </summary>
 	public class Item : IItem {
 		private string name;
@@ -35,7 +36,7 @@ namespace Dorvetec.ServiceProvider {
 
 		public void PerformClick() {
 			System.Delegate handler = clicked != null ? (System.Delegate)clicked : action;
-			if (handler != null && !ServicesHelper.PermissionCheck(handler.Method))
+			if (handler != null && DorvetecEnv.IUser != null && !ServicesHelper.PermissionCheck(handler.Method))
 				throw new System.Security.SecurityException(DorvetecLocale.Current.Authentication_NotInRole);
 			if (clicked != null) clicked(this);
 			if (action != null) action();
