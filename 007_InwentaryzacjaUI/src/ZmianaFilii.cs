@@ -43,10 +43,20 @@ namespace Inwentaryzacja.UI
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            bro.Focus();
-            bro.Select();
+            // Mono enters this control again while the browser is selected; the flag ends that loop.
+            if (wchodzi) return;
+            wchodzi = true;
+            try
+            {
+                bro.Focus();
+                bro.Select();
+            }
+            finally
+            {
+                wchodzi = false;
+            }
         }
-        bool pierwszy;
+        bool pierwszy, wchodzi;
         void InitializeComponent()
         {
             Label l = new Label();
