@@ -251,8 +251,9 @@ namespace Inwentaryzacja.UI {
     public static void PokazPomoc(IItem item) {
       // The manual is opened with the shell's default PDF handler, and only if the file sits in
       // the application folder.
-      if (File.Exists(DorvetecEnv.AppDir + "\\Instrukcja_Dorvetec_Inwnetaryzacja.pdf")) {
-        System.Diagnostics.Process.Start(DorvetecEnv.AppDir + "\\Instrukcja_Dorvetec_Inwnetaryzacja.pdf");
+      string pdf = Path.Combine(DorvetecEnv.AppDir, "Instrukcja_Dorvetec_Inwnetaryzacja.pdf");
+      if (File.Exists(pdf)) {
+        System.Diagnostics.Process.Start(pdf);
       }
       else {
         var admin = Services.Get<IGUI>();
@@ -461,8 +462,9 @@ namespace Inwentaryzacja.UI {
       // The message stays up for the whole update check and closes when the using block ends.
       using (var g = gui.StartMessage(Locale.Current.Common_RetrievingData)) {
         var ch = Services.Get<ICallHome>();
-        // The version checked is the entry assembly's version, not this module's.
-        ch.CheckForUpdates(Assembly.GetEntryAssembly().GetName().Version);
+        // The version checked is the entry assembly's version, not this module's (this one's only
+        // without an entry assembly, as in a web host).
+        ch.CheckForUpdates((Assembly.GetEntryAssembly() ?? typeof(InwentaryzacjaSidebar).Assembly).GetName().Version);
       }
     }
 
