@@ -339,9 +339,9 @@ namespace Inwentaryzacja.UI.Importer
                         Services.Get<IGUI>().MessageBox(Locale.Current.Import_Skipped.F(st.ToString(), err.UserMessage), MessageBoxIcon.Warning);
                     }
 
-                    // dodane is incremented before this check, so a demo licence stops once 26
+                    // dodane is incremented before this check, so a demo licence stops once 25
                     // rows have been queued for insert.
-                    if (this.dodane > 25 && license.Demo)
+                    if (this.dodane >= 25 && license.Demo)
                     {
                         break;
                     }
