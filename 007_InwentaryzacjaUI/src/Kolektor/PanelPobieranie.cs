@@ -98,7 +98,7 @@ namespace Inwentaryzacja.UI.Kolektor {
 
                 Directory.CreateDirectory(DorvetecEnv.WritableDataDir + "Dane z kolektora" );
                 var plik = DorvetecEnv.WritableDataDir;
-                var plik2 = "Dane z kolektora\\";
+                var plik2 = "Dane z kolektora" + Path.DirectorySeparatorChar;
 
                 // A raw copy of every incoming row is written before any matching. The file name
                 // has one-second resolution, so two transfers within the same second would use the
