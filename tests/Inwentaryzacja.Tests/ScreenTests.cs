@@ -85,6 +85,8 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal("S6-KARTA", C<TextBox>(f, "txtKod").Text);
 				Assert.Equal("S6 Biurko", C<TextBox>(f, "txtNazwa").Text);
 				SrodekTrwalyZmianaBrowser historia = C<SrodekTrwalyZmianaBrowser>(f, "srodekTrwalyZmianaBrowser1");
+				C<TabControl>(f, "tabControl1").SelectedTab = C<TabPage>(f, "tpHistoria");
+				Application.DoEvents();
 				Assert.Contains(historia.Records, z => z.Opis == Localization.Locale.Current.History_Created);
 				C<TextBox>(f, "txtNazwa").Text = "S6 Biurko dębowe";
 			});
@@ -135,20 +137,20 @@ namespace Inwentaryzacja.Tests
 				st.TerminWypozyczenia = DateTime.Today.AddDays(7);
 				st.Stan = STStan.Przekazany;
 			});
+			Asset("S6-WOLNY", "S6 Drukarka", (p, st) => { });
 			Zwrot z = Shown(ServicesHelper.Create<Zwrot>());
 			MethodInfo skan = typeof(Zwrot).GetMethod("txtKod_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
-			foreach (string kod in new[] { "S6-WYP", "S6-NIE-MA" })
+			foreach (string kod in new[] { "S6-WYP", "S6-WOLNY" })
 			{
 				C<TextBox>(z, "txtKod").Text = kod;
 				skan.Invoke(z, new object[] { null, new KeyPressEventArgs('\r') });
 			}
 			ListView lista = C<ListView>(z, "lvPozycje");
-			Assert.Equal("Kod nie został rozpoznany.", lista.Items[0].SubItems[1].Text);
+			Assert.Equal("Środek nie jest wypożyczony.", lista.Items[0].SubItems[1].Text);
 			Assert.Equal(new[] { "S6-WYP", "S6 Laptop", ProgramStart.Read(p => p.GetFirstBy<Osoba>("Kod", "S6-O2")).ToString() },
 				new[] { lista.Items[1].SubItems[0].Text, lista.Items[1].SubItems[1].Text, lista.Items[1].SubItems[2].Text });
 			C<Button>(z, "btnZwrot").PerformClick();
-			SrodekTrwaly st2 = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", "S6-WYP"));
-			Assert.Null(st2.Osoba);
+			SrodekTrwaly st2 = ProgramStart.Read(p => { SrodekTrwaly s = p.GetFirstBy<SrodekTrwaly>("ST_Kod", "S6-WYP"); Assert.Null(s.Osoba); return s; });
 			Assert.Null(st2.TerminWypozyczenia);
 			Assert.Equal(STStan.Aktywny, st2.Stan);
 			Assert.Equal(1L, Sql("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_opis = 'Zwrot' AND stz_srodektrwaly = " + st2.ID));

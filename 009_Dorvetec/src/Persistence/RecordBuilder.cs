@@ -895,10 +895,9 @@ namespace Dorvetec.Persistence
                     }
                                        
 
-                    // For required references a zero id skips the whole assignment. The two Pops
-                    // drop the id and the duplicated target, which leaves the stack as it is at
-                    // the skip label.
-                    if (f.lookup == LookupMethod.EXTERNAL_REQ)
+                    // A zero id (NULL column) skips the whole assignment, so the reference stays
+                    // null. The two Pops drop the id and the duplicated target, which leaves the
+                    // stack as it is at the skip label.
                     {
                         var nonzero = il.DefineLabel();
                         il.Emit(OpCodes.Dup);
