@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Dorvetec.GUI;
+using Dorvetec.GUI.Importer;
+using Dorvetec.ServiceProvider;
+using Inwentaryzacja.DB;
+using Xunit;
+
+namespace Inwentaryzacja.Tests
+{
+	/// <summary>
+	/// The Dorvetec library's own jobs the application doesn't reach (issue 16), on rows with codes F16-*.
+	/// </summary>
+	public class FrameworkJobsTests
+	{
+		static readonly string Dir = Path.Combine(Path.GetTempPath(), "f16-" + Guid.NewGuid().ToString("N"));
+
+		public FrameworkJobsTests()
+		{
+			ProgramStart.Start();
+			Directory.CreateDirectory(Dir);
+			TestGUI.Messages.Clear();
+		}
+
+		static object Field(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (f != null)
+					return f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static void Click(object o)
+		{
+			o.GetType().GetMethod("btnDalej_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		static Control Shown(string type)
+		{
+			Control c = Services.Get<IGUI>().Content;
+			while (c != null && c.GetType().Name != type)
+				c = c.Controls.Count > 0 ? c.Controls[c.Controls.Count - 1] : null;
+			Assert.NotNull(c);
+			return c;
+		}
+
+		[Fact]
+		public void VisibleGridExportedToCsvIsImportedBackThroughTheWizard()
+		{
+			AutoBrowser<Lokalizacja> b = new AutoBrowser<Lokalizacja>();
+			b.AddBoundColumn("Nazwa", "Nazwa");
+			b.AddBoundColumn("Symbol", "Symbol");
+			b.GetRecords += delegate(Transaction tr, IPersistence p, IRecord parent)
+			{
+				List<Lokalizacja> l = new List<Lokalizacja>();
+				foreach (string n in new[] { "F16 Hala", "F16 Biuro \"B\"" })
+				{
+					Lokalizacja r = p.New<Lokalizacja>();
+					r.Nazwa = n;
+					r.Symbol = "F16";
+					l.Add(r);
+				}
+				return l;
+			};
+			string file = Path.Combine(Dir, "grid.csv");
+			using (Form f = new Form())
+			{
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				b.Browser.Columns[1].Visible = false;
+				// what BrowserCSV does once its save dialog gives the file
+				Type t = typeof(BrowserBase).Assembly.GetType("Dorvetec.GUI.CSVExporter`1").MakeGenericType(typeof(Lokalizacja));
+				using (IDisposable exporter = (IDisposable)Activator.CreateInstance(t, file))
+					t.GetMethod("Export").Invoke(exporter, new object[] { b });
+			}
+			Assert.Equal(new[] { "Nazwa", "F16 Hala", "F16 Biuro \"B\"" }, File.ReadAllLines(file, Encoding.GetEncoding(1250)));
+
+			var source = ServicesHelper.Create<SourcePanel>();
+			source.writer = ServicesHelper.Create<RecordWriter<Lokalizacja>>();
+			((RadioButton)Field(source, "rbCSV")).Checked = true;
+			Services.Get<IGUI>().Content = source;
+			Click(source);
+			Control par = Shown("ParamsPanel");
+			var csv = (UserControl)((IDataSource)Field(par, "source")).GetConfigurationPanel();
+			((FileChooser)Field(csv, "fcPlik")).FileName = file;
+			((ComboBox)Field(csv, "cbKodowanie")).Text = "CP1250";
+			((ComboBox)Field(csv, "cbSeparator")).Text = ";";
+			Click(par);
+			Control map = Shown("MappingPanel");
+			((Dictionary<string, string>)Field(map, "mapping"))["Nazwa"] = "F1";
+			Click(map);
+			Assert.NotNull(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "F16 Hala")));
+			Assert.NotNull(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "F16 Biuro \"B\"")));
+		}
+			[Fact]
+		public void MultiPagePrintExportsToPdfAndHtml()
+		{
+			var doc = ServicesHelper.Create<Prints.Kartoteka>();
+			doc.Rows = ProgramStart.Read(p =>
+			{
+				var rows = new List<IRow>();
+				for (int i = 1; i <= 120; i++)
+				{
+					SrodekTrwaly st = p.New<SrodekTrwaly>();
+					st.Kod = "F16-" + i;
+					st.Nazwa = "F16 nazwa " + i;
+					st.Ilosc = 1;
+					rows.Add(st);
+				}
+				return rows;
+			});
+			string pdf = Path.Combine(Dir, "k.pdf"), html = Path.Combine(Dir, "k.html");
+			using (IPrint print = Services.Get<IPrint>())
+			{
+				IPrintInstance instance = print.Prepare(doc);
+				instance.ExportPDF(pdf);
+				instance.ExportHTML(html);
+			}
+			string text = File.ReadAllText(pdf, Encoding.GetEncoding(1252));
+			Assert.StartsWith("%PDF", text);
+			Assert.True(System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count > 1);
+			Assert.Contains("F16-120", text);
+			string h = File.ReadAllText(html);
+			Assert.Contains("F16-1&nbsp;", h);
+			Assert.Contains("F16-120", h);
+		}
+
+		[Fact]
+		public void SilentBackupRestoresWhatItSaved()
+		{
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16B") ?? p.New<Lokalizacja>();
+				l.Nazwa = "F16 przed";
+				l.Symbol = "F16B";
+				if (l.ID == 0) p.Insert(l); else p.Update(l);
+			});
+			var backup = new Dorvetec.Backup.SilentBackup { NamePart = "f16" };
+			string file = backup.Create();
+			using (var gz = new System.IO.Compression.GZipStream(File.OpenRead(file), System.IO.Compression.CompressionMode.Decompress))
+				Assert.True(gz.ReadByte() >= 0);
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16B");
+				l.Nazwa = "F16 po";
+				p.Update(l);
+			});
+			Assert.Equal(file, backup.Restore());
+			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16B").Nazwa));
+		}
+
+		class Listener : TraceListener
+		{
+			internal readonly StringBuilder Text = new StringBuilder();
+			public override void Write(string m) { Text.Append(m); }
+			public override void WriteLine(string m) { Text.AppendLine(m); }
+		}
+
+		[Fact]
+		public void EachErrorHandlerLogsWhereItsSettingSays()
+		{
+			var trace = new Listener();
+			Dorvetec.ServiceProvider.DorvetecTrace.App.Listeners.Add(trace);
+			try
+			{
+				new Dorvetec.ErrorHandler.TraceErrorHandler().Handle(new Exception("F16 trace"), false, false);
+			}
+			finally { Dorvetec.ServiceProvider.DorvetecTrace.App.Listeners.Remove(trace); }
+			Assert.Contains("F16 trace", trace.Text.ToString());
+
+			new Dorvetec.ErrorHandler.ErrorHandler().Handle(new InvalidOperationException("F16 classic", new Exception("F16 inner")), false, false);
+			string errors = File.ReadAllText(DorvetecEnv.WritableDataDir + "errors.txt");
+			Assert.Contains("F16 classic", errors);
+			Assert.Contains("F16 inner", errors);
+
+			// Mono's local event log, in a folder of the test's own
+			Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Dir, "eventlog"));
+			var ev = new Dorvetec.ErrorHandler.EventLogErrorHandler();
+			ev.InitializeService(null, Services.Get<IConfiguration>());
+			ev.Handle(new Exception("F16 eventlog"), false, false);
+			EventLog log = new EventLog("Application");
+			Assert.Contains("F16 eventlog", log.Entries[log.Entries.Count - 1].Message);
+		}
+	}
+}
