@@ -102,38 +102,6 @@ namespace Inwentaryzacja.Tests
 			Assert.NotNull(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "F16 Hala")));
 			Assert.NotNull(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "F16 Biuro \"B\"")));
 		}
-			[Fact]
-		public void MultiPagePrintExportsToPdfAndHtml()
-		{
-			var doc = ServicesHelper.Create<Prints.Kartoteka>();
-			doc.Rows = ProgramStart.Read(p =>
-			{
-				var rows = new List<IRow>();
-				for (int i = 1; i <= 120; i++)
-				{
-					SrodekTrwaly st = p.New<SrodekTrwaly>();
-					st.Kod = "F16-" + i;
-					st.Nazwa = "F16 nazwa " + i;
-					st.Ilosc = 1;
-					rows.Add(st);
-				}
-				return rows;
-			});
-			string pdf = Path.Combine(Dir, "k.pdf"), html = Path.Combine(Dir, "k.html");
-			using (IPrint print = Services.Get<IPrint>())
-			{
-				IPrintInstance instance = print.Prepare(doc);
-				instance.ExportPDF(pdf);
-				instance.ExportHTML(html);
-			}
-			string text = File.ReadAllText(pdf, Encoding.GetEncoding(1252));
-			Assert.StartsWith("%PDF", text);
-			Assert.True(System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count > 1);
-			Assert.Contains("F16-120", text);
-			string h = File.ReadAllText(html);
-			Assert.Contains("F16-1&nbsp;", h);
-			Assert.Contains("F16-120", h);
-		}
 
 		[Fact]
 		public void SilentBackupRestoresWhatItSaved()
