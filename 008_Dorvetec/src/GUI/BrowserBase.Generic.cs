@@ -209,7 +209,7 @@ namespace Dorvetec.GUI
 				t.DefaultView.Sort = sort;
 			source.DataSource = t;
 			if (!string.IsNullOrEmpty(sort))
-				source.Sort = sort;
+				source.Sort = sort.Replace("[", "").Replace("]", ""); // the binding source takes plain property names
 			// The grid is bound again: Mono's grid does not pick up the new list's columns otherwise.
 			DataGridView g = Browser;
 			if (g != null && g.DataSource == source)
