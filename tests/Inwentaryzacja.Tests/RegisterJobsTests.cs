@@ -10,17 +10,32 @@ using Xunit;
 
 namespace Inwentaryzacja.Tests
 {
+	/// <summary>Modules of a customer who has the inspections, approvals and location change modules.</summary>
+	public class ModulyJ10 : Modules
+	{
+		public override bool Naprawy { get { return true; } }
+		public override bool AudytAkceptacje { get { return true; } }
+		public override bool ZmianaLokalizacji { get { return true; } }
+		public override bool Pliki { get { return true; } }
+		public override bool Zestawy { get { return true; } }
+	}
+
 	/// <summary>
 	/// Asset register jobs (C1-C25): SrodekTrwalyBrowser opened from the sidebar, its actions run as the toolbar runs them,
 	/// records checked in PostgreSQL afterwards.
 	/// </summary>
-	public class RegisterJobsTests
+	public class RegisterJobsTests : IDisposable
 	{
 		static Lokalizacja l1, l2;
 
+		/// <summary>A user holding every role the program registers is logged in, as the program's login does.</summary>
 		public RegisterJobsTests()
 		{
 			ProgramStart.Start();
+			IAuthentication auth = Services.Get<IAuthentication>();
+			if (l1 == null)
+				auth.AddUser("j10", "j10", auth.GetRoles());
+			auth.Login("j10", "j10");
 			if (l1 != null)
 				return;
 			ProgramStart.Run(p =>
@@ -28,6 +43,14 @@ namespace Inwentaryzacja.Tests
 				l1 = p.New<Lokalizacja>(); l1.Symbol = "J10A"; l1.Nazwa = "J10 pokój A"; p.Insert(l1);
 				l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; p.Insert(l2);
 			});
+		}
+
+		public void Dispose() { Services.Get<IAuthentication>().Logout(); }
+
+		static void Czekaj(int ms)
+		{
+			DateTime koniec = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 		}
 
 		static SrodekTrwaly Nowy(string kod, STStan stan = STStan.Aktywny, Action<SrodekTrwaly> ustaw = null)
@@ -82,6 +105,38 @@ namespace Inwentaryzacja.Tests
 			return akcje.Find(a => a.GetType().Name.StartsWith(typ));
 		}
 
+		static GUIAction Znajdz(BrowserActionGroup<SrodekTrwaly> grupa, string nazwa)
+		{
+			foreach (BrowserActionBase a in grupa.Actions)
+			{
+				GUIAction w = a is BrowserActionGroup<SrodekTrwaly> ? Znajdz((BrowserActionGroup<SrodekTrwaly>)a, nazwa) : a.Name == nazwa ? a : null;
+				if (w != null) return w;
+			}
+			return null;
+		}
+
+		static T Pole<T>(object o, string nazwa)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(nazwa);
+		}
+
+		/// <summary>Runs body with the test's module switches on (a customer's Modules subclass), then puts back the former one.</summary>
+		static void ZModulami(Action body)
+		{
+			ITypeFactory tf = Services.Get<ITypeFactory>();
+			Type dotad = tf.Get<Modules>();
+			Action<Type> ustaw = t => Array.Find(typeof(ITypeFactory).GetMethods(), m => m.Name == "Register" && m.GetGenericArguments().Length == 2)
+				.MakeGenericMethod(typeof(Modules), t).Invoke(tf, null);
+			ustaw(typeof(ModulyJ10));
+			try { body(); }
+			finally { ustaw(dotad); }
+		}
+
 		[Fact]
 		public void RegisterListsActiveAssetsLiquidatedOnesApartAndDuplicates()
 		{
@@ -94,6 +149,97 @@ namespace Inwentaryzacja.Tests
 			b = Otworz(InwentaryzacjaSidebar.PokazZlikwidowane);
 			Assert.Contains("J10-C2", Kody(b));
 			Assert.DoesNotContain("J10-C1", Kody(b));
+		}
+	
+		[Fact]
+		public void OverdueInspectionsListOnlyAssetsPastTheirDate()
+		{
+			Nowy("J10-C3P", ustaw: s => s.NastepnyPrzeglad = DateTime.Now.AddDays(-1));
+			Nowy("J10-C3F", ustaw: s => s.NastepnyPrzeglad = DateTime.Now.AddDays(5));
+			ZModulami(() =>
+			{
+				SrodekTrwalyBrowser b = Otworz(InwentaryzacjaSidebar.Przeglady);
+				Assert.Contains("J10-C3P", Kody(b));
+				Assert.DoesNotContain("J10-C3F", Kody(b));
+				Assert.DoesNotContain("J10-C1", Kody(b));
+			});
+		}
+
+		[Fact]
+		public void KindFilterKeepsAssetsOfTheChosenKind()
+		{
+			Nowy("J10-C5NC", ustaw: s => s.Rodzaj = STRodzaj.Niskocenny);
+			Nowy("J10-C5ST", ustaw: s => s.Rodzaj = STRodzaj.ŚrodekTrwały);
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Assert.True(Znajdz((FiltrujSrodkiAction)Akcja(b, "FiltrujSrodki"), Localization.Locale.Current.Asset_Kind_LowValue).Run());
+			Czekaj(1500);
+			Assert.Contains("J10-C5NC", Kody(b));
+			Assert.DoesNotContain("J10-C5ST", Kody(b));
+		}
+
+		[Fact]
+		public void StateOfTheSelectedAssetsChangesInOneGo()
+		{
+			long a = Nowy("J10-C11A").ID, c = Nowy("J10-C11B").ID, n = Nowy("J10-C11N").ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C11A", "J10-C11B");
+			TestGUI.ButtonAnswer = (int)STStan.Nieaktywny;
+			Pole<ToolStripButton>(b, "btnStatus").PerformClick();
+			TestGUI.ButtonAnswer = -1;
+			Assert.Equal(STStan.Nieaktywny, Wczytaj(a).Stan);
+			Assert.Equal(STStan.Nieaktywny, Wczytaj(c).Stan);
+			Assert.Equal(STStan.Aktywny, Wczytaj(n).Stan);
+			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + a + " AND stz_teraz = '" + SrodekTrwaly.StanConverter(STStan.Nieaktywny) + "'")[0]));
+		}
+
+		[Fact]
+		public void MarkShowsOnlyAssetsWhoseCountDiffers()
+		{
+			Nowy("J10-C12R", ustaw: s => { s.Ilosc = 2; s.IloscFaktyczna = 1; });
+			Nowy("J10-C12Z", ustaw: s => { s.Ilosc = 2; s.IloscFaktyczna = 2; });
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			ToolStripButton mark = Pole<ToolStripButton>(b, "btnMark");
+			mark.PerformClick();
+			Assert.Contains("J10-C12R", Kody(b));
+			Assert.DoesNotContain("J10-C12Z", Kody(b));
+			mark.PerformClick();
+			Assert.Contains("J10-C12Z", Kody(b));
+		}
+
+		[Fact]
+		public void InlineEditSavesTheChangedCell()
+		{
+			long id = Nowy("J10-C13").ID;
+			Nowy("J10-C13X");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Assert.True(Akcja(b, "EdycjaInline").Run());
+			Assert.True(b.Editable);
+			Zaznacz(b, "J10-C13");
+			DataGridView g = b.Browser;
+			g.CurrentRow.Cells["Nazwa"].Value = "Stół J10";
+			Zaznacz(b, "J10-C13X");
+			Assert.Equal("Stół J10", Wczytaj(id).Nazwa);
+		}
+
+		[Fact]
+		public void MovingAssetsSetsTheirLocationAndWithdrawsApprovals()
+		{
+			long id = Nowy("J10-C14").ID;
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p =>
+				{
+					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 księgowość"; p.Insert(ak);
+					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
+				});
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Zaznacz(b, "J10-C14");
+				var grupa = (BrowserActionGroup<SrodekTrwaly>)Akcja(b, "ZmianaLokalizacjiActionGroup");
+				GUIAction doB = Znajdz(grupa, l2.ToString());
+				Assert.True(doB.Run());
+			});
+			Assert.Equal(l2.ID, Wczytaj(id).Lokalizacja.ID);
+			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka WHERE as_srodektrwaly = " + id)[0]));
 		}
 	}
 }
