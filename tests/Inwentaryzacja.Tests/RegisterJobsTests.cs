@@ -15,7 +15,6 @@ namespace Inwentaryzacja.Tests
 	{
 		public override bool Naprawy { get { return true; } }
 		public override bool AudytAkceptacje { get { return true; } }
-		public override bool ZmianaLokalizacji { get { return true; } }
 		public override bool Pliki { get { return true; } }
 		public override bool Zestawy { get { return true; } }
 	}
@@ -34,15 +33,16 @@ namespace Inwentaryzacja.Tests
 			ProgramStart.Start();
 			IAuthentication auth = Services.Get<IAuthentication>();
 			if (l1 == null)
-				auth.AddUser("j10", "j10", auth.GetRoles());
-			auth.Login("j10", "j10");
-			if (l1 != null)
-				return;
-			ProgramStart.Run(p =>
 			{
-				l1 = p.New<Lokalizacja>(); l1.Symbol = "J10A"; l1.Nazwa = "J10 pokój A"; p.Insert(l1);
-				l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; p.Insert(l2);
-			});
+				ProgramStart.Run(p =>
+				{
+					Filia f = p.New<Filia>(); f.Nazwa = "J10 filia"; p.Insert(f);
+					l1 = p.New<Lokalizacja>(); l1.Symbol = "J10A"; l1.Nazwa = "J10 pokój A"; l1.Filia = f; p.Insert(l1);
+					l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; l2.Filia = f; p.Insert(l2);
+				});
+				auth.AddUser("j10", "j10", auth.GetRoles());
+			}
+			auth.Login("j10", "j10");
 		}
 
 		public void Dispose() { Services.Get<IAuthentication>().Logout(); }
@@ -216,7 +216,11 @@ namespace Inwentaryzacja.Tests
 			Assert.True(b.Editable);
 			Zaznacz(b, "J10-C13");
 			DataGridView g = b.Browser;
-			g.CurrentRow.Cells["Nazwa"].Value = "Stół J10";
+			g.CurrentCell = g.CurrentRow.Cells["Nazwa"];
+			Assert.True(g.BeginEdit(false));
+			g.EditingControl.Text = "Stół J10";
+			Assert.True(g.EndEdit());
+			Assert.Equal("Stół J10", b.CurrentRecord.Nazwa);
 			Zaznacz(b, "J10-C13X");
 			Assert.Equal("Stół J10", Wczytaj(id).Nazwa);
 		}
@@ -235,8 +239,7 @@ namespace Inwentaryzacja.Tests
 				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 				Zaznacz(b, "J10-C14");
 				var grupa = (BrowserActionGroup<SrodekTrwaly>)Akcja(b, "ZmianaLokalizacjiActionGroup");
-				GUIAction doB = Znajdz(grupa, l2.ToString());
-				Assert.True(doB.Run());
+				Assert.True(Znajdz(grupa, l2.ToString()).Run());
 			});
 			Assert.Equal(l2.ID, Wczytaj(id).Lokalizacja.ID);
 			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka WHERE as_srodektrwaly = " + id)[0]));
