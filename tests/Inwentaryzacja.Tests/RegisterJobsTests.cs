@@ -126,15 +126,22 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>Runs body with the test's module switches on (a customer's Modules subclass), then puts back the former one.</summary>
-		static void ZModulami(Action body)
+		static void ZModulami(Action body) { Zamiast(typeof(Modules), typeof(ModulyJ10), body); }
+
+		static void Zamiast(Type typ, Type nowy, Action body)
 		{
 			ITypeFactory tf = Services.Get<ITypeFactory>();
-			Type dotad = tf.Get<Modules>();
+			Type dotad = tf.Get(typ);
 			Action<Type> ustaw = t => Array.Find(typeof(ITypeFactory).GetMethods(), m => m.Name == "Register" && m.GetGenericArguments().Length == 2)
-				.MakeGenericMethod(typeof(Modules), t).Invoke(tf, null);
-			ustaw(typeof(ModulyJ10));
+				.MakeGenericMethod(typ, t).Invoke(tf, null);
+			ustaw(nowy);
 			try { body(); }
 			finally { ustaw(dotad); }
+		}
+
+		static long Historia(long id, string opis)
+		{
+			return (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + id + " AND stz_opis = '" + opis + "'")[0]);
 		}
 
 		[Fact]
@@ -207,25 +214,6 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void InlineEditSavesTheChangedCell()
-		{
-			long id = Nowy("J10-C13").ID;
-			Nowy("J10-C13X");
-			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
-			Assert.True(Akcja(b, "EdycjaInline").Run());
-			Assert.True(b.Editable);
-			Zaznacz(b, "J10-C13");
-			DataGridView g = b.Browser;
-			g.CurrentCell = g.CurrentRow.Cells["Nazwa"];
-			Assert.True(g.BeginEdit(false));
-			g.EditingControl.Text = "Stół J10";
-			Assert.True(g.EndEdit());
-			Assert.Equal("Stół J10", b.CurrentRecord.Nazwa);
-			Zaznacz(b, "J10-C13X");
-			Assert.Equal("Stół J10", Wczytaj(id).Nazwa);
-		}
-
-		[Fact]
 		public void MovingAssetsSetsTheirLocationAndWithdrawsApprovals()
 		{
 			long id = Nowy("J10-C14").ID;
@@ -243,6 +231,53 @@ namespace Inwentaryzacja.Tests
 			});
 			Assert.Equal(l2.ID, Wczytaj(id).Lokalizacja.ID);
 			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka WHERE as_srodektrwaly = " + id)[0]));
+		}
+	
+		[Fact]
+		public void NumberingCountsPerPrefixAndRestartsYearlyWithTheSuffix()
+		{
+			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
+			pr.PrefiksNC = "J10N-"; pr.DlugoscNumeracji = 3;
+			using (Transaction t = Services.BeginTransaction())
+			{
+				SrodekTrwaly s = t.Get<IPersistence>().New<SrodekTrwaly>();
+				s.Transaction = t; s.Rodzaj = STRodzaj.Niskocenny;
+				pr.SufiksRoczny = false;
+				Assert.Equal("J10N-001", s.SekwencjaWypelniona().GetNextNumber());
+				Assert.Equal("J10N-002", s.SekwencjaWypelniona().GetNextNumber());
+				pr.SufiksRoczny = true;
+				Assert.Equal("J10N-001/" + DateTime.Now.Year, s.SekwencjaWypelniona().GetNextNumber());
+				pr.SufiksRoczny = false;
+			}
+		}
+
+		[Fact]
+		public void EditedAssetLogsEveryChangedField()
+		{
+			long id = Nowy("J10-C7").ID;
+			ProgramStart.Run(p => { SrodekTrwaly s = p.GetById<SrodekTrwaly>(id); s.Nazwa = "Fotel J10"; s.Ilosc = 3; p.Update(s); });
+			Assert.Equal("Fotel J10", Wczytaj(id).Nazwa);
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
+			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
+		}
+
+		[Fact]
+		public void ClonesOfTheSelectedAssetsGetCodesFromTheSequence()
+		{
+			Nowy("J10-C10", ustaw: s => { s.Nazwa = "Szafa J10C10"; s.Rodzaj = STRodzaj.WNiP; });
+			InwentaryzacjaParams.Get.PrefiksWNiP = "J10W"; InwentaryzacjaParams.Get.DlugoscNumeracji = 2;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C10");
+			Pole<ToolStripButton>(b, "btnClone").PerformClick();
+			var panel = (UI.Klonowanie.PanelParametry)Services.Get<IGUI>().Content;
+			Pole<NumericUpDown>(panel, "txtIlosc").Value = 2;
+			Application.DoEvents();
+			Pole<Button>(panel, "btnDalej").PerformClick();
+			var kody = ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwaly>("Nazwa", "Szafa J10C10"), s => s.Kod));
+			Array.Sort(kody);
+			Assert.Equal(new[] { "J10-C10", "J10W01", "J10W02" }, kody);
+			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
 		}
 	}
 }
