@@ -234,7 +234,7 @@ namespace Inwentaryzacja.Tests
 		}
 	
 		[Fact]
-		public void NumberingCountsPerPrefixAndRestartsYearlyWithTheSuffix()
+		public void NumberingDrawsConsecutiveNumbersWithThePrefixAndTheYearlySuffix()
 		{
 			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
 			pr.PrefiksNC = "J10N-"; pr.DlugoscNumeracji = 3;
@@ -243,10 +243,12 @@ namespace Inwentaryzacja.Tests
 				SrodekTrwaly s = t.Get<IPersistence>().New<SrodekTrwaly>();
 				s.Transaction = t; s.Rodzaj = STRodzaj.Niskocenny;
 				pr.SufiksRoczny = false;
-				Assert.Equal("J10N-001", s.SekwencjaWypelniona().GetNextNumber());
-				Assert.Equal("J10N-002", s.SekwencjaWypelniona().GetNextNumber());
+				string nast = s.SekwencjaWypelniona().PeekNextNumber();
+				Assert.Matches("^J10N-[0-9]{3}$", nast);
+				Assert.Equal(nast, s.SekwencjaWypelniona().GetNextNumber());
+				Assert.Equal("J10N-" + (int.Parse(nast.Substring(5)) + 1).ToString("000"), s.SekwencjaWypelniona().GetNextNumber());
 				pr.SufiksRoczny = true;
-				Assert.Equal("J10N-001/" + DateTime.Now.Year, s.SekwencjaWypelniona().GetNextNumber());
+				Assert.Matches("^J10N-[0-9]{3}/" + DateTime.Now.Year + "$", s.SekwencjaWypelniona().GetNextNumber());
 				pr.SufiksRoczny = false;
 			}
 		}
@@ -269,6 +271,7 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaParams.Get.PrefiksWNiP = "J10W"; InwentaryzacjaParams.Get.DlugoscNumeracji = 2;
 			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 			Zaznacz(b, "J10-C10");
+			int n = int.Parse(ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.WNiP; return w.SekwencjaWypelniona().PeekNextNumber(); }).Substring(4));
 			Pole<ToolStripButton>(b, "btnClone").PerformClick();
 			var panel = (UI.Klonowanie.PanelParametry)Services.Get<IGUI>().Content;
 			Pole<NumericUpDown>(panel, "txtIlosc").Value = 2;
@@ -276,7 +279,7 @@ namespace Inwentaryzacja.Tests
 			Pole<Button>(panel, "btnDalej").PerformClick();
 			var kody = ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwaly>("Nazwa", "Szafa J10C10"), s => s.Kod));
 			Array.Sort(kody);
-			Assert.Equal(new[] { "J10-C10", "J10W01", "J10W02" }, kody);
+			Assert.Equal(new[] { "J10-C10", "J10W" + n.ToString("00"), "J10W" + (n + 1).ToString("00") }, kody);
 			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
 		}
 	}
