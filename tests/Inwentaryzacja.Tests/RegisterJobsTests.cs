@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Dorvetec.GUI;
+using Dorvetec.ServiceProvider;
+using Inwentaryzacja.DB;
+using Inwentaryzacja.UI;
+using Xunit;
+
+namespace Inwentaryzacja.Tests
+{
+	/// <summary>Modules of a customer who has the inspections, approvals and location change modules.</summary>
+	public class ModulyJ10 : Modules
+	{
+		public override bool Naprawy { get { return true; } }
+		public override bool AudytAkceptacje { get { return true; } }
+		public override bool Pliki { get { return true; } }
+		public override bool Zestawy { get { return true; } }
+	}
+
+	/// <summary>
+	/// Asset register jobs (C1-C25): SrodekTrwalyBrowser opened from the sidebar, its actions run as the toolbar runs them,
+	/// records checked in PostgreSQL afterwards.
+	/// </summary>
+	public class RegisterJobsTests : IDisposable
+	{
+		static Lokalizacja l1, l2;
+
+		/// <summary>A user holding every role the program registers is logged in, as the program's login does.</summary>
+		public RegisterJobsTests()
+		{
+			ProgramStart.Start();
+			IAuthentication auth = Services.Get<IAuthentication>();
+			if (l1 == null)
+			{
+				ProgramStart.Run(p =>
+				{
+					Filia f = p.New<Filia>(); f.Nazwa = "J10 filia"; p.Insert(f);
+					l1 = p.New<Lokalizacja>(); l1.Symbol = "J10A"; l1.Nazwa = "J10 pokój A"; l1.Filia = f; p.Insert(l1);
+					l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; l2.Filia = f; p.Insert(l2);
+				});
+				auth.AddUser("j10", "j10", auth.GetRoles());
+			}
+			auth.Login("j10", "j10");
+		}
+
+		public void Dispose() { Services.Get<IAuthentication>().Logout(); }
+
+		static void Czekaj(int ms)
+		{
+			DateTime koniec = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		}
+
+		static SrodekTrwaly Nowy(string kod, STStan stan = STStan.Aktywny, Action<SrodekTrwaly> ustaw = null)
+		{
+			SrodekTrwaly s = null;
+			ProgramStart.Run(p =>
+			{
+				s = p.New<SrodekTrwaly>(); s.Kod = kod; s.Nazwa = "Krzesło " + kod; s.Stan = stan; s.Lokalizacja = l1;
+				if (ustaw != null) ustaw(s);
+				p.Insert(s);
+			});
+			return s;
+		}
+
+		static SrodekTrwaly Wczytaj(long id) { return ProgramStart.Read(p => p.GetById<SrodekTrwaly>(id)); }
+
+		/// <summary>Runs a sidebar item and shows the main window with the browser it put in the content.</summary>
+		static SrodekTrwalyBrowser Otworz(Action pozycja)
+		{
+			pozycja();
+			IGUI gui = Services.Get<IGUI>();
+			if (!gui.Form.Visible) gui.Form.Show();
+			Application.DoEvents();
+			return (SrodekTrwalyBrowser)gui.Content;
+		}
+
+		static List<string> Kody(SrodekTrwalyBrowser b)
+		{
+			var kody = new List<string>();
+			foreach (SrodekTrwaly s in b.Records) kody.Add(s.Kod);
+			return kody;
+		}
+
+		static void Zaznacz(SrodekTrwalyBrowser b, params string[] kody)
+		{
+			DataGridView g = b.Browser;
+			g.ClearSelection();
+			bool pierwszy = true;
+			foreach (DataGridViewRow row in g.Rows)
+				if (Array.IndexOf(kody, b.Records[row.Index].Kod) >= 0)
+				{
+					if (pierwszy) g.CurrentCell = row.Cells[0];
+					row.Selected = true;
+					pierwszy = false;
+				}
+			b.UpdateActions();
+		}
+
+		static GUIAction Akcja(SrodekTrwalyBrowser b, string typ)
+		{
+			var akcje = (List<BrowserActionBase>)typeof(BrowserBase).GetField("actions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+			return akcje.Find(a => a.GetType().Name.StartsWith(typ));
+		}
+
+		static GUIAction Znajdz(BrowserActionGroup<SrodekTrwaly> grupa, string nazwa)
+		{
+			foreach (BrowserActionBase a in grupa.Actions)
+			{
+				GUIAction w = a is BrowserActionGroup<SrodekTrwaly> ? Znajdz((BrowserActionGroup<SrodekTrwaly>)a, nazwa) : a.Name == nazwa ? a : null;
+				if (w != null) return w;
+			}
+			return null;
+		}
+
+		static T Pole<T>(object o, string nazwa)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(nazwa);
+		}
+
+		/// <summary>Runs body with the test's module switches on (a customer's Modules subclass), then puts back the former one.</summary>
+		static void ZModulami(Action body) { Zamiast(typeof(Modules), typeof(ModulyJ10), body); }
+
+		static void Zamiast(Type typ, Type nowy, Action body)
+		{
+			ITypeFactory tf = Services.Get<ITypeFactory>();
+			Type dotad = tf.Get(typ);
+			Action<Type> ustaw = t => Array.Find(typeof(ITypeFactory).GetMethods(), m => m.Name == "Register" && m.GetGenericArguments().Length == 2)
+				.MakeGenericMethod(typ, t).Invoke(tf, null);
+			ustaw(nowy);
+			try { body(); }
+			finally { ustaw(dotad); }
+		}
+
+		static long Historia(long id, string opis)
+		{
+			return (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + id + " AND stz_opis = '" + opis + "'")[0]);
+		}
+
+		[Fact]
+		public void RegisterListsActiveAssetsLiquidatedOnesApartAndDuplicates()
+		{
+			Nowy("J10-C1"); Nowy("J10-C2", STStan.Zlikwidowany); Nowy("J10-DUP"); Nowy("J10-DUP");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Assert.Contains("J10-C1", Kody(b));
+			Assert.DoesNotContain("J10-C2", Kody(b));
+			Assert.True(Akcja(b, "PokazTylkoDuplikaty").Run());
+			Assert.Equal(new[] { "J10-DUP", "J10-DUP" }, Kody(b).ToArray());
+			b = Otworz(InwentaryzacjaSidebar.PokazZlikwidowane);
+			Assert.Contains("J10-C2", Kody(b));
+			Assert.DoesNotContain("J10-C1", Kody(b));
+		}
+	
+		[Fact]
+		public void OverdueInspectionsListOnlyAssetsPastTheirDate()
+		{
+			Nowy("J10-C3P", ustaw: s => s.NastepnyPrzeglad = DateTime.Now.AddDays(-1));
+			Nowy("J10-C3F", ustaw: s => s.NastepnyPrzeglad = DateTime.Now.AddDays(5));
+			ZModulami(() =>
+			{
+				SrodekTrwalyBrowser b = Otworz(InwentaryzacjaSidebar.Przeglady);
+				Assert.Contains("J10-C3P", Kody(b));
+				Assert.DoesNotContain("J10-C3F", Kody(b));
+				Assert.DoesNotContain("J10-C1", Kody(b));
+			});
+		}
+
+		[Fact]
+		public void KindFilterKeepsAssetsOfTheChosenKind()
+		{
+			Nowy("J10-C5NC", ustaw: s => s.Rodzaj = STRodzaj.Niskocenny);
+			Nowy("J10-C5ST", ustaw: s => s.Rodzaj = STRodzaj.ŚrodekTrwały);
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Assert.True(Znajdz((FiltrujSrodkiAction)Akcja(b, "FiltrujSrodki"), Localization.Locale.Current.Asset_Kind_LowValue).Run());
+			Czekaj(1500);
+			Assert.Contains("J10-C5NC", Kody(b));
+			Assert.DoesNotContain("J10-C5ST", Kody(b));
+		}
+
+		[Fact]
+		public void StateOfTheSelectedAssetsChangesInOneGo()
+		{
+			long a = Nowy("J10-C11A").ID, c = Nowy("J10-C11B").ID, n = Nowy("J10-C11N").ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C11A", "J10-C11B");
+			TestGUI.ButtonAnswer = (int)STStan.Nieaktywny;
+			Pole<ToolStripButton>(b, "btnStatus").PerformClick();
+			TestGUI.ButtonAnswer = -1;
+			Assert.Equal(STStan.Nieaktywny, Wczytaj(a).Stan);
+			Assert.Equal(STStan.Nieaktywny, Wczytaj(c).Stan);
+			Assert.Equal(STStan.Aktywny, Wczytaj(n).Stan);
+			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + a + " AND stz_teraz = '" + SrodekTrwaly.StanConverter(STStan.Nieaktywny) + "'")[0]));
+		}
+
+		[Fact]
+		public void MarkShowsOnlyAssetsWhoseCountDiffers()
+		{
+			Nowy("J10-C12R", ustaw: s => { s.Ilosc = 2; s.IloscFaktyczna = 1; });
+			Nowy("J10-C12Z", ustaw: s => { s.Ilosc = 2; s.IloscFaktyczna = 2; });
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			ToolStripButton mark = Pole<ToolStripButton>(b, "btnMark");
+			mark.PerformClick();
+			Assert.Contains("J10-C12R", Kody(b));
+			Assert.DoesNotContain("J10-C12Z", Kody(b));
+			mark.PerformClick();
+			Assert.Contains("J10-C12Z", Kody(b));
+		}
+
+		[Fact]
+		public void MovingAssetsSetsTheirLocationAndWithdrawsApprovals()
+		{
+			long id = Nowy("J10-C14").ID;
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p =>
+				{
+					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 księgowość"; p.Insert(ak);
+					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
+				});
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Zaznacz(b, "J10-C14");
+				var grupa = (BrowserActionGroup<SrodekTrwaly>)Akcja(b, "ZmianaLokalizacjiActionGroup");
+				Assert.True(Znajdz(grupa, l2.ToString()).Run());
+			});
+			Assert.Equal(l2.ID, Wczytaj(id).Lokalizacja.ID);
+			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka WHERE as_srodektrwaly = " + id)[0]));
+		}
+	
+		[Fact]
+		public void NumberingDrawsConsecutiveNumbersWithThePrefixAndTheYearlySuffix()
+		{
+			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
+			pr.PrefiksNC = "J10N-"; pr.DlugoscNumeracji = 3;
+			using (Transaction t = Services.BeginTransaction())
+			{
+				SrodekTrwaly s = t.Get<IPersistence>().New<SrodekTrwaly>();
+				s.Transaction = t; s.Rodzaj = STRodzaj.Niskocenny;
+				pr.SufiksRoczny = false;
+				string nast = s.SekwencjaWypelniona().PeekNextNumber();
+				Assert.Matches("^J10N-[0-9]{3}$", nast);
+				Assert.Equal(nast, s.SekwencjaWypelniona().GetNextNumber());
+				Assert.Equal("J10N-" + (int.Parse(nast.Substring(5)) + 1).ToString("000"), s.SekwencjaWypelniona().GetNextNumber());
+				pr.SufiksRoczny = true;
+				Assert.Matches("^J10N-[0-9]{3}/" + DateTime.Now.Year + "$", s.SekwencjaWypelniona().GetNextNumber());
+				pr.SufiksRoczny = false;
+			}
+		}
+
+		[Fact]
+		public void EditedAssetLogsEveryChangedField()
+		{
+			long id = Nowy("J10-C7").ID;
+			ProgramStart.Run(p => { SrodekTrwaly s = p.GetById<SrodekTrwaly>(id); s.Nazwa = "Fotel J10"; s.Ilosc = 3; p.Update(s); });
+			Assert.Equal("Fotel J10", Wczytaj(id).Nazwa);
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
+			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
+		}
+
+		[Fact]
+		public void ClonesOfTheSelectedAssetsGetCodesFromTheSequence()
+		{
+			Nowy("J10-C10", ustaw: s => { s.Nazwa = "Szafa J10C10"; s.Rodzaj = STRodzaj.WNiP; });
+			InwentaryzacjaParams.Get.PrefiksWNiP = "J10W"; InwentaryzacjaParams.Get.DlugoscNumeracji = 2;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C10");
+			int n = int.Parse(ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.WNiP; return w.SekwencjaWypelniona().PeekNextNumber(); }).Substring(4));
+			Pole<ToolStripButton>(b, "btnClone").PerformClick();
+			var panel = (UI.Klonowanie.PanelParametry)Services.Get<IGUI>().Content;
+			Pole<NumericUpDown>(panel, "txtIlosc").Value = 2;
+			Application.DoEvents();
+			Pole<Button>(panel, "btnDalej").PerformClick();
+			var kody = ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwaly>("Nazwa", "Szafa J10C10"), s => s.Kod));
+			Array.Sort(kody);
+			Assert.Equal(new[] { "J10-C10", "J10W" + n.ToString("00"), "J10W" + (n + 1).ToString("00") }, kody);
+			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
+		}
+	}
+}
