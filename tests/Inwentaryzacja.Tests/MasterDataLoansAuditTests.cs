@@ -1,0 +1,275 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Dorvetec.GUI;
+using Dorvetec.ServiceProvider;
+using Inwentaryzacja.DB;
+using Inwentaryzacja.UI;
+using Inwentaryzacja.UI.Audyt;
+using Inwentaryzacja.UI.Wypozyczenia;
+using Xunit;
+
+namespace Inwentaryzacja.Tests
+{
+	/// <summary>The loans, persons and audit/approval modules switched on, as a test may.</summary>
+	public class J11Modules : Modules
+	{
+		public override bool Audyt { get { return true; } }
+		public override bool AudytAkceptacje { get { return true; } }
+		public override bool Osoby { get { return true; } }
+		public override bool Wypozyczenia { get { return true; } }
+	}
+
+	/// <summary>
+	/// Jobs D1-D7, I1-I4, J1-J6: locations, branches, own kinds, persons, label designers, RTF templates,
+	/// loans, operation history and approvals, driven through the screens the sidebar opens. Modal
+	/// dialogs the screens open are answered from Application.Idle as a user would fill and accept them.
+	/// </summary>
+	public class MasterDataLoansAuditTests : IDisposable
+	{
+		static readonly List<string> Unexpected = new List<string>();
+		static Func<Form, bool> answer;
+
+		public MasterDataLoansAuditTests()
+		{
+			ProgramStart.Start();
+			Services.Get<ITypeFactory>().Register<Modules, J11Modules>();
+			Application.Idle -= OnIdle;
+			Application.Idle += OnIdle;
+			Unexpected.Clear();
+			TestGUI.ConfirmAnswer = true;
+		}
+
+		public void Dispose()
+		{
+			Services.Get<ITypeFactory>().Register<Modules, Modules>();
+			Application.Idle -= OnIdle;
+			answer = null;
+		}
+
+		static void OnIdle(object sender, EventArgs e)
+		{
+			foreach (Form f in new ArrayList(Application.OpenForms))
+			{
+				if (!f.Modal || !f.Visible) continue;
+				Func<Form, bool> a = answer;
+				answer = null;
+				if (a == null || !a(f))
+				{
+					Unexpected.Add(f.GetType().Name + ": " + f.Text);
+					f.DialogResult = DialogResult.Cancel;
+				}
+			}
+		}
+
+		/// <summary>The next modal TForm gets filled by fill and accepted (OK).</summary>
+		static void Answer<TForm>(Action<TForm> fill) where TForm : Form
+		{
+			answer = f =>
+			{
+				if (!(f is TForm)) return false;
+				fill((TForm)f);
+				f.ValidateChildren();
+				f.DialogResult = DialogResult.OK;
+				return true;
+			};
+		}
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (fi != null) return (T)fi.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static void Call(object o, string method, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo mi = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (mi != null) { mi.Invoke(o, args); return; }
+			}
+			throw new MissingMethodException(o.GetType().Name, method);
+		}
+
+		/// <summary>The screen the sidebar put into the GUI's content, shown in a window so its grid loads.</summary>
+		static T Shown<T>() where T : Control
+		{
+			T c = (T)Services.Get<IGUI>().Content;
+			Form host = new Form();
+			c.Dock = DockStyle.Fill;
+			host.Controls.Add(c);
+			host.Show();
+			Application.DoEvents();
+			return c;
+		}
+
+		static void Select<T>(BrowserBase<T> b, Predicate<T> which) where T : IRecord
+		{
+			DataGridView g = Field<DataGridView>(b, "dgvBrowser");
+			g.ClearSelection();
+			IList<T> all = b.Records;
+			for (int i = 0; i < all.Count; i++)
+				if (which(all[i])) { g.CurrentCell = g.Rows[i].Cells[0]; g.Rows[i].Selected = true; }
+		}
+
+		/// <summary>The action of that type the screen registered.</summary>
+		static BrowserAction<T> Action<T>(BrowserBase<T> b, string type) where T : IRecord
+		{
+			foreach (object a in Field<IEnumerable>(b, "actions"))
+				if (a.GetType().Name == type) return (BrowserAction<T>)a;
+			throw new ArgumentException(type);
+		}
+
+		static SrodekTrwaly Asset(IPersistence p, string kod, Lokalizacja lok)
+		{
+			SrodekTrwaly s = p.GetFirstBy<SrodekTrwaly>("Kod", kod);
+			if (s == null) { s = p.New<SrodekTrwaly>(); s.Kod = kod; }
+			s.Nazwa = "Środek " + kod;
+			s.Ilosc = 1;
+			s.IloscWypozyczona = 0;
+			s.Osoba = null;
+			s.TerminWypozyczenia = null;
+			s.Stan = STStan.Aktywny;
+			s.Lokalizacja = lok;
+			if (s.ID == 0) p.Insert(s); else p.Update(s);
+			return s;
+		}
+
+		static Lokalizacja Location(IPersistence p, string symbol)
+		{
+			Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", symbol);
+			if (l != null) return l;
+			l = p.New<Lokalizacja>();
+			l.Symbol = symbol;
+			l.Nazwa = "Pokój " + symbol;
+			p.Insert(l);
+			return l;
+		}
+
+		static bool HasRole(string name)
+		{
+			return Services.Get<IAuthentication>().GetRole(name) != null;
+		}
+
+		[Fact]
+		public void D1_LocationsBrowserInsertsNumberedLocationShowsItsAssetsAndStartsItsStocktake()
+		{
+			ProgramStart.Run(p => Asset(p, "J11-D1-A", Location(p, "J11-D1")));
+			InwentaryzacjaSidebar.PokazLokalizacje(null);
+			var b = Shown<LokalizacjaBrowser>();
+
+			string next = null;
+			Answer<LokalizacjaForm>(f =>
+			{
+				Assert.True(Field<CheckBox>(f, "chkAutonumeracja").Checked);
+				next = ProgramStart.Read(p => { Lokalizacja l = p.New<Lokalizacja>(); l.Transaction = p.Transaction; return l.Sekwencja().PeekNextNumber(); });
+				Field<TextBox>(f, "txtNazwa").Text = "J11 numbered room";
+			});
+			Assert.True(b.RunInsert<LokalizacjaForm>());
+			Lokalizacja added = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room"));
+			Assert.Equal(next, added.Symbol);
+
+			Select(b, l => l.Symbol == "J11-D1");
+			Assert.True(Action(b, "PokazSrodkiLokalizacjiAction").Run());
+			var assets = (SrodekTrwalyBrowser)Services.Get<IGUI>().Content;
+			Assert.Equal(new[] { "J11-D1-A" }, Codes(assets.GetData(null)));
+
+			InwentaryzacjaSidebar.PokazLokalizacje(null);
+			b = Shown<LokalizacjaBrowser>();
+			Select(b, l => l.Symbol == "J11-D1");
+			Field<ToolStripButton>(b, "btnInwentaryzuj").PerformClick();
+			var start = (Inwentaryzacja.UI.Poczatek.PanelPoczatek)Services.Get<IGUI>().Content;
+			long id = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "J11-D1").ID);
+			Assert.True(start.SelectedMap[id]);
+
+			InwentaryzacjaSidebar.PokazLokalizacje(null);
+			b = Shown<LokalizacjaBrowser>();
+			Select(b, l => l.Nazwa == "J11 numbered room");
+			Assert.True(b.RunDelete());
+			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room")));
+			Assert.Empty(Unexpected);
+		}
+
+		static string[] Codes(IEnumerable<SrodekTrwaly> srodki)
+		{
+			var list = new List<string>();
+			foreach (SrodekTrwaly s in srodki) list.Add(s.Kod);
+			list.Sort();
+			return list.ToArray();
+		}
+
+		[Fact]
+		public void D2_SeriesWizardPreviewsTheMissingSymbolsAndInsertsThem()
+		{
+			ProgramStart.Run(p => Location(p, "J11S-09"));
+			InwentaryzacjaSidebar.PokazLokalizacje(null);
+			Field<ToolStripButton>(Shown<LokalizacjaBrowser>(), "btnSeria").PerformClick();
+			var dane = (UI.SeriaLokalizacji.PanelDane)Services.Get<IGUI>().Content;
+			Field<TextBox>(dane, "txtPrefiksKodu").Text = "J11S-";
+			Field<TextBox>(dane, "txtPrefiksNazwy").Text = "Sala ";
+			Field<TextBox>(dane, "txtSufiksNazwy").Text = " J11";
+			Field<TextBox>(dane, "txtPierwszy").Text = "08";
+			Field<TextBox>(dane, "txtOstatni").Text = "11";
+			Call(dane, "btnDalej_Click", null, EventArgs.Empty);
+
+			var podglad = (UI.SeriaLokalizacji.PanelPodglad)Services.Get<IGUI>().Content;
+			var lista = Field<ListBox>(podglad, "lstNazwy");
+			Assert.Equal(3, lista.Items.Count); // J11S-09 exists already
+			Call(podglad, "btnDalej_Click", null, EventArgs.Empty);
+
+			Assert.IsType<LokalizacjaBrowser>(Services.Get<IGUI>().Content);
+			string[] nazwy = ProgramStart.Read(p => Array.ConvertAll(p.GetWhere<Lokalizacja>("LOK_Symbol LIKE @P0", "J11S-%"), l => l.Symbol + "=" + l.Nazwa));
+			Array.Sort(nazwy);
+			Assert.Equal(new[] { "J11S-08=Sala 08 J11", "J11S-09=Pokój J11S-09", "J11S-10=Sala 10 J11", "J11S-11=Sala 11 J11" }, nazwy);
+		}
+
+		[Fact]
+		public void D3_BranchesSavedWithPrefixesCreateTheirRolesCountTheirAssetsAndDropTheRolesOnDelete()
+		{
+			ProgramStart.Run(p => { foreach (Filia f in p.GetBy<Filia>("Nazwa", "J11 Filia")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
+			InwentaryzacjaSidebar.PokazFilie(null);
+			var b = Shown<FiliaBrowser>();
+			Answer<FiliaForm>(f => { Field<TextBox>(f, "txtNazwa").Text = "J11 Filia"; Field<TextBox>(f, "txtLok").Text = "J11L/"; });
+			Assert.True(b.RunInsert<FiliaForm>());
+			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia"));
+			Assert.True(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"));
+
+			ProgramStart.Run(p => { var s = Asset(p, "J11-D3", null); s.Filia = p.GetFirstBy<Filia>("Nazwa", "J11 Filia"); s.Wartosc = 250m; p.Update(s); });
+			b.Reload();
+			Filia filia = new List<Filia>(b.Records).Find(f => f.Nazwa == "J11 Filia");
+			Assert.Equal("J11L/", filia.PrefiksLok);
+			Assert.Equal(1, filia.IloscSrodkow);
+			Assert.Equal(250m, filia.WartoscSrodkow);
+
+			ProgramStart.Run(p => p.Delete(p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D3")));
+			Select(b, f => f.Nazwa == "J11 Filia");
+			Assert.True(b.RunDelete());
+			Assert.False(HasRole(Consts.ROLE_FILIA + "J11 Filia"));
+			Assert.False(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"));
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void D4_OwnAssetKindDeletedDetachesItsAssets()
+		{
+			InwentaryzacjaSidebar.PokazRodzajeWlasne(null);
+			var b = Shown<AutoBrowser<RodzajWlasny>>();
+			Answer<AutoRecEdit<RodzajWlasny>>(f => { f.Record.Nazwa = "J11 Rodzaj"; f.Record.Prefiks = "J11R"; });
+			Assert.True(Action(b, "BrowserInsert`2").Run());
+			ProgramStart.Run(p => { var s = Asset(p, "J11-D4", null); s.RodzajWlasny = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj"); p.Update(s); });
+			Assert.Equal("J11R", ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny.Prefiks));
+
+			b.Reload();
+			Select(b, r => r.Nazwa == "J11 Rodzaj");
+			Assert.True(b.RunDelete());
+			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny));
+			Assert.Empty(Unexpected);
+		}
+	}
+}
