@@ -53,10 +53,14 @@ namespace Inwentaryzacja.Tests
 		{
 			foreach (Form f in new ArrayList(Application.OpenForms))
 			{
-				if (!f.Modal || !f.Visible) continue;
+				// The progress windows run on threads of their own; an answered form is still closing.
+				if (!f.Modal || !f.Visible || f.InvokeRequired || f.GetType().Name == "ProgressWindow" || f.DialogResult != DialogResult.None) continue;
 				Func<Form, bool> a = answer;
 				answer = null;
-				if (a == null || !a(f))
+				bool answered = false;
+				try { answered = a != null && a(f); }
+				catch (Exception ex) { Unexpected.Add(ex.ToString()); }
+				if (!answered)
 				{
 					Unexpected.Add(f.GetType().Name + ": " + f.Text);
 					f.DialogResult = DialogResult.Cancel;
@@ -71,10 +75,29 @@ namespace Inwentaryzacja.Tests
 			{
 				if (!(f is TForm)) return false;
 				fill((TForm)f);
-				f.ValidateChildren();
+				if (!f.ValidateChildren())
+				{
+					ErrorProvider ep = Field<ErrorProvider>(f, "errorProvider");
+					foreach (Control c in f.Controls)
+						if (c is TextBox || c is ComboBox) Unexpected.Add(c.Name + "=" + c.Text + " " + ep.GetError(c));
+				}
 				f.DialogResult = DialogResult.OK;
 				return true;
 			};
+		}
+
+		static string Errors(Form f, Control c)
+		{
+			string s = "";
+			ErrorProvider ep = f is RecEditNonGen ? Field<ErrorProvider>(f, "errorProvider") : null;
+			foreach (Control x in c.Controls)
+				s += (ep != null && ep.GetError(x) != "" ? " [" + x.Name + ": " + ep.GetError(x) + "]" : "") + Errors(f, x);
+			return s;
+		}
+
+		static string Seen()
+		{
+			return string.Join(" | ", Unexpected.ToArray()) + " || " + string.Join(" | ", TestGUI.Messages.ToArray());
 		}
 
 		static T Field<T>(object o, string name)
@@ -164,15 +187,16 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.PokazLokalizacje(null);
 			var b = Shown<LokalizacjaBrowser>();
 
-			string next = null;
+			string next = ProgramStart.Read(p => { Lokalizacja l = p.New<Lokalizacja>(); l.Transaction = p.Transaction; return l.Sekwencja().PeekNextNumber(); });
+			bool auto = false;
 			Answer<LokalizacjaForm>(f =>
 			{
-				Assert.True(Field<CheckBox>(f, "chkAutonumeracja").Checked);
-				next = ProgramStart.Read(p => { Lokalizacja l = p.New<Lokalizacja>(); l.Transaction = p.Transaction; return l.Sekwencja().PeekNextNumber(); });
+				auto = Field<CheckBox>(f, "chkAutonumeracja").Checked;
 				Field<TextBox>(f, "txtNazwa").Text = "J11 numbered room";
 			});
-			Assert.True(b.RunInsert<LokalizacjaForm>());
+			Assert.True(b.RunInsert<LokalizacjaForm>(), Seen());
 			Lokalizacja added = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room"));
+			Assert.True(auto);
 			Assert.Equal(next, added.Symbol);
 
 			Select(b, l => l.Symbol == "J11-D1");
@@ -236,7 +260,7 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.PokazFilie(null);
 			var b = Shown<FiliaBrowser>();
 			Answer<FiliaForm>(f => { Field<TextBox>(f, "txtNazwa").Text = "J11 Filia"; Field<TextBox>(f, "txtLok").Text = "J11L/"; });
-			Assert.True(b.RunInsert<FiliaForm>());
+			Assert.True(b.RunInsert<FiliaForm>(), Seen());
 			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia"));
 			Assert.True(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"));
 
@@ -261,7 +285,7 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.PokazRodzajeWlasne(null);
 			var b = Shown<AutoBrowser<RodzajWlasny>>();
 			Answer<AutoRecEdit<RodzajWlasny>>(f => { f.Record.Nazwa = "J11 Rodzaj"; f.Record.Prefiks = "J11R"; });
-			Assert.True(Action(b, "BrowserInsert`2").Run());
+			Assert.True(Action(b, "BrowserInsert`2").Run(), Seen());
 			ProgramStart.Run(p => { var s = Asset(p, "J11-D4", null); s.RodzajWlasny = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj"); p.Update(s); });
 			Assert.Equal("J11R", ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny.Prefiks));
 
