@@ -295,5 +295,87 @@ namespace Inwentaryzacja.Tests
 			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny));
 			Assert.Empty(Unexpected);
 		}
+	
+		static Osoba Person(IPersistence p, string kod)
+		{
+			Osoba o = p.GetFirstBy<Osoba>("Kod", kod);
+			if (o != null) return o;
+			o = p.New<Osoba>();
+			o.Kod = kod; o.Imie = "Jan"; o.Nazwisko = "Test"; o.CzyDostepneWypozyczenia = true;
+			p.Insert(o);
+			return o;
+		}
+
+		static void Scan(Control screen, string kod)
+		{
+			Field<TextBox>(screen, "txtKod").Text = kod;
+			Call(screen, "txtKod_KeyPress", null, new KeyPressEventArgs('\r'));
+		}
+
+		[Fact]
+		public void I1_I2_I3_LendByScanningThenReturnRestoresTheAsset()
+		{
+			ProgramStart.Run(p => { Asset(p, "J11-I2", null); Person(p, "J11-OS"); Location(p, "J11-WYP"); });
+			InwentaryzacjaSidebar.Wypozyczenie();
+			var lend = (Wypozyczenie)Services.Get<IGUI>().Content;
+			Assert.Equal(DateTime.Today.AddDays(14), Field<NullableDateTimePicker>(lend, "ndtpDataZwrotu").DateTime);
+			Scan(lend, "J11-I2");
+			Scan(lend, "J11-OS");
+			Scan(lend, "J11-WYP");
+			Call(lend, "btnDalej_Click", null, EventArgs.Empty);
+
+			SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-I2"));
+			Assert.Equal(STStan.Przekazany, s.Stan);
+			Assert.Equal("J11-OS", s.Osoba.Kod);
+			Assert.Equal("J11-WYP", s.Lokalizacja.Symbol);
+			Assert.Equal(DateTime.Today.AddDays(14), s.TerminWypozyczenia);
+			Assert.Equal(1, s.IloscWypozyczona);
+			var list = (SrodekTrwalyBrowser)Services.Get<IGUI>().Content;
+			Assert.True(list.PokazWypozyczone);
+			Assert.Contains("J11-I2", Codes(list.GetData(null)));
+
+			InwentaryzacjaSidebar.Zwrot();
+			var zwrot = (Zwrot)Services.Get<IGUI>().Content;
+			Scan(zwrot, "J11-I2");
+			Call(zwrot, "btnZwrot_Click", null, EventArgs.Empty);
+			s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-I2"));
+			Assert.Equal(STStan.Aktywny, s.Stan);
+			Assert.Null(s.Osoba);
+			Assert.Null(s.TerminWypozyczenia);
+			Assert.Equal(0, s.IloscWypozyczona);
+			Assert.DoesNotContain("J11-I2", Codes(((SrodekTrwalyBrowser)Services.Get<IGUI>().Content).GetData(null)));
+			string[] opisy = ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwalyZmiana>("SrodekTrwaly", s), z => z.Opis));
+			Assert.Contains("Wypożyczenie", opisy);
+			Assert.Contains("Zwrot", opisy);
+		}
+
+		[Fact]
+		public void J1_J4_J6_ApprovalLevelMakesItsRoleHistoryListsTheApprovalAndAMoveWithdrawsIt()
+		{
+			ProgramStart.Run(p => { foreach (Akceptacja a in p.GetBy<Akceptacja>("Nazwa", "J11 Księgowość")) p.Delete(a); });
+			ProgramStart.Run(p => { Akceptacja a = p.New<Akceptacja>(); a.Nazwa = "J11 Księgowość"; p.Insert(a); });
+			Assert.True(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
+
+			ProgramStart.Run(p =>
+			{
+				SrodekTrwaly s = Asset(p, "J11-J1", null);
+				var x = p.New<AkceptacjaSrodka>();
+				x.SrodekTrwaly = s; x.Akceptacja = p.GetFirstBy<Akceptacja>("Nazwa", "J11 Księgowość"); x.Czas = DateTime.Now; x.Uwagi = "ok";
+				p.Insert(x);
+				s.ZapiszZmiane(p, "Wprowadzono akceptację (ok)", "", "J11 Księgowość");
+			});
+			InwentaryzacjaSidebar.Audyt();
+			var history = Shown<SrodekTrwalyZmianaBrowser>();
+			Assert.Contains(history.Records, z => z.SrodekTrwaly_Kod == "J11-J1" && z.Opis == "Wprowadzono akceptację (ok)");
+
+			TestGUI.ConfirmAnswer = false; // "set the approval automatically?" no: withdrawn
+			ProgramStart.Run(p => { bool? cicha = null; p.GetFirstBy<SrodekTrwaly>("Kod", "J11-J1").CofnijAkceptacje(p, ref cicha); });
+			SrodekTrwaly st = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-J1"));
+			Assert.Empty(ProgramStart.Read(p => p.GetBy<AkceptacjaSrodka>("SrodekTrwaly", st)));
+			Assert.Contains("Wycofano akceptację", ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwalyZmiana>("SrodekTrwaly", st), z => z.Opis)));
+
+			ProgramStart.Run(p => p.Delete(p.GetFirstBy<Akceptacja>("Nazwa", "J11 Księgowość")));
+			Assert.False(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
+		}
 	}
 }

@@ -40,9 +40,7 @@ namespace Inwentaryzacja.DB
 
 		public override void OnDeleted(IPersistence p)
 		{
-			// Role removal here depends on the UprawnieniaDoFilii switch, not on AudytAkceptacje,
-			// which is the switch checked in OnSave.
-			if (Modules.Current.UprawnieniaDoFilii)
+			if (Modules.Current.AudytAkceptacje)
 			{
 				IAuthentication a = Services.Get<IAuthentication>();
 				IRole role = a.GetRole(Consts.ROLE_AKCEPTACJA + Nazwa);

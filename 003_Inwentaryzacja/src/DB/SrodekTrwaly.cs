@@ -814,7 +814,7 @@ namespace Inwentaryzacja.DB {
             Akceptacja[] akceptacje = p.GetAll<Akceptacja>();
 
             foreach (Akceptacja akc in akceptacje) {
-                bool okres = !DorvetecEnv.IUser.IsInRole("Akceptacja: " + akc.Nazwa);
+                bool okres = DorvetecEnv.IUser != null && !DorvetecEnv.IUser.IsInRole("Akceptacja: " + akc.Nazwa);
                 if (!okres) {
                     if (cichaAkceptacja.HasValue)
                         okres = cichaAkceptacja.Value;
