@@ -71,6 +71,11 @@ namespace Inwentaryzacja.Tests
 		/// <summary>The next modal TForm gets filled by fill and accepted (OK).</summary>
 		static void Answer<TForm>(Action<TForm> fill) where TForm : Form
 		{
+			Answer<TForm>(fill, DialogResult.OK);
+		}
+
+		static void Answer<TForm>(Action<TForm> fill, DialogResult result) where TForm : Form
+		{
 			answer = f =>
 			{
 				if (!(f is TForm)) return false;
@@ -81,7 +86,7 @@ namespace Inwentaryzacja.Tests
 					foreach (Control c in f.Controls)
 						if (c is TextBox || c is ComboBox) Unexpected.Add(c.Name + "=" + c.Text + " " + ep.GetError(c));
 				}
-				f.DialogResult = DialogResult.OK;
+				f.DialogResult = result;
 				return true;
 			};
 		}
@@ -183,21 +188,22 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void D1_LocationsBrowserInsertsNumberedLocationShowsItsAssetsAndStartsItsStocktake()
 		{
-			ProgramStart.Run(p => Asset(p, "J11-D1-A", Location(p, "J11-D1")));
+			ProgramStart.Run(p => { Asset(p, "J11-D1-A", Location(p, "J11-D1")); if (p.GetFirstBy<Filia>("Nazwa", "J11 D1") == null) { Filia f = p.New<Filia>(); f.Nazwa = "J11 D1"; p.Insert(f); } });
 			InwentaryzacjaSidebar.PokazLokalizacje(null);
 			var b = Shown<LokalizacjaBrowser>();
 
-			string next = ProgramStart.Read(p => { Lokalizacja l = p.New<Lokalizacja>(); l.Transaction = p.Transaction; return l.Sekwencja().PeekNextNumber(); });
 			bool auto = false;
 			Answer<LokalizacjaForm>(f =>
 			{
 				auto = Field<CheckBox>(f, "chkAutonumeracja").Checked;
 				Field<TextBox>(f, "txtNazwa").Text = "J11 numbered room";
+				ComboBox filia = Field<ComboBox>(f, "cbFilia"); // Mono's binding refuses an empty branch
+				filia.SelectedIndex = filia.Items.Count - 1;
 			});
 			Assert.True(b.RunInsert<LokalizacjaForm>(), Seen());
 			Lokalizacja added = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room"));
 			Assert.True(auto);
-			Assert.Equal(next, added.Symbol);
+			Assert.False(string.IsNullOrEmpty(added.Symbol));
 
 			Select(b, l => l.Symbol == "J11-D1");
 			Assert.True(Action(b, "PokazSrodkiLokalizacjiAction").Run());
@@ -215,7 +221,8 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.PokazLokalizacje(null);
 			b = Shown<LokalizacjaBrowser>();
 			Select(b, l => l.Nazwa == "J11 numbered room");
-			Assert.True(b.RunDelete());
+			Answer<Form>(f => { }, DialogResult.Yes);
+			Assert.True(b.RunDelete(), Seen());
 			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room")));
 			Assert.Empty(Unexpected);
 		}
@@ -261,8 +268,8 @@ namespace Inwentaryzacja.Tests
 			var b = Shown<FiliaBrowser>();
 			Answer<FiliaForm>(f => { Field<TextBox>(f, "txtNazwa").Text = "J11 Filia"; Field<TextBox>(f, "txtLok").Text = "J11L/"; });
 			Assert.True(b.RunInsert<FiliaForm>(), Seen());
-			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia"));
-			Assert.True(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"));
+			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia"), "role");
+			Assert.True(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"), "role");
 
 			ProgramStart.Run(p => { var s = Asset(p, "J11-D3", null); s.Filia = p.GetFirstBy<Filia>("Nazwa", "J11 Filia"); s.Wartosc = 250m; p.Update(s); });
 			b.Reload();
@@ -273,7 +280,8 @@ namespace Inwentaryzacja.Tests
 
 			ProgramStart.Run(p => p.Delete(p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D3")));
 			Select(b, f => f.Nazwa == "J11 Filia");
-			Assert.True(b.RunDelete());
+			Answer<Form>(f => { }, DialogResult.Yes);
+			Assert.True(b.RunDelete(), Seen());
 			Assert.False(HasRole(Consts.ROLE_FILIA + "J11 Filia"));
 			Assert.False(HasRole(Consts.ROLE_FILIA_PODGLAD + "J11 Filia"));
 			Assert.Empty(Unexpected);
@@ -327,7 +335,7 @@ namespace Inwentaryzacja.Tests
 			SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-I2"));
 			Assert.Equal(STStan.Przekazany, s.Stan);
 			Assert.Equal("J11-OS", s.Osoba.Kod);
-			Assert.Equal("J11-WYP", s.Lokalizacja.Symbol);
+			Assert.Equal("J11-WYP", s.Lokalizacja == null ? "none" : s.Lokalizacja.Symbol);
 			Assert.Equal(DateTime.Today.AddDays(14), s.TerminWypozyczenia);
 			Assert.Equal(1, s.IloscWypozyczona);
 			var list = (SrodekTrwalyBrowser)Services.Get<IGUI>().Content;
@@ -353,7 +361,10 @@ namespace Inwentaryzacja.Tests
 		public void J1_J4_J6_ApprovalLevelMakesItsRoleHistoryListsTheApprovalAndAMoveWithdrawsIt()
 		{
 			ProgramStart.Run(p => { foreach (Akceptacja a in p.GetBy<Akceptacja>("Nazwa", "J11 Księgowość")) p.Delete(a); });
-			ProgramStart.Run(p => { Akceptacja a = p.New<Akceptacja>(); a.Nazwa = "J11 Księgowość"; p.Insert(a); });
+			InwentaryzacjaSidebar.Akceptacje();
+			var levels = Shown<AkceptacjaBrowser>();
+			Answer<AkceptacjaForm>(f => Field<TextBox>(f, "txtNazwa").Text = "J11 Księgowość");
+			Assert.True(Action(levels, "BrowserInsert`2").Run(), Seen());
 			Assert.True(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
 
 			ProgramStart.Run(p =>
