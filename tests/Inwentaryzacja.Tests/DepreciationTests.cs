@@ -71,6 +71,27 @@ namespace Inwentaryzacja.Tests
 			TestGUI.ButtonAnswer = -1;
 		}
 
+		/// <summary>Opens the asset card of a new asset with no dates on each of its tabs, as the user clicks them.</summary>
+		static void KartaZakladki()
+		{
+			using (Transaction t = Services.BeginTransaction())
+			{
+				ST s = Amort.Nowy(t.Get<IPersistence>(), "T8-KARTA", 100, 10, DateTime.Today);
+				s.DataPrzyjecia = null;
+				using (SrodekTrwalyForm f = ServicesHelper.Create<SrodekTrwalyForm>())
+				{
+					f.ParentTransaction = t;
+					f.Record = s;
+					f.Show();
+					TabControl tabs = (TabControl)f.Controls.Find("tabControl1", true)[0];
+					foreach (TabPage tp in tabs.TabPages) { tabs.SelectedTab = tp; Application.DoEvents(); }
+					f.Close();
+				}
+				Assert.Null(s.DataPrzyjecia);
+				Assert.Null(s.DataLikwidacji);
+			}
+		}
+
 		/// <summary>Runs a job that ends in a modal print preview, closing the preview once it shows.</summary>
 		static void ZamykajPodglad(Action job)
 		{
@@ -101,6 +122,9 @@ namespace Inwentaryzacja.Tests
 			Assert.True(ksts.Length > 100);
 			Assert.Equal(ksts.Length, ksts.Select(k => k.Kod).Distinct().Count());
 		}
+
+		[Fact]
+		public void L3_AssetCardDepreciationTabOpensWithEmptyDates() => KartaZakladki();
 
 		[Fact]
 		public void PrzeliczStraightLineGivesMonthlyWriteOffsAndYearBalances()
@@ -165,7 +189,7 @@ namespace Inwentaryzacja.Tests
 			});
 			PozycjaPK[] pk = Dokumenty.PrzygotujPK(new DateTime(2030, 3, 1)).Where(x => x.Kod.StartsWith("T8-")).ToArray();
 			Assert.Equal(new[] { "T8-A", "T8-B" }, pk.Select(x => x.Kod));
-			Assert.Equal(new[] { 112.5m, 37.5m }, pk.Select(x => x.Kwota));
+			Assert.Equal(new[] { 1237.5m, 412.5m }, pk.Select(x => x.Kwota)); // PKRoczny: the whole year
 			Assert.Equal("401", pk[0].KontoWN);
 		}
 

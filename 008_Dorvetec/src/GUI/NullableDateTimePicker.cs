@@ -43,6 +43,8 @@ namespace Dorvetec.GUI
 				if (b.PropertyName == "DateTime")
 				{
 					b.Parse += new ConvertEventHandler(binding_Parse);
+					// an empty date goes to the source as null, not as DBNull (which a DateTime? refuses)
+					b.DataSourceNullValue = null;
 				}
 				if (b.PropertyName == "Value")
 				{
