@@ -40,12 +40,19 @@ namespace Inwentaryzacja.Tests
 					l1 = p.New<Lokalizacja>(); l1.Symbol = "J10A"; l1.Nazwa = "J10 pokój A"; l1.Filia = f; p.Insert(l1);
 					l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; l2.Filia = f; p.Insert(l2);
 				});
-				auth.AddUser("j10", "j10", auth.GetRoles());
 			}
+			auth.AddUser("j10", "j10", auth.GetRoles());
 			auth.Login("j10", "j10");
 		}
 
-		public void Dispose() { Services.Get<IAuthentication>().Logout(); }
+		public void Dispose()
+		{
+			IAuthentication auth = Services.Get<IAuthentication>();
+			auth.Logout();
+			foreach (IUser u in auth.GetUsers())
+				if (u.Name == "j10")
+					auth.RemoveUser(u);
+		}
 
 		static void Czekaj(int ms)
 		{
@@ -152,7 +159,7 @@ namespace Inwentaryzacja.Tests
 			Assert.Contains("J10-C1", Kody(b));
 			Assert.DoesNotContain("J10-C2", Kody(b));
 			Assert.True(Akcja(b, "PokazTylkoDuplikaty").Run());
-			Assert.Equal(new[] { "J10-DUP", "J10-DUP" }, Kody(b).ToArray());
+			Assert.Equal(new[] { "J10-DUP", "J10-DUP" }, Array.FindAll(Kody(b).ToArray(), k => k.StartsWith("J10-")));
 			b = Otworz(InwentaryzacjaSidebar.PokazZlikwidowane);
 			Assert.Contains("J10-C2", Kody(b));
 			Assert.DoesNotContain("J10-C1", Kody(b));
