@@ -206,7 +206,8 @@ namespace Inwentaryzacja.Tests
 			TabelaAmortyzacji tabela = ServicesHelper.Create<TabelaAmortyzacji>();
 			tabela.Rok = 2025; tabela.ID = ids;
 			using (IPrint pr = Services.Get<IPrint>())
-				Assert.NotEmpty(pr.Prepare(tabela).GetPages(null, 800, 1100));
+			using (IPrintInstance ins = pr.Prepare(tabela))
+				Assert.NotEmpty(ins.GetPages(null, 800, 1100));
 			decimal[] sumy = (decimal[])typeof(TabelaAmortyzacji).GetField("sumy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tabela);
 			Assert.Equal(900m, sumy[0]); // BO only of the asset taken in before 2025
 			Assert.Equal(50m, sumy[1]);

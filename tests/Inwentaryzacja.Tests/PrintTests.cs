@@ -131,8 +131,8 @@ namespace Inwentaryzacja.Tests
 			var doc = ServicesHelper.Create<Kartoteka>();
 			doc.Rows = f.Assets;
 			using (var pr = Services.Get<IPrint>())
+			using (var ins = pr.Prepare(doc))
 			{
-				var ins = pr.Prepare(doc);
 				var bar = (System.Windows.Forms.ToolStrip)ins.GetPreview().Controls.Find("toolStrip1", false)[0];
 				Assert.EndsWith(" 2", bar.Items["lblIloscStron"].Text);
 				string xls = Path.GetTempFileName();

@@ -243,7 +243,8 @@ namespace Inwentaryzacja.Tests
 		{
 			string plik = Path.Combine(Path.GetTempPath(), "j12-" + typeof(T).Name + ".html");
 			using (var print = Services.Get<IPrint>())
-				print.Prepare<T>().ExportHTML(plik);
+			using (var ins = print.Prepare<T>())
+				ins.ExportHTML(plik);
 			return File.ReadAllText(plik);
 		}
 
