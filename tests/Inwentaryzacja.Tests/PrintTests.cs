@@ -145,6 +145,13 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void ClosedModalPreviewLeavesNoTransactionOpen()
+		{
+			DepreciationTests.ZamykajPodglad(() => Inwentaryzacja.UI.InwentaryzacjaSidebar.PokazWydrukRoznic(null));
+			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM pg_stat_activity WHERE datname = current_database() AND state = 'idle in transaction'")[0]));
+		}
+
+		[Fact]
 		public void RoomCardListsTheLocationsAssets()
 		{
 			var pages = Print(ServicesHelper.Create<KartaPomieszczenia>(), f.Lok);

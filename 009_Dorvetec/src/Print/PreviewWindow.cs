@@ -14,13 +14,15 @@ namespace Dorvetec.Print
 
 		/// <summary>
 		/// Fills the window with the given panel; it is added after InitializeComponent so the
-		/// docking applies to the built form.
+		/// docking applies to the built form. Closing the window hides the panel as the content
+		/// area would, so the panel disposes its print instance.
 		/// </summary>
 		public PreviewWindow(Control panel)
 			: this()
 		{
 			panel.Dock = System.Windows.Forms.DockStyle.Fill;
 			Controls.Add(panel);
+			FormClosed += delegate { (panel as IContentItem)?.AboutToHide(); };
 		}
 	}
 }
