@@ -869,10 +869,11 @@ namespace Inwentaryzacja.UI
                     q.Add(srodek);
                 }
             }
-            design.Print(q);
+            if (!design.Print(q))
+                return;
 
-            // The printed flag is saved after design.Print returns. If printing throws, nothing is
-            // marked as printed.
+            // The printed flag is saved once design.Print has printed. If printing throws or the
+            // print dialog is cancelled, nothing is marked as printed.
             using (var t = Services.BeginTransaction())
             {
                 var p = t.Get<IPersistence>();

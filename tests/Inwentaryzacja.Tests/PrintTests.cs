@@ -5,8 +5,10 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using Dorvetec.Designer;
+using System.Windows.Forms;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Prints;
+using Inwentaryzacja.UI;
 using Xunit;
 using ZXing;
 using DB = Inwentaryzacja.DB;
@@ -147,7 +149,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void ClosedModalPreviewLeavesNoTransactionOpen()
 		{
-			DepreciationTests.ZamykajPodglad(() => Inwentaryzacja.UI.InwentaryzacjaSidebar.PokazWydrukRoznic(null));
+			DepreciationTests.ZamykajPodglad(() => InwentaryzacjaSidebar.PokazWydrukRoznic(null));
 			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM pg_stat_activity WHERE datname = current_database() AND state = 'idle in transaction'")[0]));
 		}
 
@@ -237,6 +239,47 @@ namespace Inwentaryzacja.Tests
 			var rows = f.Assets.GetRange(0, 3);
 			var res = PrintLabels(LabelDesign(50, 25), rows, 197, 98);
 			Assert.Equal(new[] { "PR/1", "PR/2", "PR/3" }, res.ConvertAll(r => r == null ? null : r.Text).ToArray());
+		}
+
+		[Fact]
+		public void RegisterPrintsLabelsOfTheSelectedAssetsAndMarksThemOnlyOncePrinted()
+		{
+			string path = LabelDesigner.DESIGN_ASSET_PATH;
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (var fs = File.Create(path)) LabelDesign(50, 25).Save(fs);
+			try
+			{
+				InwentaryzacjaSidebar.PokazKartotekeSrodkow(null);
+				IGUI gui = Services.Get<IGUI>();
+				var b = (SrodekTrwalyBrowser)gui.Content;
+				if (!gui.Form.Visible) gui.Form.Show();
+				Application.DoEvents();
+				b.Browser.ClearSelection();
+				foreach (DataGridViewRow row in b.Browser.Rows) row.Selected = Array.IndexOf(new[] { "PR/1", "PR/2", "PR/3" }, b.Records[row.Index].Kod) >= 0;
+				var btnPrint = ((ToolStrip)b.Controls.Find("tsActions", true)[0]).Items["btnPrint"];
+				TestGUI.ButtonAnswer = 0; // selected assets, one label per unit
+				Func<DialogResult, bool> drukuj = answer =>
+				{
+					using (var timer = new Timer { Interval = 300 })
+					{
+						timer.Tick += (o, e) => { foreach (Form fm in Application.OpenForms.Cast<Form>().ToArray()) if (fm.Modal) fm.DialogResult = answer; };
+						timer.Start();
+						btnPrint.PerformClick();
+					}
+					return ProgramStart.Read(p => p.GetById<DB.SrodekTrwaly>(((DB.SrodekTrwaly)f.Assets[2]).ID)).EtykietaWydrukowana;
+				};
+				Assert.False(drukuj(DialogResult.Cancel));
+				// the README's stand-in printer (CUPS-PDF queue) takes the 6 labels; with no printer at all Mono refuses to print
+				if (PrinterSettings.InstalledPrinters.Count > 0)
+					Assert.True(drukuj(DialogResult.OK));
+				else
+					Assert.Throws<InvalidPrinterException>(() => drukuj(DialogResult.OK));
+			}
+			finally
+			{
+				File.Delete(path);
+				TestGUI.ButtonAnswer = -1;
+			}
 		}
 
 		[Fact]

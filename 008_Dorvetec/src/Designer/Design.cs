@@ -385,13 +385,15 @@ namespace Dorvetec.Designer
             return returnValue.ToString();
         }
 
-        public void Print(IEnumerable<IRow> rows)
+        public bool Print(IEnumerable<IRow> rows)
         {
-            Print(rows, false);
+            return Print(rows, false);
         }
 
-        public void Print(IEnumerable<IRow> rows, bool quiet)
+        /// <summary>Prints one label per row; false when there was nothing to print or the print dialog was cancelled.</summary>
+        public bool Print(IEnumerable<IRow> rows, bool quiet)
         {
+            bool printed = false;
             if (!rows.GetEnumerator().MoveNext())
             {
                 if (!quiet) Services.Get<IGUI>().MessageBox(Dorvetec.ServiceProvider.DorvetecLocale.Current.Print_Empty, System.Windows.Forms.MessageBoxIcon.Warning);
@@ -401,13 +403,11 @@ namespace Dorvetec.Designer
                 PrintDialog pd = new PrintDialog();
                 pd.UseEXDialog = true;
                 pd.PrinterSettings.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
-                PaperSize pSize = pd.PrinterSettings.DefaultPageSettings.PaperSize;
                 String pName = pd.PrinterSettings.PrinterName;
                 if (quiet || (pd.ShowDialog() == DialogResult.OK))
                 {
                     Printer p = new Printer(root, items, quiet);
                     p.DocumentName = "labels";
-                    PaperSize pSizeN = pd.PrinterSettings.DefaultPageSettings.PaperSize;
                     String pNameN = pd.PrinterSettings.PrinterName;
                     if (pNameN != pName)
                     {
@@ -449,9 +449,11 @@ namespace Dorvetec.Designer
                     }
 
                     p.Print();
+                    printed = true;
                 }
                 pd.Dispose();
             }
+            return printed;
         }
 
         public void Print(IEnumerable<IRow> rows, Boolean quiet, PrinterSettings ps)
