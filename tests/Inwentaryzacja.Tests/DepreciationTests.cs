@@ -93,7 +93,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>Runs a job that ends in a modal print preview, closing the preview once it shows.</summary>
-		internal static void ZamykajPodglad(Action job)
+		static void ZamykajPodglad(Action job)
 		{
 			using (Timer timer = new Timer { Interval = 300 })
 			{

@@ -149,7 +149,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void ClosedModalPreviewLeavesNoTransactionOpen()
 		{
-			DepreciationTests.ZamykajPodglad(() => InwentaryzacjaSidebar.PokazWydrukRoznic(null));
+			Assert.Contains("|PR/3|", Podglad(() => InwentaryzacjaSidebar.PokazWydrukRoznic(null)));
 			Assert.Equal(0L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM pg_stat_activity WHERE datname = current_database() AND state = 'idle in transaction'")[0]));
 		}
 
@@ -204,6 +204,54 @@ namespace Inwentaryzacja.Tests
 			Assert.Contains("|6|Środek trwały|Krzesło 1|PR/1, PR/2, PR/3|", texts["DokumentOT"]);
 			Assert.Contains("|Krzesło 3|PR/3|", texts["DokumentLT"]);
 			Assert.Contains("|PR/3|Krzesło 3|", texts["KartaSrodka"]);
+		}
+
+		/// <summary>Runs a job that ends in a modal print preview: answers a modal window before it with OK (after <paramref name="form"/>
+		/// has filled it in), returns the texts of the preview's pages and closes it.</summary>
+		static string Podglad(Action job, Action<Form> form = null)
+		{
+			string texts = null;
+			using (var timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += (o, e) =>
+				{
+					foreach (Form fm in Application.OpenForms.Cast<Form>().ToArray())
+						if (fm is Dorvetec.Print.PreviewWindow)
+						{
+							var ins = (IPrintInstance)fm.Controls[0].GetType().GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fm.Controls[0]);
+							texts = string.Join("|", PrintFixture.Pages(ins).ToArray());
+							fm.Close();
+						}
+						else if (fm.Modal) { form?.Invoke(fm); fm.DialogResult = DialogResult.OK; }
+				};
+				timer.Start();
+				job();
+			}
+			return texts;
+		}
+
+		[Fact]
+		public void DepreciationTableAndPostingOrderFromTheirScreens()
+		{
+			ProgramStart.Run(p =>
+			{
+				var mpk = p.New<Inwentaryzacja.Amortyzacja.MPK>(); mpk.Konto = "PRN-MPK"; mpk.Nazwa = "Drukarnia PRN"; mpk.KontoWN = "402"; p.Insert(mpk);
+				var s = Amort.Nowy(p, "PRN-AM", 2400, 50, new DateTime(2035, 1, 1)); s.MPK1 = mpk; s.MPKUdzial1 = 100; p.Update(s);
+				Amort.Przelicz(p, s);
+			});
+			// the table of 2035 (the form's year and "selected only" set as the user would), then the PK of March 2035 (yearly PK: the whole year)
+			string tabela = Podglad(() => Inwentaryzacja.Amortyzacja.AmortyzacjaSidebar.DrukujTabeleAmortyzacji(null),
+				fm => { var t = (Inwentaryzacja.Amortyzacja.Kontrolki.TabelaAmortyzacjiForm)fm; t.Rok.Value = 2035; t.Zaznaczone.Checked = false; });
+			Assert.Contains("Tabela odpisów amortyzacyjnych za rok 2035", tabela);
+			Assert.Contains("|1,100.00|100.00|1|100.00|PRN-AM|", tabela); // Feb-Dec 100 a month
+			Inwentaryzacja.Amortyzacja.AmortyzacjaSidebar.DrukujPK(null);
+			IGUI gui = Services.Get<IGUI>();
+			if (!gui.Form.Visible) gui.Form.Show();
+			Application.DoEvents();
+			((DateTimePicker)gui.Content.Controls.Find("dtOkres", true)[0]).Value = new DateTime(2035, 3, 1);
+			string pk = Podglad(() => ((Button)gui.Content.Controls.Find("btnDalej", true)[0]).PerformClick());
+			Assert.Contains("POLECENIE KSIĘGOWANIA ZA 2035", pk);
+			Assert.Contains("|PRN-MPK|1,100.00|402|Drukarnia PRN|", pk);
 		}
 
 		[Fact]
