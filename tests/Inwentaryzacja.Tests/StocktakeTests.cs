@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -183,6 +184,42 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(new object[] { "Nowy J12", 3, l2 }, new object[] { nowy.Nazwa, nowy.Odczyt1, nowy.Lokalizacja.ID });
 			Assert.Equal(4, Get("J12-B").Odczyt1); // unscanned: its stored reading stays
 			Assert.NotEmpty(ProgramStart.Read(p => p.GetWhere<SrodekTrwalyZmiana>("STZ_Opis = @P0 AND STZ_Czas >= @P1", "Odbieranie danych z kolektora", przed)));
+		}
+
+		/// <summary>
+		/// E5: the CipherLAB source against the cradle stand-in on a socat pty pair (the test host runs with
+		/// stubs' ptyshim.so preloaded, as the README's test command does); its first line has a bad checksum.
+		/// </summary>
+		[Fact]
+		public void E5_CipherLabReadingsArriveAfterABadChecksumIsAnsweredWithNak()
+		{
+			Set("J12-A", STStan.Inwentaryzowany, null);
+			string dir = Path.Combine(Path.GetTempPath(), "j12-cpt" + ProgramStart.RpcPort), plik = Path.Combine(dir, "odczyty.txt");
+			Directory.CreateDirectory(dir);
+			File.WriteAllLines(plik, new[] { "J12-A;2", "J12-B;5" });
+			string exe = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "/../../../../../stubs/CipherLabCradle/bin/Debug/net20/CipherLabCradle.exe");
+			using (Process socat = Process.Start("socat", "pty,rawer,link=" + dir + "/app pty,rawer,link=" + dir + "/dev"))
+			{
+				for (int i = 0; i < 100 && !File.Exists(dir + "/dev"); i++) System.Threading.Thread.Sleep(50);
+				Process cradle = Process.Start(new ProcessStartInfo("mono", exe + " " + dir + "/dev " + plik + " --bad-checksum-once") { UseShellExecute = false, RedirectStandardOutput = true });
+				try
+				{
+					PanelPolaczenie pol = Polaczenie(3, 1, false);
+					Field<FlowLayoutPanel>(pol, "flpContent").Controls[2].Controls.Find("cbPort", true)[0].Text = dir + "/app";
+					Call(pol, "btnDalej_Click", null, EventArgs.Empty);
+					Handle();
+					var ilosci = new Dictionary<string, object>();
+					foreach (object i in Field<System.Collections.IEnumerable>(Content<PanelDane>(), "items"))
+						ilosci[(string)i.GetType().GetProperty("Kod").GetValue(i, null)] = i.GetType().GetProperty("Ilosc").GetValue(i, null);
+					Assert.Equal(new object[] { 2, 5 }, new[] { ilosci["J12-A"], ilosci["J12-B"] });
+				}
+				finally
+				{
+					cradle.Kill();
+					socat.Kill();
+				}
+				Assert.Contains("line 0: NAK", cradle.StandardOutput.ReadToEnd());
+			}
 		}
 
 		[Fact]
