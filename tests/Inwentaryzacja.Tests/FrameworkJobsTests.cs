@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Dorvetec.GUI;
 using Dorvetec.GUI.Importer;
 using Dorvetec.ServiceProvider;
+using Dorvetec.Terminal.Protocol;
 using Inwentaryzacja.DB;
 using Xunit;
 
@@ -125,6 +126,48 @@ namespace Inwentaryzacja.Tests
 			});
 			Assert.Equal(file, backup.Restore());
 			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16B").Nazwa));
+		}
+
+		[Fact]
+		public void AsyncSocketRpcServesTheHandlersToTerminalsAtOnceWithThePreSharedKey()
+		{
+			var conf = new Dorvetec.Configuration.MemoryConfiguration();
+			conf["rpc-port"] = (ProgramStart.RpcPort + 500).ToString(); // beside the program's own SocketRPC
+			conf["rpc-udp"] = "false";
+			conf["rpc-psk"] = ProgramStart.RpcPsk;
+			var rpc = new Dorvetec.RPC.AsyncSocketRPC();
+			rpc.InitializeService(null, conf);
+			try
+			{
+				rpc.AddHandler<Inwentaryzacja.RPC.InwentaryzacjaImpl>();
+				byte[] key = Crypto.CreatePSK(ProgramStart.RpcPsk);
+				var req = new MemoryStream();
+				using (Stream s = Crypto.CreateEncoder(req, key))
+				{
+					var e = new Dorvetec.Terminal.Protocol.Encoder(s);
+					e.Encode("IInwentaryzacja.PobierzLocale");
+					e.Encode(0);
+				}
+				// two terminals, each on the terminal's own TCP session, served from the thread pool at once
+				var results = new byte[2][];
+				var threads = new System.Threading.Thread[2];
+				for (int i = 0; i < 2; i++)
+				{
+					int n = i;
+					threads[i] = new System.Threading.Thread(delegate()
+					{
+						using (Session session = TcpSession.Create(System.Net.IPAddress.Loopback, ProgramStart.RpcPort + 500, false))
+							results[n] = session.Request(req.ToArray());
+					});
+					threads[i].Start();
+				}
+				foreach (var t in threads)
+					Assert.True(t.Join(10000));
+				foreach (byte[] r in results)
+					Assert.Equal("Dorvetec Stock Management", Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(Crypto.CreateDecoder(new MemoryStream(r), key)).Decode()).Main_Title);
+				Assert.ThrowsAny<Exception>(() => Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(new MemoryStream(results[0])).Decode()));
+			}
+			finally { rpc.Release(); }
 		}
 
 		class Listener : TraceListener
