@@ -7,6 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using Dorvetec.GUI;
 using Dorvetec.GUI.Importer;
+using Dorvetec.Print;
+using Dorvetec.Reports;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Terminal.Protocol;
 using Inwentaryzacja.DB;
@@ -168,6 +170,96 @@ namespace Inwentaryzacja.Tests
 				Assert.ThrowsAny<Exception>(() => Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(new MemoryStream(results[0])).Decode()));
 			}
 			finally { rpc.Release(); }
+		}
+
+		static AutoBrowser<SrodekTrwaly> Assets(params object[] rows)
+		{
+			AutoBrowser<SrodekTrwaly> b = new AutoBrowser<SrodekTrwaly>();
+			b.AddBoundColumn("Kod", "Kod");
+			b.AddBoundColumn("Wlasne2", "Grupa");
+			b.AddBoundColumn("Wartosc", "Wartość");
+			b.GetRecords += delegate(Transaction tr, IPersistence p, IRecord parent)
+			{
+				List<SrodekTrwaly> l = new List<SrodekTrwaly>();
+				for (int i = 0; i < rows.Length; i += 2)
+				{
+					SrodekTrwaly r = p.New<SrodekTrwaly>();
+					r.Kod = "F16R/" + i;
+					r.Wlasne2 = (string)rows[i];
+					r.Wartosc = (decimal?)rows[i + 1];
+					l.Add(r);
+				}
+				return l;
+			};
+			return b;
+		}
+
+		[Fact]
+		public void ListReportMadeInItsFormIsSavedLoadedBackAndPrintsEachGroupWithItsSums()
+		{
+			using (Form f = new Form())
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				// "New report" of the browser's Reports menu: the user names it, groups by Grupa, sums Kod and Wartość, saves
+				AutoBrowser<SrodekTrwaly> b = Assets("B", 7m, "A", 2m, "B", null, "A", 3m, "B", 4m);
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				var menu = b.AddAction<BrowserReports<SrodekTrwaly>>();
+				timer.Tick += delegate
+				{
+					foreach (Form d in Application.OpenForms)
+						if (d is ReportForm && d.Modal)
+						{
+							timer.Stop();
+							((TextBox)Field(d, "txtTitle")).Text = "F16 raport";
+							Dorvetec.Reports.ColumnInfo[] c = ((ReportParams)Field(d, "rep")).Columns;
+							c[0].Grouping = c[2].Grouping = Grouping.Sumowanie;
+							c[1].Grouping = Grouping.Grupowanie;
+							((Button)Field(d, "btnOK")).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				Assert.True(menu.Actions.Where(a => a is NewReportAction<SrodekTrwaly>).First().Run());
+			}
+			string lrep = Path.Combine(DorvetecEnv.WritableDataDir, "F16 raport.lrep");
+			Assert.True(File.Exists(lrep));
+			try
+			{
+				// another list of the same records: its menu offers the saved report, which loads it
+				using (Form f = new Form())
+				{
+					AutoBrowser<SrodekTrwaly> b = Assets("B", 7m, "A", 2m, "B", null, "A", 3m, "B", 4m);
+					f.Controls.Add(b);
+					f.Show();
+					Application.DoEvents();
+					var menu = b.AddAction<BrowserReports<SrodekTrwaly>>();
+					Assert.True(menu.Actions.Where(a => a.Name == "F16 raport").First().Run());
+					using (Timer timer = new Timer { Interval = 300 })
+					{
+						timer.Tick += delegate { foreach (Form d in Application.OpenForms) if (d.Modal) { d.Close(); return; } };
+						timer.Start();
+						Assert.True(menu.Actions.Where(a => a is RunReportAction<SrodekTrwaly>).First().Run()); // its preview, closed
+					}
+					// what "Print ..." prepares, to PDF instead of the preview
+					var rep = ServicesHelper.Create<ReportPrint<SrodekTrwaly>>();
+					rep.Browser = b;
+					rep.Params = b.reportParams;
+					rep.Initialize();
+					using (var pr = Services.Get<IPrint>())
+					using (var ins = pr.Prepare(rep))
+					{
+						string pdf = Path.Combine(Dir, "raport.pdf");
+						ins.ExportPDF(pdf);
+						Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+						// rows sorted by the group; above a group's first row the line closing the group before it, the last one
+						// closed by the repeated last row: Kod counts its rows, Wartość adds the values present (the same on every run)
+						Assert.Equal(new[] { "F16 raport|Kod|Grupa|Wartość|F16R/2|A|2.00|F16R/6|A|3.00|2|F16R/0|A|B|5|7.00|F16R/4|B|F16R/8|B|4.00|3|B|11|Strona 1 z 1" }, PrintFixture.Pages(ins).ToArray());
+					}
+				}
+			}
+			finally { File.Delete(lrep); }
 		}
 
 		class Listener : TraceListener

@@ -351,6 +351,8 @@ namespace Dorvetec.Reports {
 			nrStrony = 1;
 			nrPozycji = 1;
 			prevRow = null;
+			sumRow = new Dictionary<string, object>();
+			prevSumRow = null;
 		}
 
 		private void pageHeader_SectionBound(IRow row, IRow parent) {
