@@ -262,6 +262,56 @@ namespace Inwentaryzacja.Tests
 			finally { File.Delete(lrep); }
 		}
 
+		[Fact]
+		public void SumShowsTheTotalOfTheRowsLeftByTheFilter()
+		{
+			using (Form f = new Form())
+			{
+				AutoBrowser<SrodekTrwaly> b = Assets("A", 2.5m, "B", 7m, "B", null, "A", 3m);
+				TextBox total = new TextBox();
+				Sum<SrodekTrwaly, decimal>.Install(b, total, (acc, r) => acc + r.Wartosc.GetValueOrDefault(), t => t.ToString("0.00"));
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				Assert.Equal("12.50", total.Text);
+				b.LoadFilterSettings(new[] { new FilterParams { Field = "Wlasne2", Operator = FilterParams.OpName.Equal, Value = "A" } });
+				Assert.Equal("5.50", total.Text);
+			}
+		}
+
+		[Fact]
+		public void NumeratorBrowserEditsTheNextValueOfANumbering()
+		{
+			const string key = "F16N";
+			Assert.Equal("1", Next(key));
+			using (Form f = new Form())
+			{
+				var b = (Dorvetec.Numerator.NumeratorBrowser)Services.Get<INumerator>().GetConfig();
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				int row = -1;
+				for (int i = 0; i < b.Browser.Rows.Count; i++)
+					if (key.Equals(b.Browser.Rows[i].Cells[0].Value))
+						row = i;
+				Assert.Equal(2L, b.Browser.Rows[row].Cells[1].Value);
+				// the user types 40 into the value cell and leaves the row
+				((System.Data.DataRowView)b.Browser.Rows[row].DataBoundItem)["Value"] = 40L;
+				b.GetType().GetMethod("SaveRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { row });
+			}
+			Assert.Equal("40", Next(key));
+		}
+
+		static string Next(string key)
+		{
+			using (Transaction t = Services.BeginTransaction())
+			{
+				string n = t.Get<INumerator>().GetSequence(key).GetNextNumber();
+				t.Commit();
+				return n;
+			}
+		}
+
 		class Listener : TraceListener
 		{
 			internal readonly StringBuilder Text = new StringBuilder();
