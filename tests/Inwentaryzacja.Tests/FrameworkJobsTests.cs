@@ -312,6 +312,31 @@ namespace Inwentaryzacja.Tests
 			}
 		}
 
+		[Fact]
+		public void GenericLogWritesTheDaysFileWithTimesAndKeepsToItsThread()
+		{
+			var log = new Dorvetec.Log.GenericLog();
+			// as the generic start logs the application: a daily file with timestamps on DorvetecTrace.App
+			ILogContext app = log.FileLog(Path.Combine(Path.Combine(Dir, "logs"), "app.txt"), true).WithTimestamp();
+			DorvetecTrace.App.Listeners.Add(app.Listener);
+			DorvetecTrace.App.TraceEvent(TraceEventType.Warning, 7, "F16 dziennik");
+			DorvetecTrace.App.Listeners.Remove(app.Listener);
+			app.Listener.Flush();
+			// a context activated on one thread writes only that thread's messages
+			string own = Path.Combine(Dir, "own.txt");
+			using (ILogContext mine = log.FileLog(own, false).Activate())
+			{
+				Trace.WriteLine("F16 mine");
+				var t = new System.Threading.Thread(() => Trace.WriteLine("F16 other"));
+				t.Start();
+				t.Join();
+				mine.Listener.Flush();
+			}
+			string day = File.ReadAllText(Path.Combine(Dir, "logs/app-" + DateTime.Now.ToString("yyyyMMdd") + ".txt"));
+			Assert.Matches(@"^\[\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}\] \[WRN\]\t\[7\]\tF16 dziennik\r\n$", day);
+			Assert.Equal("F16 mine\r\n", File.ReadAllText(own));
+		}
+
 		class Listener : TraceListener
 		{
 			internal readonly StringBuilder Text = new StringBuilder();
