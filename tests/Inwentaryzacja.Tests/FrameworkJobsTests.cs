@@ -337,6 +337,55 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal("F16 mine\r\n", File.ReadAllText(own));
 		}
 
+		/// <summary>Runs a job whose modal file dialog (Mono's own form) gets the file typed in and its Save/Open button clicked.</summary>
+		static string WithFileDialog(string file, Func<string> job)
+		{
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form d in Application.OpenForms)
+						if (d.Modal)
+						{
+							timer.Stop();
+							foreach (Control c in d.Controls)
+								if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+									c.Text = file;
+							foreach (Control c in d.Controls)
+								if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+									((Button)c).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				return job();
+			}
+		}
+
+		[Fact]
+		public void BackupMadeAndRestoredThroughItsFileDialogs()
+		{
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G") ?? p.New<Lokalizacja>();
+				l.Nazwa = "F16 przed";
+				l.Symbol = "F16G";
+				if (l.ID == 0) p.Insert(l); else p.Update(l);
+			});
+			var backup = new Dorvetec.GUI.Backup();
+			string file = Path.Combine(Dir, "gui.lbak");
+			Assert.Equal(file, WithFileDialog(file, backup.Create));
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G");
+				l.Nazwa = "F16 po";
+				p.Update(l);
+			});
+			Assert.Equal(file, WithFileDialog(file, backup.Restore));
+			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16G").Nazwa));
+			Assert.Equal(new[] { DorvetecLocale.Current.Backup_Create_Done, DorvetecLocale.Current.Backup_Restore_Done }, TestGUI.Messages.ToArray());
+		}
+
 		class Listener : TraceListener
 		{
 			internal readonly StringBuilder Text = new StringBuilder();
