@@ -48,10 +48,12 @@ namespace Dorvetec.RPC {
 
 					// Read
 					while (!this.aborting) {
-						this.port.ReadTimeout = -1;
+						// waits a second at a time, so that Dispose ends the loop also where closing the port does not wake a blocked read (Mono)
+						this.port.ReadTimeout = 1000;
 						int c = 0;
 						while (c < HEADER.Length) {
-							int rd = this.port.ReadByte();
+							int rd;
+							try { rd = this.port.ReadByte(); } catch (TimeoutException) { break; }
 							if (HEADER[c] != rd)
 								break;
 							c++;
