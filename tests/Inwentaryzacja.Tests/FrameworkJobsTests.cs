@@ -130,14 +130,16 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16B").Nazwa));
 		}
 
-		[Fact]
-		public void AsyncSocketRpcServesTheHandlersToTerminalsAtOnceWithThePreSharedKey()
+		/// <summary>
+		/// The RPC service on its settings with the program's terminal handler; terminals, each on its own session,
+		/// call PobierzLocale at once: the answers open with the pre-shared key only.
+		/// </summary>
+		static void ServesTerminals(Dorvetec.RPC.AbstractRPC rpc, string port, Func<Session> connect, int terminals)
 		{
 			var conf = new Dorvetec.Configuration.MemoryConfiguration();
-			conf["rpc-port"] = (ProgramStart.RpcPort + 500).ToString(); // beside the program's own SocketRPC
+			conf["rpc-port"] = port;
 			conf["rpc-udp"] = "false";
 			conf["rpc-psk"] = ProgramStart.RpcPsk;
-			var rpc = new Dorvetec.RPC.AsyncSocketRPC();
 			rpc.InitializeService(null, conf);
 			try
 			{
@@ -150,26 +152,50 @@ namespace Inwentaryzacja.Tests
 					e.Encode("IInwentaryzacja.PobierzLocale");
 					e.Encode(0);
 				}
-				// two terminals, each on the terminal's own TCP session, served from the thread pool at once
-				var results = new byte[2][];
-				var threads = new System.Threading.Thread[2];
-				for (int i = 0; i < 2; i++)
+				var results = new byte[terminals][];
+				var threads = new System.Threading.Thread[terminals];
+				for (int i = 0; i < terminals; i++)
 				{
 					int n = i;
 					threads[i] = new System.Threading.Thread(delegate()
 					{
-						using (Session session = TcpSession.Create(System.Net.IPAddress.Loopback, ProgramStart.RpcPort + 500, false))
+						using (Session session = connect())
 							results[n] = session.Request(req.ToArray());
-					});
+					}) { IsBackground = true };
 					threads[i].Start();
 				}
 				foreach (var t in threads)
-					Assert.True(t.Join(10000));
+					Assert.True(t.Join(15000));
 				foreach (byte[] r in results)
 					Assert.Equal("Dorvetec Stock Management", Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(Crypto.CreateDecoder(new MemoryStream(r), key)).Decode()).Main_Title);
 				Assert.ThrowsAny<Exception>(() => Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(new MemoryStream(results[0])).Decode()));
 			}
 			finally { rpc.Release(); }
+		}
+
+		[Fact]
+		public void AsyncSocketRpcServesTerminalsAtOnceFromThePool()
+		{
+			int port = ProgramStart.RpcPort + 500; // beside the program's own SocketRPC
+			ServesTerminals(new Dorvetec.RPC.AsyncSocketRPC(), port.ToString(), () => TcpSession.Create(System.Net.IPAddress.Loopback, port, false), 2);
+		}
+
+		/// <summary>The cable: a socat pty pair (the test host runs with stubs' ptyshim.so preloaded, as the README's test command does).</summary>
+		[Fact]
+		public void SerialRpcServesATerminalOnTheCable()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "f16-com" + ProgramStart.RpcPort);
+			Directory.CreateDirectory(dir);
+			using (Process socat = Process.Start("socat", "pty,rawer,link=" + dir + "/server pty,rawer,link=" + dir + "/terminal"))
+			{
+				for (int i = 0; i < 100 && !File.Exists(dir + "/terminal"); i++) System.Threading.Thread.Sleep(50);
+				try
+				{
+					// the terminal's "comN:" hint opens "COMN" the same way
+					ServesTerminals(new Dorvetec.RPC.SerialRPC(), dir + "/server", () => SerialSession.Create(dir + "/terminal"), 1);
+				}
+				finally { socat.Kill(); }
+			}
 		}
 
 		static AutoBrowser<SrodekTrwaly> Assets(params object[] rows)
