@@ -7,7 +7,10 @@ using System.Text;
 using System.Windows.Forms;
 using Dorvetec.GUI;
 using Dorvetec.GUI.Importer;
+using Dorvetec.Print;
+using Dorvetec.Reports;
 using Dorvetec.ServiceProvider;
+using Dorvetec.Terminal.Protocol;
 using Inwentaryzacja.DB;
 using Xunit;
 
@@ -125,6 +128,288 @@ namespace Inwentaryzacja.Tests
 			});
 			Assert.Equal(file, backup.Restore());
 			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16B").Nazwa));
+		}
+
+		/// <summary>
+		/// The RPC service on its settings with the program's terminal handler; terminals, each on its own session,
+		/// call PobierzLocale at once: the answers open with the pre-shared key only.
+		/// </summary>
+		static void ServesTerminals(Dorvetec.RPC.AbstractRPC rpc, string port, Func<Session> connect, int terminals)
+		{
+			var conf = new Dorvetec.Configuration.MemoryConfiguration();
+			conf["rpc-port"] = port;
+			conf["rpc-udp"] = "false";
+			conf["rpc-psk"] = ProgramStart.RpcPsk;
+			rpc.InitializeService(null, conf);
+			try
+			{
+				rpc.AddHandler<Inwentaryzacja.RPC.InwentaryzacjaImpl>();
+				byte[] key = Crypto.CreatePSK(ProgramStart.RpcPsk);
+				var req = new MemoryStream();
+				using (Stream s = Crypto.CreateEncoder(req, key))
+				{
+					var e = new Dorvetec.Terminal.Protocol.Encoder(s);
+					e.Encode("IInwentaryzacja.PobierzLocale");
+					e.Encode(0);
+				}
+				var results = new byte[terminals][];
+				var threads = new System.Threading.Thread[terminals];
+				for (int i = 0; i < terminals; i++)
+				{
+					int n = i;
+					threads[i] = new System.Threading.Thread(delegate()
+					{
+						using (Session session = connect())
+							results[n] = session.Request(req.ToArray());
+					}) { IsBackground = true };
+					threads[i].Start();
+				}
+				foreach (var t in threads)
+					Assert.True(t.Join(15000));
+				foreach (byte[] r in results)
+					Assert.Equal("Dorvetec Stock Management", Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(Crypto.CreateDecoder(new MemoryStream(r), key)).Decode()).Main_Title);
+				Assert.ThrowsAny<Exception>(() => Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(new MemoryStream(results[0])).Decode()));
+			}
+			finally { rpc.Release(); }
+		}
+
+		[Fact]
+		public void AsyncSocketRpcServesTerminalsAtOnceFromThePool()
+		{
+			int port = ProgramStart.RpcPort + 500; // beside the program's own SocketRPC
+			ServesTerminals(new Dorvetec.RPC.AsyncSocketRPC(), port.ToString(), () => TcpSession.Create(System.Net.IPAddress.Loopback, port, false), 2);
+		}
+
+		/// <summary>The cable: a socat pty pair (the test host runs with stubs' ptyshim.so preloaded, as the README's test command does).</summary>
+		[Fact]
+		public void SerialRpcServesATerminalOnTheCable()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "f16-com" + ProgramStart.RpcPort);
+			Directory.CreateDirectory(dir);
+			using (Process socat = Process.Start("socat", "pty,rawer,link=" + dir + "/server pty,rawer,link=" + dir + "/terminal"))
+			{
+				for (int i = 0; i < 100 && !File.Exists(dir + "/terminal"); i++) System.Threading.Thread.Sleep(50);
+				try
+				{
+					// the terminal's "comN:" hint opens "COMN" the same way
+					ServesTerminals(new Dorvetec.RPC.SerialRPC(), dir + "/server", () => SerialSession.Create(dir + "/terminal"), 1);
+				}
+				finally { socat.Kill(); }
+			}
+		}
+
+		static AutoBrowser<SrodekTrwaly> Assets(params object[] rows)
+		{
+			AutoBrowser<SrodekTrwaly> b = new AutoBrowser<SrodekTrwaly>();
+			b.AddBoundColumn("Kod", "Kod");
+			b.AddBoundColumn("Wlasne2", "Grupa");
+			b.AddBoundColumn("Wartosc", "Wartość");
+			b.GetRecords += delegate(Transaction tr, IPersistence p, IRecord parent)
+			{
+				List<SrodekTrwaly> l = new List<SrodekTrwaly>();
+				for (int i = 0; i < rows.Length; i += 2)
+				{
+					SrodekTrwaly r = p.New<SrodekTrwaly>();
+					r.Kod = "F16R/" + i;
+					r.Wlasne2 = (string)rows[i];
+					r.Wartosc = (decimal?)rows[i + 1];
+					l.Add(r);
+				}
+				return l;
+			};
+			return b;
+		}
+
+		[Fact]
+		public void ListReportMadeInItsFormIsSavedLoadedBackAndPrintsEachGroupWithItsSums()
+		{
+			using (Form f = new Form())
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				// "New report" of the browser's Reports menu: the user names it, groups by Grupa, sums Kod and Wartość, saves
+				AutoBrowser<SrodekTrwaly> b = Assets("B", 7m, "A", 2m, "B", null, "A", 3m, "B", 4m);
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				var menu = b.AddAction<BrowserReports<SrodekTrwaly>>();
+				timer.Tick += delegate
+				{
+					foreach (Form d in Application.OpenForms)
+						if (d is ReportForm && d.Modal)
+						{
+							timer.Stop();
+							((TextBox)Field(d, "txtTitle")).Text = "F16 raport";
+							Dorvetec.Reports.ColumnInfo[] c = ((ReportParams)Field(d, "rep")).Columns;
+							c[0].Grouping = c[2].Grouping = Grouping.Sumowanie;
+							c[1].Grouping = Grouping.Grupowanie;
+							((Button)Field(d, "btnOK")).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				Assert.True(menu.Actions.Where(a => a is NewReportAction<SrodekTrwaly>).First().Run());
+			}
+			string lrep = Path.Combine(DorvetecEnv.WritableDataDir, "F16 raport.lrep");
+			Assert.True(File.Exists(lrep));
+			try
+			{
+				// another list of the same records: its menu offers the saved report, which loads it
+				using (Form f = new Form())
+				{
+					AutoBrowser<SrodekTrwaly> b = Assets("B", 7m, "A", 2m, "B", null, "A", 3m, "B", 4m);
+					f.Controls.Add(b);
+					f.Show();
+					Application.DoEvents();
+					var menu = b.AddAction<BrowserReports<SrodekTrwaly>>();
+					Assert.True(menu.Actions.Where(a => a.Name == "F16 raport").First().Run());
+					using (Timer timer = new Timer { Interval = 300 })
+					{
+						timer.Tick += delegate { foreach (Form d in Application.OpenForms) if (d.Modal) { d.Close(); return; } };
+						timer.Start();
+						Assert.True(menu.Actions.Where(a => a is RunReportAction<SrodekTrwaly>).First().Run()); // its preview, closed
+					}
+					// what "Print ..." prepares, to PDF instead of the preview
+					var rep = ServicesHelper.Create<ReportPrint<SrodekTrwaly>>();
+					rep.Browser = b;
+					rep.Params = b.reportParams;
+					rep.Initialize();
+					using (var pr = Services.Get<IPrint>())
+					using (var ins = pr.Prepare(rep))
+					{
+						string pdf = Path.Combine(Dir, "raport.pdf");
+						ins.ExportPDF(pdf);
+						Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+						// rows sorted by the group; above a group's first row the line closing the group before it, the last one
+						// closed by the repeated last row: Kod counts its rows, Wartość adds the values present (the same on every run)
+						Assert.Equal(new[] { "F16 raport|Kod|Grupa|Wartość|F16R/2|A|2.00|F16R/6|A|3.00|2|F16R/0|A|B|5|7.00|F16R/4|B|F16R/8|B|4.00|3|B|11|Strona 1 z 1" }, PrintFixture.Pages(ins).ToArray());
+					}
+				}
+			}
+			finally { File.Delete(lrep); }
+		}
+
+		[Fact]
+		public void SumShowsTheTotalOfTheRowsLeftByTheFilter()
+		{
+			using (Form f = new Form())
+			{
+				AutoBrowser<SrodekTrwaly> b = Assets("A", 2.5m, "B", 7m, "B", null, "A", 3m);
+				TextBox total = new TextBox();
+				Sum<SrodekTrwaly, decimal>.Install(b, total, (acc, r) => acc + r.Wartosc.GetValueOrDefault(), t => t.ToString("0.00"));
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				Assert.Equal("12.50", total.Text);
+				b.LoadFilterSettings(new[] { new FilterParams { Field = "Wlasne2", Operator = FilterParams.OpName.Equal, Value = "A" } });
+				Assert.Equal("5.50", total.Text);
+			}
+		}
+
+		[Fact]
+		public void NumeratorBrowserEditsTheNextValueOfANumbering()
+		{
+			const string key = "F16N";
+			Assert.Equal("1", Next(key));
+			using (Form f = new Form())
+			{
+				var b = (Dorvetec.Numerator.NumeratorBrowser)Services.Get<INumerator>().GetConfig();
+				f.Controls.Add(b);
+				f.Show();
+				Application.DoEvents();
+				int row = -1;
+				for (int i = 0; i < b.Browser.Rows.Count; i++)
+					if (key.Equals(b.Browser.Rows[i].Cells[0].Value))
+						row = i;
+				Assert.Equal(2L, b.Browser.Rows[row].Cells[1].Value);
+				// the user types 40 into the value cell and leaves the row
+				((System.Data.DataRowView)b.Browser.Rows[row].DataBoundItem)["Value"] = 40L;
+				b.GetType().GetMethod("SaveRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { row });
+			}
+			Assert.Equal("40", Next(key));
+		}
+
+		static string Next(string key)
+		{
+			using (Transaction t = Services.BeginTransaction())
+			{
+				string n = t.Get<INumerator>().GetSequence(key).GetNextNumber();
+				t.Commit();
+				return n;
+			}
+		}
+
+		[Fact]
+		public void GenericLogWritesTheDaysFileWithTimesAndKeepsToItsThread()
+		{
+			var log = new Dorvetec.Log.GenericLog();
+			// as the generic start logs the application: a daily file with timestamps on DorvetecTrace.App
+			ILogContext app = log.FileLog(Path.Combine(Path.Combine(Dir, "logs"), "app.txt"), true).WithTimestamp();
+			DorvetecTrace.App.Listeners.Add(app.Listener);
+			DorvetecTrace.App.TraceEvent(TraceEventType.Warning, 7, "F16 dziennik");
+			DorvetecTrace.App.Listeners.Remove(app.Listener);
+			app.Listener.Flush();
+			// a context activated on one thread writes only that thread's messages
+			string own = Path.Combine(Dir, "own.txt");
+			using (ILogContext mine = log.FileLog(own, false).Activate())
+			{
+				Trace.WriteLine("F16 mine");
+				var t = new System.Threading.Thread(() => Trace.WriteLine("F16 other"));
+				t.Start();
+				t.Join();
+				mine.Listener.Flush();
+			}
+			string day = File.ReadAllText(Path.Combine(Dir, "logs/app-" + DateTime.Now.ToString("yyyyMMdd") + ".txt"));
+			Assert.Matches(@"^\[\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}\] \[WRN\]\t\[7\]\tF16 dziennik\r\n$", day);
+			Assert.Equal("F16 mine\r\n", File.ReadAllText(own));
+		}
+
+		/// <summary>Runs a job whose modal file dialog (Mono's own form) gets the file typed in and its Save/Open button clicked.</summary>
+		static string WithFileDialog(string file, Func<string> job)
+		{
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += delegate
+				{
+					foreach (Form d in Application.OpenForms)
+						if (d.Modal)
+						{
+							timer.Stop();
+							foreach (Control c in d.Controls)
+								if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+									c.Text = file;
+							foreach (Control c in d.Controls)
+								if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+									((Button)c).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				return job();
+			}
+		}
+
+		[Fact]
+		public void BackupMadeAndRestoredThroughItsFileDialogs()
+		{
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G") ?? p.New<Lokalizacja>();
+				l.Nazwa = "F16 przed";
+				l.Symbol = "F16G";
+				if (l.ID == 0) p.Insert(l); else p.Update(l);
+			});
+			var backup = new Dorvetec.GUI.Backup();
+			string file = Path.Combine(Dir, "gui.lbak");
+			Assert.Equal(file, WithFileDialog(file, backup.Create));
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G");
+				l.Nazwa = "F16 po";
+				p.Update(l);
+			});
+			Assert.Equal(file, WithFileDialog(file, backup.Restore));
+			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16G").Nazwa));
+			Assert.Equal(new[] { DorvetecLocale.Current.Backup_Create_Done, DorvetecLocale.Current.Backup_Restore_Done }, TestGUI.Messages.ToArray());
 		}
 
 		class Listener : TraceListener
