@@ -52,6 +52,9 @@ namespace Inwentaryzacja.Amortyzacja
             // Links a new entry to its asset. The "as" cast gives null when the parent is not a
             // SrodekTrwaly, so the entry would be left without an asset.
             child.SrodekTrwaly = parent as SrodekTrwaly;
+            // A new change starts at today: the form's date picker cannot show DateTime.MinValue.
+            if (child.DataZmiany == System.DateTime.MinValue)
+                child.DataZmiany = System.DateTime.Today;
         }
 
         private void ZmianaWartosciBrowser_Delete(BrowserBase browser)

@@ -22,18 +22,6 @@ namespace Inwentaryzacja.Amortyzacja
             this.cbRodzajZmiany.DataSource = Enum.GetValues(typeof(RodzajZmiany));
         }
 
-        protected override void OnModelChanged(ZmianaWartosci previousRecord)
-        {
-            base.OnModelChanged(previousRecord);
-            // A new change has no date yet and the picker cannot show DateTime.MinValue, so it
-            // starts at today.
-            if (Record != null && Record.DataZmiany == DateTime.MinValue)
-            {
-                Record.DataZmiany = DateTime.Today;
-                Reload();
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
