@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.Amortyzacja;
 using Inwentaryzacja.DB;
@@ -26,6 +30,8 @@ namespace Inwentaryzacja.Tests
 					p.Delete(s);
 				}
 				p.Delete(p.GetWhere<MPK>("MPK_Konto LIKE @P0", "T8-%"));
+				p.Delete(p.GetWhere<KST>("KST_Kod LIKE @P0", "T8%"));
+				p.Delete(p.GetWhere<Grupa>("GRP_Nazwa LIKE @P0", "T8%"));
 			});
 		}
 
@@ -92,14 +98,66 @@ namespace Inwentaryzacja.Tests
 			}
 		}
 
-		/// <summary>Runs a job that ends in a modal print preview, closing the preview once it shows.</summary>
-		static void ZamykajPodglad(Action job)
+		/// <summary>Runs a job that ends in a modal print preview, closing the preview once it shows; or a job that opens a
+		/// modal form, filled (and accepted) once by wypelnij, closed if it stays open.</summary>
+		static void ZamykajPodglad(Action job, Action<Form> wypelnij = null)
 		{
 			using (Timer timer = new Timer { Interval = 300 })
 			{
-				timer.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.Close(); };
+				timer.Tick += (o, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+						if (f.Modal) { Action<Form> w = wypelnij; wypelnij = null; if (w != null) w(f); else f.Close(); }
+				};
 				timer.Start();
 				job();
+			}
+		}
+
+		/// <summary>A field of a screen (its controls are designer fields).</summary>
+		static T Pole<T>(object o, string nazwa)
+		{
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(nazwa, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (f != null) return (T)f.GetValue(o);
+			}
+		}
+
+		/// <summary>Calls the (private) click handler of a screen, as its button does.</summary>
+		static void Wywolaj(object o, string handler)
+		{
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (m != null) { m.Invoke(o, new object[] { null, EventArgs.Empty }); return; }
+			}
+		}
+
+		/// <summary>The screen the sidebar put into the GUI's content, in a window so its grid loads.</summary>
+		static Form Pokaz(out Control c)
+		{
+			c = Services.Get<IGUI>().Content;
+			Form host = new Form();
+			c.Dock = DockStyle.Fill;
+			host.Controls.Add(c);
+			host.Show();
+			Application.DoEvents();
+			return host;
+		}
+
+		/// <summary>Runs an insert/modify of the dictionary the sidebar shows, typing the given fields into its form.</summary>
+		static void Wpisz(Func<Control, bool> akcja, params string[] pola)
+		{
+			Control b;
+			using (Form host = Pokaz(out b))
+			{
+				ZamykajPodglad(() => Assert.True(akcja(b)), f =>
+				{
+					for (int i = 0; i < pola.Length; i += 2) Pole<TextBox>(f, pola[i]).Text = pola[i + 1];
+					Pole<Button>(f, "btnOk").PerformClick();
+				});
+				host.Controls.Remove(b); // the screen stays for a next action
 			}
 		}
 
@@ -214,6 +272,153 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(150m, sumy[12]);
 			Assert.Equal(600m + 600m, sumy[13]);
 			Assert.Equal(900m + 2400m - 1200m, sumy[14]);
+		}
+		[Fact]
+		public void L5_L6_PlanTabShowsTheYearsAndAChangeInsertedOnTheChangesTabEntersThePlan()
+		{
+			using (Transaction t = Services.BeginTransaction())
+			using (SrodekTrwalyForm f = ServicesHelper.Create<SrodekTrwalyForm>())
+			{
+				f.ParentTransaction = t;
+				f.Record = Amort.Nowy(t.Get<IPersistence>(), "T8-ZW", 1200, 50, new DateTime(2024, 3, 15));
+				f.Show();
+				Wywolaj(f, "btnGeneruj_Click");
+				PlanAmortyzacjiBrowser plan = Pole<PlanAmortyzacjiBrowser>(f, "planAmortyzacjiBrowser");
+				Assert.Equal(new[] { 2024, 2025, 2026 }, plan.Records.Select(r => r.Rok));
+
+				ZmianaWartosciBrowser zmiany = Pole<ZmianaWartosciBrowser>(f, "zmianaWartosciBrowser");
+				Pole<TabControl>(f, "tabControl1").SelectedTab = (TabPage)zmiany.Parent;
+				ZamykajPodglad(() => Assert.True(zmiany.RunInsert<ZmianaWartosciForm>()), z =>
+				{
+					Pole<DateTimePicker>(z, "dtDataZmiany").Value = new DateTime(2025, 1, 10);
+					Pole<TextBox>(z, "txtZmiana").Text = "600";
+					Pole<Button>(z, "btnOk").PerformClick();
+				});
+				Assert.Equal(600m, Assert.Single(zmiany.Records).Zmiana);
+				Wywolaj(f, "btnGeneruj_Click");
+				Assert.Equal(600m, plan.Records[1].ZmianyWartosci);
+				Assert.Equal(new[] { 450m, 1080m, 270m }, plan.Records.Select(r => r.Suma));
+				f.Close();
+			}
+		}
+
+		[Fact]
+		public void L7_L8_RecalculateSelectedPlansThenRegisterAsOfDates()
+		{
+			ProgramStart.Run(p =>
+			{
+				Amort.Nowy(p, "T8-P1", 1200, 50, new DateTime(2024, 3, 15));
+				ST bezStopy = Amort.Nowy(p, "T8-P2", 1200, 50, new DateTime(2024, 3, 15));
+				bezStopy.Stopa = null; p.Update(bezStopy);
+				Amort.Nowy(p, "T8-P3", 2400, 50, new DateTime(2024, 3, 15));
+				Amort.Nowy(p, "T8-P4", 2400, 50, new DateTime(2025, 8, 1));
+			});
+			Func<string> plany = () => ProgramStart.Read(p => string.Join(",", p.GetWhere<ST>("ST_Kod LIKE @P0", "T8-P%").OrderBy(x => x.Kod).Select(x => Amort.Plan(p, x).Length.ToString()).ToArray()));
+			UI.InwentaryzacjaSidebar.PokazKartotekeSrodkow(null);
+			Control c;
+			using (Pokaz(out c))
+			{
+				SrodekTrwalyBrowser b = (SrodekTrwalyBrowser)c;
+				int pierwszy = new List<DB.SrodekTrwaly>(b.Records).FindIndex(x => x.Kod == "T8-P1");
+				b.Browser.CurrentCell = b.Browser.Rows[pierwszy].Cells[0];
+				for (int i = 0; i < b.Records.Count; i++) b.Browser.Rows[i].Selected = b.Records[i].Kod.StartsWith("T8-P");
+				TestGUI.ButtonAnswer = 1; // "Przerwij" at the asset with no rate: nothing saved
+				Wywolaj(b, "tsiPrzelicz_Click");
+				Assert.Equal("0,0,0,0", plany());
+				TestGUI.ButtonAnswer = 0; // "Kontynuuj"
+				Wywolaj(b, "tsiPrzelicz_Click");
+				Assert.Equal("3,0,3,3", plany());
+				Assert.Contains("T8-P2: Przed wyliczeniem planu amortyzacji należy uzupełnić wartość stopy.", TestGUI.Messages);
+			}
+
+			using (KartotekaWgDatForm f = ServicesHelper.Create<KartotekaWgDatForm>())
+			{
+				Pole<DateTimePicker>(f, "dtOdDnia").Value = new DateTime(2025, 1, 1);
+				Pole<DateTimePicker>(f, "dtDoDnia").Value = new DateTime(2025, 6, 30);
+				Wywolaj(f, "btnOk_Click");
+			}
+			SrodekTrwalyBrowser wgDat = (SrodekTrwalyBrowser)Services.Get<IGUI>().Content;
+			ST[] r = wgDat.GetData(null).Cast<ST>().Where(x => x.Kod.StartsWith("T8-P")).OrderBy(x => x.Kod).ToArray();
+			Assert.Equal(new[] { "T8-P1", "T8-P2", "T8-P3" }, r.Select(x => x.Kod)); // P4 taken in after DoDnia
+			Assert.Equal(new decimal?[] { 50, 0, 100 }, r.Select(x => x.OstatniOdpis));
+			Assert.Equal(new decimal?[] { 750, 0, 1500 }, r.Select(x => x.UmorzenieBiezace));
+		}
+
+		[Fact]
+		public void L9_L11_DictionariesOfClassesCostCentresAndGroupsTakeNewEntries()
+		{
+			AmortyzacjaSidebar.PokazKlasyfikacje(null);
+			Wpisz(b => ((KSTBrowser)b).RunInsert<KSTForm>(), "txtKod", "T8.1", "txtNazwa", "Testowa", "txtStawka", "12.5");
+			AmortyzacjaSidebar.PokazMPK(null);
+			Wpisz(b => ((MPKBrowser)b).RunInsert<MPKForm>(), "txtKonto", "T8-M1", "txtNazwa", "Magazyn", "txtKontoWN", "402", "txtKontoMA", "072");
+			Wpisz(b => ((MPKBrowser)b).RunModify<MPKForm>(), "txtNazwa", "Magazyn 2");
+			AmortyzacjaSidebar.PokazGrupy();
+			Wpisz(b => ((GrupaBrowser)b).RunInsert<GrupaForm>(), "txtNazwa", "T8 Meble", "txtKonto", "013");
+			object[] r = ProgramStart.Read(p =>
+			{
+				MPK m = p.GetFirstBy<MPK>("Konto", "T8-M1");
+				return new object[] { p.GetFirstBy<KST>("Kod", "T8.1").Stawka, m.Nazwa + "/" + m.KontoWN + "/" + m.KontoMA, p.GetFirstBy<Grupa>("Nazwa", "T8 Meble").Konto };
+			});
+			Assert.Equal(new object[] { 12.5m, "Magazyn 2/402/072", "013" }, r);
+		}
+
+		[Fact]
+		public void L14_MonthEndClosingStoresTheWriteOffOfTheMonthAndTheDepreciationToItsEnd()
+		{
+			ST s = null;
+			ProgramStart.Run(p => { s = Amort.Nowy(p, "T8-ZM", 1200, 50, new DateTime(2024, 3, 15)); s.UmorzeniePoczatkowe = 10; p.Update(s); Amort.Przelicz(p, s); });
+			using (ZamkniecieMiesiacaForm f = ServicesHelper.Create<ZamkniecieMiesiacaForm>())
+			{
+				Pole<DateTimePicker>(f, "dtOkres").Value = new DateTime(2025, 6, 10);
+				Wywolaj(f, "btnOk_Click");
+				Assert.Equal(DialogResult.OK, f.DialogResult);
+			}
+			s = ProgramStart.Read(p => p.GetById<ST>(s.ID));
+			Assert.Equal(50m, s.OstatniOdpis);
+			Assert.Equal(10m + 450 + 300, s.UmorzenieBiezace);
+		}
+
+		[Fact]
+		public void L17_AssetCardPrintsTheWriteOffOfThisMonthAndToDate()
+		{
+			DateTime m = DateTime.Today.AddMonths(-3);
+			ST s = null;
+			ProgramStart.Run(p => { s = Amort.Nowy(p, "T8-KS", 1200, 10, new DateTime(m.Year, m.Month, 1)); s.UmorzeniePoczatkowe = 5; p.Update(s); Amort.Przelicz(p, s); });
+			ZamykajPodglad(() => Dokumenty.DrukujST(new DB.SrodekTrwaly[] { s }));
+			KartaSrodka karta = ServicesHelper.Create<KartaSrodka>();
+			karta.Rows = new IRow[] { s };
+			using (IPrint pr = Services.Get<IPrint>())
+			using (IPrintInstance ins = pr.Prepare(karta))
+				Assert.Contains("|35.00|10.00|1,200.00|", PrintFixture.Pages(ins)[0]); // to date (5 + 3 months), this month, value
+		}
+
+		[Fact]
+		public void L19_BackupRestoreCarriesPlansValueChangesAndGroups()
+		{
+			ProgramStart.Run(p =>
+			{
+				ST s = Amort.Nowy(p, "T8-BK", 1200, 50, new DateTime(2024, 3, 15));
+				Grupa g = p.New<Grupa>(); g.Nazwa = "T8 Grupa"; p.Insert(g);
+				s.Grupa = g; p.Update(s);
+				ZmianaWartosci z = p.New<ZmianaWartosci>();
+				z.SrodekTrwaly = s; z.DataZmiany = new DateTime(2025, 1, 10); z.Zmiana = 300; z.RodzajZmiany = RodzajZmiany.Zmiana;
+				p.Insert(z);
+				Amort.Przelicz(p, s);
+			});
+			Func<string> stan = () => ProgramStart.Read(p => (string)p.DB.ExecuteQueryFirst("SELECT (SELECT count(*) || '/' || coalesce(sum(pa_bz), 0) FROM planamortyzacji)"
+				+ " || ' ' || (SELECT count(*) || '/' || coalesce(sum(zw_zmiana), 0) FROM zmianawartosci) || ' ' || (SELECT count(*) FROM grupa WHERE grp_id = st_grupa) FROM srodektrwaly WHERE st_kod = 'T8-BK'")[0]);
+			string przed = stan(), plik = Path.Combine(Path.GetTempPath(), "t8-" + Guid.NewGuid().ToString("N") + ".lbak");
+			UI.Eksporter.PanelNatywny eksport = new UI.Eksporter.PanelNatywny();
+			Pole<FileChooser>(eksport, "fileChooser").FileName = plik;
+			Wywolaj(eksport, "btnDalej_Click");
+			ProgramStart.Run(p => p.DB.ExecuteNonQuery("DELETE FROM zmianawartosci; DELETE FROM planamortyzacji; DELETE FROM grupa"));
+			Assert.Equal("0/0 0/0 0", stan());
+			UI.Importer.PanelZrodloNatywny import = new UI.Importer.PanelZrodloNatywny();
+			Pole<FileChooser>(import, "fileChooser").FileName = plik;
+			Wywolaj(import, "btnDalej_Click");
+			File.Delete(plik);
+			Assert.Equal(przed, stan());
+			Assert.StartsWith("3/", przed);
 		}
 	}
 }
