@@ -351,7 +351,11 @@ namespace Inwentaryzacja.Tests
 			Wpisz(b => ((KSTBrowser)b).RunInsert<KSTForm>(), "txtKod", "T8.1", "txtNazwa", "Testowa", "txtStawka", "12.5");
 			AmortyzacjaSidebar.PokazMPK(null);
 			Wpisz(b => ((MPKBrowser)b).RunInsert<MPKForm>(), "txtKonto", "T8-M1", "txtNazwa", "Magazyn", "txtKontoWN", "402", "txtKontoMA", "072");
-			Wpisz(b => ((MPKBrowser)b).RunModify<MPKForm>(), "txtNazwa", "Magazyn 2");
+			Wpisz(b =>
+			{
+				((MPKBrowser)b).CurrentRecord = ProgramStart.Read(p => p.GetFirstBy<MPK>("Konto", "T8-M1"));
+				return ((MPKBrowser)b).RunModify<MPKForm>();
+			}, "txtNazwa", "Magazyn 2");
 			AmortyzacjaSidebar.PokazGrupy();
 			Wpisz(b => ((GrupaBrowser)b).RunInsert<GrupaForm>(), "txtNazwa", "T8 Meble", "txtKonto", "013");
 			object[] r = ProgramStart.Read(p =>
@@ -405,8 +409,8 @@ namespace Inwentaryzacja.Tests
 				p.Insert(z);
 				Amort.Przelicz(p, s);
 			});
-			Func<string> stan = () => ProgramStart.Read(p => (string)p.DB.ExecuteQueryFirst("SELECT (SELECT count(*) || '/' || coalesce(sum(pa_bz), 0) FROM planamortyzacji)"
-				+ " || ' ' || (SELECT count(*) || '/' || coalesce(sum(zw_zmiana), 0) FROM zmianawartosci) || ' ' || (SELECT count(*) FROM grupa WHERE grp_id = st_grupa) FROM srodektrwaly WHERE st_kod = 'T8-BK'")[0]);
+			Func<string> stan = () => ProgramStart.Read(p => (string)p.DB.ExecuteQueryFirst("SELECT (SELECT count(*) || '/' || coalesce(sum(pa_bz), 0) FROM planamortyzacji WHERE pa_srodektrwaly = st_id)"
+				+ " || ' ' || (SELECT count(*) || '/' || coalesce(sum(zw_zmiana), 0) FROM zmianawartosci WHERE zw_srodektrwaly = st_id) || ' ' || (SELECT count(*) FROM grupa WHERE grp_id = st_grupa) FROM srodektrwaly WHERE st_kod = 'T8-BK'")[0]);
 			string przed = stan(), plik = Path.Combine(Path.GetTempPath(), "t8-" + Guid.NewGuid().ToString("N") + ".lbak");
 			UI.Eksporter.PanelNatywny eksport = new UI.Eksporter.PanelNatywny();
 			Pole<FileChooser>(eksport, "fileChooser").FileName = plik;
