@@ -238,7 +238,7 @@ namespace Inwentaryzacja.Amortyzacja
 		{
 			// Adds only changes dated on or before the given date to the starting value; a null
 			// value counts as 0.
-			ZmianaWartosci[] zmiany = p.GetBy<ZmianaWartosci>(1, "SrodekTrwaly", this);
+			ZmianaWartosci[] zmiany = p.GetBy<ZmianaWartosci>(-1, "SrodekTrwaly", this);
 			Decimal wart = Wartosc ?? 0;
 			foreach (ZmianaWartosci zmiana in zmiany)
 			{

@@ -310,6 +310,12 @@ namespace Inwentaryzacja.Tests
 				Amort.Nowy(p, "T8-P1", 1200, 50, new DateTime(2024, 3, 15));
 				ST bezStopy = Amort.Nowy(p, "T8-P2", 1200, 50, new DateTime(2024, 3, 15));
 				bezStopy.Stopa = null; p.Update(bezStopy);
+				foreach (int m in new[] { 2, 5, 9 })
+				{
+					ZmianaWartosci z = p.New<ZmianaWartosci>();
+					z.SrodekTrwaly = bezStopy; z.DataZmiany = new DateTime(2025, m, 1); z.Zmiana = m * 100; z.RodzajZmiany = RodzajZmiany.Zmiana;
+					p.Insert(z);
+				}
 				Amort.Nowy(p, "T8-P3", 2400, 50, new DateTime(2024, 3, 15));
 				Amort.Nowy(p, "T8-P4", 2400, 50, new DateTime(2025, 8, 1));
 			});
@@ -342,6 +348,7 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(new[] { "T8-P1", "T8-P2", "T8-P3" }, r.Select(x => x.Kod)); // P4 taken in after DoDnia
 			Assert.Equal(new decimal?[] { 50, 0, 100 }, r.Select(x => x.OstatniOdpis));
 			Assert.Equal(new decimal?[] { 750, 0, 1500 }, r.Select(x => x.UmorzenieBiezace));
+			Assert.Equal(new decimal?[] { 1200, 1200 + 200 + 500, 2400 }, r.Select(x => x.Wartosc)); // changes up to DoDnia
 		}
 
 		[Fact]
