@@ -273,6 +273,7 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(600m + 600m, sumy[13]);
 			Assert.Equal(900m + 2400m - 1200m, sumy[14]);
 		}
+
 		[Fact]
 		public void L5_L6_PlanTabShowsTheYearsAndAChangeInsertedOnTheChangesTabEntersThePlan()
 		{
