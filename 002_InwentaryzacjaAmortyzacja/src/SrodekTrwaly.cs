@@ -179,8 +179,6 @@ namespace Inwentaryzacja.Amortyzacja
 
 
 
-		private decimal? odpis;
-
 		public decimal UstalOdpis(PlanAmortyzacji plan, DateTime data)
 		{
 			decimal odp = 0;
@@ -212,22 +210,13 @@ namespace Inwentaryzacja.Amortyzacja
 				if (miesiac == 12)
 					odp = plan.Grudzien ?? 0;
 			}
-			// Caches the result for the persistence-based overload; a null plan caches 0.
-			odpis = odp;
-
 			return odp;
 		}
 
 		public decimal UstalOdpis(IPersistence p, DateTime data)
 		{
-			// Returns the value cached by the last call of the plan-based overload, whatever date
-			// or plan that call used; once set, a later date here gets the earlier month's
-			// write-off.
-			if (odpis != null)
-				return odpis.Value;
-
 			// Takes at most one plan for the asset and the year of the date; with no plan the
-			// write-off is 0 and nothing is cached.
+			// write-off is 0.
 			PlanAmortyzacji[] plany = p.GetBy<PlanAmortyzacji>(1, "SrodekTrwaly", this, "Rok", data.Year);
 			if (plany.Length == 0)
 				return 0;

@@ -275,6 +275,25 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void L4_RegeneratedPlanGivesTheCardTheNewWriteOffOfThisMonth()
+		{
+			long id = 0;
+			ProgramStart.Run(p => { ST s = Amort.Nowy(p, "T8-GEN", 1200, 25, DateTime.Today.AddMonths(-2)); Amort.Przelicz(p, s); id = s.ID; });
+			using (Transaction t = Services.BeginTransaction())
+			using (SrodekTrwalyForm f = ServicesHelper.Create<SrodekTrwalyForm>())
+			{
+				f.ParentTransaction = t;
+				f.Record = t.Get<IPersistence>().GetById<ST>(id);
+				f.Show();
+				Assert.Equal("25.00", Pole<TextBox>(f, "txtOdpis1").Text);
+				((ST)f.Record).Stopa = 10;
+				Wywolaj(f, "btnGeneruj_Click");
+				Assert.Equal("10.00", Pole<TextBox>(f, "txtOdpis1").Text);
+				f.Close();
+			}
+		}
+
+		[Fact]
 		public void L5_L6_PlanTabShowsTheYearsAndAChangeInsertedOnTheChangesTabEntersThePlan()
 		{
 			using (Transaction t = Services.BeginTransaction())
