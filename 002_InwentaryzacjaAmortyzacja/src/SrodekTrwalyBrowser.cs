@@ -166,12 +166,10 @@ namespace Inwentaryzacja.Amortyzacja
             // 
             // Kod
             // 
-            this.Kod.ReadOnly = true;
             this.Kod.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // Nazwa
             // 
-            this.Nazwa.ReadOnly = true;
             this.Nazwa.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // Stan
@@ -181,12 +179,10 @@ namespace Inwentaryzacja.Amortyzacja
             // 
             // Ilosc
             // 
-            this.Ilosc.ReadOnly = true;
             this.Ilosc.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // IloscFaktyczna
             // 
-            this.IloscFaktyczna.ReadOnly = true;
             this.IloscFaktyczna.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // Odczyt1

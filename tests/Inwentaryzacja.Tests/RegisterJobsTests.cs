@@ -289,5 +289,23 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(new[] { "J10-C10", "J10W" + n.ToString("00"), "J10W" + (n + 1).ToString("00") }, kody);
 			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
 		}
-	}
+	
+		[Fact]
+		public void InlineEditSavesAnEditedCell()
+		{
+			long id = Nowy("J10-C13").ID; Nowy("J10-C13B");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			DataGridView g = b.Browser;
+			Zaznacz(b, "J10-C13");
+			g.CurrentCell = g.CurrentRow.Cells["Nazwa"];
+			Assert.False(g.BeginEdit(true));
+			Assert.True(Akcja(b, "EdycjaInline").Run());
+			Assert.True(g.BeginEdit(true));
+			g.EditingControl.Text = "Stół J10-C13";
+			Zaznacz(b, "J10-C13B");
+			Assert.True(Akcja(b, "EdycjaInline").Run());
+			Assert.Equal("Stół J10-C13", Wczytaj(id).Nazwa);
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
+		}
+}
 }

@@ -337,6 +337,7 @@ namespace Dorvetec.GUI
 			g.CellDoubleClick += delegate (object s, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0) OnSelected(); };
 			g.CellFormatting += Grid_CellFormatting;
 			g.RowValidated += delegate (object s, DataGridViewCellEventArgs e) { if (editable) SaveRow(e.RowIndex); };
+			g.RowLeave += delegate (object s, DataGridViewCellEventArgs e) { if (editable) SaveRow(e.RowIndex); }; // Mono raises no RowValidated
 			g.Sorted += delegate { MarkSortedColumns(); OnRecordsChanged(); };
 			ApplyColumnLayout();
 			// Only what the user drags with the mouse is stored, not widths set by code or by resizing.

@@ -9,6 +9,7 @@ namespace Dorvetec.ServiceProvider {
 		/// <summary>
 		/// Adds a row for the record; each column gets the record's value of the same name,
 		/// converted to the column's type when it is of another type (e.g. an enum in an int column).
+		/// The row stands for a stored record, so it starts unchanged: an inline edit then marks it modified.
 		/// </summary>
 		public DataRow AddRecord(T record) {
 			var row = (RecordRow)NewRow();
@@ -18,6 +19,7 @@ namespace Dorvetec.ServiceProvider {
 				row[col] = v == null ? DBNull.Value : col.DataType.IsInstanceOfType(v) ? v : ServicesHelper.Cast(col.DataType, v) ?? DBNull.Value;
 			}
 			Rows.Add(row);
+			row.AcceptChanges();
 			return row;
 		}
 
