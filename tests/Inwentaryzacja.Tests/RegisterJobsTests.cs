@@ -19,6 +19,12 @@ namespace Inwentaryzacja.Tests
 		public override bool Zestawy { get { return true; } }
 	}
 
+	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
+	public class ModulyBezRodzajowJ10 : Modules
+	{
+		public override bool WlasneRodzaje { get { return false; } }
+	}
+
 	/// <summary>
 	/// Asset register jobs (C1-C25): SrodekTrwalyBrowser opened from the sidebar, its actions run as the toolbar runs them,
 	/// records checked in PostgreSQL afterwards.
@@ -151,6 +157,25 @@ namespace Inwentaryzacja.Tests
 			return (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + id + " AND stz_opis = '" + opis + "'")[0]);
 		}
 
+		/// <summary>Runs an action that opens the asset card as a dialog, fills the card once it shows and presses its OK.</summary>
+		static void Karta(Func<bool> akcja, Action<SrodekTrwalyForm> wypelnij)
+		{
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (o, e) =>
+				{
+					SrodekTrwalyForm f = null;
+					foreach (Form o2 in Application.OpenForms) if (o2.Modal && o2 is SrodekTrwalyForm) f = (SrodekTrwalyForm)o2;
+					if (f == null) return;
+					timer.Stop();
+					wypelnij(f);
+					Pole<Button>(f, "btnOk").PerformClick();
+				};
+				timer.Start();
+				Assert.True(akcja());
+			}
+		}
+
 		[Fact]
 		public void RegisterListsActiveAssetsLiquidatedOnesApartAndDuplicates()
 		{
@@ -261,14 +286,43 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void EditedAssetLogsEveryChangedField()
+		public void EditActionSavesTheCardAndLogsEveryChangedField()
 		{
 			long id = Nowy("J10-C7").ID;
-			ProgramStart.Run(p => { SrodekTrwaly s = p.GetById<SrodekTrwaly>(id); s.Nazwa = "Fotel J10"; s.Ilosc = 3; p.Update(s); });
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C7");
+			Karta(Akcja(b, "EdytujSrodek").Run, f => { Pole<TextBox>(f, "txtNazwa").Text = "Fotel J10"; Pole<TextBox>(f, "txtIlosc").Text = "3"; });
 			Assert.Equal("Fotel J10", Wczytaj(id).Nazwa);
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
 			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
+		}
+
+		[Fact]
+		public void InsertActionAddsAnAssetOfTheKindOrOwnKindWithTheNextCode()
+		{
+			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
+			pr.Numeracja = true; pr.SufiksRoczny = false; pr.PrefiksNC = "J10I-"; pr.DlugoscNumeracji = 3;
+			RodzajWlasny rw = null;
+			ProgramStart.Run(p => { rw = p.New<RodzajWlasny>(); rw.Nazwa = "J10 meble"; rw.Prefiks = "J10M-"; p.Insert(rw); });
+			var kody = new List<string>();
+			foreach (bool wlasne in new[] { false, true })
+			{
+				string kod = ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.Niskocenny; if (wlasne) w.RodzajWlasny = rw; return w.SekwencjaWypelniona().PeekNextNumber(); });
+				Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezRodzajowJ10), () =>
+				{
+					SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+					var dodaj = (DodajSrodekAction)Akcja(b, "DodajSrodekAction");
+					Karta(Znajdz(dodaj, wlasne ? rw.Nazwa : Localization.Locale.Current.Asset_Kind_LowValue).Run, f => Pole<TextBox>(f, "txtNazwa").Text = "Lampa " + kod);
+				});
+				SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod));
+				Assert.Equal("Lampa " + kod, s.Nazwa);
+				Assert.Equal(1, Historia(s.ID, Localization.Locale.Current.History_Created));
+				kody.Add(kod);
+				if (wlasne) Assert.Equal(rw.ID, s.RodzajWlasny.ID); else Assert.Equal(STRodzaj.Niskocenny, s.Rodzaj);
+			}
+			Assert.Matches("^J10I-[0-9]{3}$", kody[0]);
+			Assert.Matches("^J10M-[0-9]{3}$", kody[1]);
 		}
 
 		[Fact]
