@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dorvetec.GUI;
@@ -157,23 +158,26 @@ namespace Inwentaryzacja.Tests
 			return (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + id + " AND stz_opis = '" + opis + "'")[0]);
 		}
 
-		/// <summary>Runs an action that opens the asset card as a dialog, fills the card once it shows and presses its OK.</summary>
-		static void Karta(Func<bool> akcja, Action<SrodekTrwalyForm> wypelnij)
+		/// <summary>Runs a job that opens modal windows, answering each once it shows.</summary>
+		static void Okna(Func<bool> job, Action<Form> odpowiedz)
 		{
+			var obsluzone = new List<Form>();
 			using (Timer timer = new Timer { Interval = 200 })
 			{
 				timer.Tick += (o, e) =>
 				{
-					SrodekTrwalyForm f = null;
-					foreach (Form o2 in Application.OpenForms) if (o2.Modal && o2 is SrodekTrwalyForm) f = (SrodekTrwalyForm)o2;
-					if (f == null) return;
-					timer.Stop();
-					wypelnij(f);
-					Pole<Button>(f, "btnOk").PerformClick();
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+						if (f.Modal && !obsluzone.Contains(f)) { obsluzone.Add(f); odpowiedz(f); }
 				};
 				timer.Start();
-				Assert.True(akcja());
+				Assert.True(job());
 			}
+		}
+
+		/// <summary>Runs an action that opens the asset card as a dialog, fills the card once it shows and presses its OK.</summary>
+		static void Karta(Func<bool> akcja, Action<SrodekTrwalyForm> wypelnij)
+		{
+			Okna(akcja, f => { wypelnij((SrodekTrwalyForm)f); Pole<Button>(f, "btnOk").PerformClick(); });
 		}
 
 		[Fact]
@@ -296,6 +300,20 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
 			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
+		}
+
+		[Fact]
+		public void DeleteRemovesTheSelectedAssetsAndLogsIt()
+		{
+			long a = Nowy("J10-C9A").ID, c = Nowy("J10-C9B").ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C9A", "J10-C9B");
+			Okna(Akcja(b, "UsunSrodek").Run, f => f.DialogResult = DialogResult.Yes);
+			Assert.Null(Wczytaj(a));
+			Assert.Null(Wczytaj(c));
+			// the entry stays after the asset, unlinked from it, with the asset's number
+			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly IS NULL AND stz_poprzednio = '" + a + "' AND stz_opis = '" + Localization.Locale.Current.History_Deleted + "'")[0]));
+			Assert.DoesNotContain("J10-C9A", Kody(b));
 		}
 
 		[Fact]

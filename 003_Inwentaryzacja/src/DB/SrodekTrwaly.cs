@@ -380,7 +380,7 @@ namespace Inwentaryzacja.DB {
 
         public override bool OnDelete(IPersistence p) {
             // The entry is inserted before the base delete runs.
-            this.ZapiszZmiane(p, Locale.Current.History_Deleted, "", "");
+            this.ZapiszZmiane(p, Locale.Current.History_Deleted, this.ID.ToString(), "");
             return base.OnDelete(p);
         }
 
