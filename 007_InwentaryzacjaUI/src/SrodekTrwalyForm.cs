@@ -143,9 +143,10 @@ namespace Inwentaryzacja.UI
             {
                 var lbl = new Label { Text = etykiety[i], Name = "lblWlasne" + (i + 1), Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleRight };
                 var txt = new TextBox { Name = "txtWlasne" + (i + 1), Dock = DockStyle.Fill };
-                txt.DataBindings.Add(new Binding("Text", source, "Wlasne" + (i + 1), true));
                 tlpWlasne.Controls.Add(lbl, 0, i);
                 tlpWlasne.Controls.Add(txt, 1, i);
+                // bound once it sits in the form: Mono binds a later-parented control to nothing
+                txt.DataBindings.Add(new Binding("Text", source, "Wlasne" + (i + 1), true));
             }
 
             if (!Modules.Current.Odczyty5)
@@ -310,7 +311,7 @@ namespace Inwentaryzacja.UI
             {
                 var pelny = p.GetById<Plik>(plik.ID);
                 string nazwa = Path.Combine(Path.GetTempPath(), pelny.Nazwa + pelny.Typ);
-                File.WriteAllBytes(nazwa, pelny.Zawartosc.Bajty);
+                File.WriteAllBytes(nazwa, p.GetById<Zawartosc>(pelny.Zawartosc.ID).Bajty); // the content comes by ID only
                 System.Diagnostics.Process.Start(nazwa);
             }
         }

@@ -7,6 +7,7 @@ using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.DB;
 using Inwentaryzacja.UI;
+using Inwentaryzacja.UI.Audyt;
 using Xunit;
 
 namespace Inwentaryzacja.Tests
@@ -164,13 +165,20 @@ namespace Inwentaryzacja.Tests
 			var obsluzone = new List<Form>();
 			using (Timer timer = new Timer { Interval = 200 })
 			{
+				Exception blad = null;
 				timer.Tick += (o, e) =>
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-						if (f.Modal && !obsluzone.Contains(f)) { obsluzone.Add(f); odpowiedz(f); }
+						if (f.Modal && !obsluzone.Contains(f))
+						{
+							obsluzone.Add(f);
+							try { odpowiedz(f); }
+							catch (Exception ex) { blad = ex; f.Close(); }
+						}
 				};
 				timer.Start();
 				Assert.True(job());
+				if (blad != null) throw blad;
 			}
 		}
 
@@ -295,8 +303,14 @@ namespace Inwentaryzacja.Tests
 			long id = Nowy("J10-C7").ID;
 			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 			Zaznacz(b, "J10-C7");
-			Karta(Akcja(b, "EdytujSrodek").Run, f => { Pole<TextBox>(f, "txtNazwa").Text = "Fotel J10"; Pole<TextBox>(f, "txtIlosc").Text = "3"; });
+			Karta(Akcja(b, "EdytujSrodek").Run, f =>
+			{
+				Pole<TextBox>(f, "txtNazwa").Text = "Fotel J10"; Pole<TextBox>(f, "txtIlosc").Text = "3";
+				Pole<TabControl>(f, "tabControl1").SelectedTab = Pole<TabPage>(f, "tpDodatkowe"); Application.DoEvents();
+				f.Controls.Find("txtWlasne1", true)[0].Text = "J10 w";
+			});
 			Assert.Equal("Fotel J10", Wczytaj(id).Nazwa);
+			Assert.Equal("J10 w", Wczytaj(id).Wlasne1);
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
 			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
@@ -314,6 +328,45 @@ namespace Inwentaryzacja.Tests
 			// the entry stays after the asset, unlinked from it, with the asset's number
 			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly IS NULL AND stz_poprzednio = '" + a + "' AND stz_opis = '" + Localization.Locale.Current.History_Deleted + "'")[0]));
 			Assert.DoesNotContain("J10-C9A", Kody(b));
+		}
+
+		[Fact]
+		public void CardAttachesAFileAndShowsEveryTabReadOnlyWhenViewed()
+		{
+			long id = Nowy("J10-C23", ustaw: s => { s.CzyZestaw = true; s.Wlasne1 = "J10 w1"; s.Opis = "J10 opis"; s.Odczyt1 = 2; }).ID;
+			Nowy("J10-C23E", ustaw: s => { s.CzyElement = true; s.Zestaw = s.Transaction.Get<IPersistence>().GetById<SrodekTrwaly>(id); });
+			string plik = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllBytes(plik, new byte[] { 1, 2, 3 });
+			var widok = new Dictionary<string, object>();
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p =>
+				{
+					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 dział IT"; p.Insert(ak);
+					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
+				});
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Zaznacz(b, "J10-C23");
+				Karta(Akcja(b, "EdytujSrodek").Run, f => f.Record.DodajPlik(plik, null));
+				Zaznacz(b, "J10-C23");
+				Okna(Akcja(b, "BrowserView").Run, f =>
+				{
+					foreach (TabPage t in Pole<TabControl>(f, "tabControl1").TabPages) { t.Parent.Select(); ((TabControl)t.Parent).SelectedTab = t; Application.DoEvents(); }
+					widok["nazwa"] = Pole<TextBox>(f, "txtNazwa").ReadOnly && !Pole<ComboBox>(f, "cbStan").Enabled;
+					widok["w1"] = f.Controls.Find("txtWlasne1", true)[0].Text;
+					widok["opis"] = Pole<RichTextBox>(f, "rtbOpis").Text;
+					widok["odczyt"] = Pole<TextBox>(f, "txtOdczyt1").Text;
+					widok["historia"] = Pole<SrodekTrwalyZmianaBrowser>(f, "srodekTrwalyZmianaBrowser1").Records.Where(z => z.Opis == "Dodano plik").Count();
+					widok["zestaw"] = string.Join(",", Kody(Pole<SrodekTrwalyBrowser>(f, "srodekTrwalyBrowser1")).ToArray());
+					widok["pliki"] = Pole<ListView>(f, "lvPliki").Items[0].Text;
+					widok["akceptacje"] = Pole<AkceptacjaSrodkaBrowser>(f, "akceptacjaSrodkaBrowser1").Records.Count;
+					Pole<Button>(f, "btnOk").PerformClick();
+				});
+			});
+			Assert.Equal(new object[] { true, "J10 w1", "J10 opis", "2", 1, "J10-C23E", System.IO.Path.GetFileNameWithoutExtension(plik), 1 },
+				new[] { "nazwa", "w1", "opis", "odczyt", "historia", "zestaw", "pliki", "akceptacje" }.Select(k => widok[k]).ToArray());
+			Assert.Equal(new byte[] { 1, 2, 3 }, ProgramStart.Read(p => p.GetById<Zawartosc>(p.GetFirstBy<Plik>("SrodekTrwaly", p.GetById<SrodekTrwaly>(id)).Zawartosc.ID).Bajty));
+			System.IO.File.Delete(plik);
 		}
 
 		[Fact]
