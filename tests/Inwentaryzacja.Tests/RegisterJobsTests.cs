@@ -370,6 +370,24 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void SearchPanelJumpsToTheMatchingAssets()
+		{
+			Nowy("J10-C4A"); Nowy("J10-C4B");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Pole<ToolStripButton>(b, "btnSearch").PerformClick();
+			TextBox txt = (TextBox)b.Controls.Find("txtZawartosc", true)[0];
+			txt.Text = "j10-c4b";
+			Czekaj(500);
+			Assert.Equal("J10-C4B", b.CurrentRecord.Kod);
+			txt.Text = "J10-C4";
+			Czekaj(500);
+			string pierwszy = b.CurrentRecord.Kod;
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txt, new object[] { new KeyPressEventArgs('\r') });
+			Czekaj(500);
+			Assert.Equal(new[] { "J10-C4A", "J10-C4B" }, new[] { pierwszy, b.CurrentRecord.Kod }.OrderBy(k => k).ToArray());
+		}
+
+		[Fact]
 		public void InsertActionAddsAnAssetOfTheKindOrOwnKindWithTheNextCode()
 		{
 			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
