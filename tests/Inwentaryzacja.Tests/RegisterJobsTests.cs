@@ -388,6 +388,23 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void StocktakeOfTheSelectionClearsOnlyTheSelectedAssets()
+		{
+			Action<SrodekTrwaly> odczyt = s => { s.Odczyt1 = 3; s.IloscFaktyczna = 3; };
+			long a = Nowy("J10-C16A", ustaw: odczyt).ID, n = Nowy("J10-C16N", ustaw: odczyt).ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C16A");
+			Assert.True(Akcja(b, "InwentaryzujSrodki").Run());
+			var panel = (UI.Poczatek.PanelPoczatek)Services.Get<IGUI>().Content;
+			Application.DoEvents();
+			Assert.False(Pole<CheckedListBox>(panel, "clbLokalizacje").Enabled);
+			Pole<Button>(panel, "btnDalej").PerformClick();
+			SrodekTrwaly sa = Wczytaj(a), sn = Wczytaj(n);
+			Assert.Equal(new object[] { null, null, STStan.Inwentaryzowany, 3, 3, STStan.Aktywny }, new object[] { sa.Odczyt1, sa.IloscFaktyczna, sa.Stan, sn.Odczyt1, sn.IloscFaktyczna, sn.Stan });
+			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
+		}
+
+		[Fact]
 		public void InsertActionAddsAnAssetOfTheKindOrOwnKindWithTheNextCode()
 		{
 			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
