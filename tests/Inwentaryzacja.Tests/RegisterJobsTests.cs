@@ -39,7 +39,6 @@ namespace Inwentaryzacja.Tests
 		public RegisterJobsTests()
 		{
 			ProgramStart.Start();
-			IAuthentication auth = Services.Get<IAuthentication>();
 			if (l1 == null)
 			{
 				ProgramStart.Run(p =>
@@ -49,11 +48,19 @@ namespace Inwentaryzacja.Tests
 					l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; l2.Filia = f; p.Insert(l2);
 				});
 			}
+			Zaloguj();
+		}
+
+		/// <summary>Logs the test user in anew, with every role there is now.</summary>
+		static void Zaloguj()
+		{
+			Wyloguj();
+			IAuthentication auth = Services.Get<IAuthentication>();
 			auth.AddUser("j10", "j10", auth.GetRoles());
 			auth.Login("j10", "j10");
 		}
 
-		public void Dispose()
+		static void Wyloguj()
 		{
 			IAuthentication auth = Services.Get<IAuthentication>();
 			auth.Logout();
@@ -61,6 +68,8 @@ namespace Inwentaryzacja.Tests
 				if (u.Name == "j10")
 					auth.RemoveUser(u);
 		}
+
+		public void Dispose() { Wyloguj(); }
 
 		static void Czekaj(int ms)
 		{
@@ -177,8 +186,9 @@ namespace Inwentaryzacja.Tests
 						}
 				};
 				timer.Start();
-				Assert.True(job());
+				bool wynik = job();
 				if (blad != null) throw blad;
+				Assert.True(wynik);
 			}
 		}
 
@@ -402,6 +412,31 @@ namespace Inwentaryzacja.Tests
 			SrodekTrwaly sa = Wczytaj(a), sn = Wczytaj(n);
 			Assert.Equal(new object[] { null, null, STStan.Inwentaryzowany, 3, 3, STStan.Aktywny }, new object[] { sa.Odczyt1, sa.IloscFaktyczna, sa.Stan, sn.Odczyt1, sn.IloscFaktyczna, sn.Stan });
 			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
+		}
+
+		[Fact]
+		public void ApprovingTheSelectedAssetsRecordsItOnceAndDropsThemFromTheToApproveList()
+		{
+			long id = Nowy("J10-C22A").ID; Nowy("J10-C22N");
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p => { Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 zarząd"; p.Insert(ak); p.Update(ak); }); // as its browser saves it, making its role
+				Zaloguj(); // with the new approval's role
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Assert.True(Akcja(b, "PokazTylkoDoAkceptacji").Run());
+				Assert.Contains("J10-C22A", Kody(b));
+				Action<Form> uwagi = f => { Pole<TextBox>(f, "txtUwagi").Text = "J10 ok"; Pole<Button>(f, "btnOk").PerformClick(); };
+				Zaznacz(b, "J10-C22A", "J10-C22N");
+				Okna(Akcja(b, "ZaakceptujNaSrodkach").Run, uwagi);
+				Assert.DoesNotContain("J10-C22A", Kody(b));
+				Assert.DoesNotContain("J10-C22N", Kody(b));
+				Assert.True(Akcja(b, "PokazTylkoDoAkceptacji").Run());
+				Zaznacz(b, "J10-C22A");
+				Okna(Akcja(b, "ZaakceptujNaSrodkach").Run, uwagi); // once more: nothing doubled
+			});
+			Func<string, long> ile = w => (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka JOIN akceptacja ON akc_id = as_akceptacja WHERE as_srodektrwaly = " + id + w)[0]);
+			Assert.Equal(1, ile(" AND akc_nazwa = 'J10 zarząd'"));
+			Assert.Equal(ile(""), Historia(id, "Wprowadzono akceptację (J10 ok)"));
 		}
 
 		[Fact]
