@@ -77,6 +77,12 @@ namespace Inwentaryzacja.Tests
 			while (DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 		}
 
+		static void Czekaj(Func<bool> az)
+		{
+			DateTime koniec = DateTime.Now.AddSeconds(15);
+			while (!az() && DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		}
+
 		static SrodekTrwaly Nowy(string kod, STStan stan = STStan.Aktywny, Action<SrodekTrwaly> ustaw = null)
 		{
 			SrodekTrwaly s = null;
@@ -387,14 +393,14 @@ namespace Inwentaryzacja.Tests
 			Pole<ToolStripButton>(b, "btnSearch").PerformClick();
 			TextBox txt = (TextBox)b.Controls.Find("txtZawartosc", true)[0];
 			txt.Text = "j10-c4b";
-			Czekaj(500);
+			Czekaj(() => b.CurrentRecord.Kod == "J10-C4B");
 			Assert.Equal("J10-C4B", b.CurrentRecord.Kod);
 			txt.Text = "J10-C4";
-			Czekaj(500);
-			string pierwszy = b.CurrentRecord.Kod;
+			var szukanie = Pole<System.ComponentModel.BackgroundWorker>(Pole<object>(b, "searchPanel"), "bgSearcher");
+			Czekaj(() => !szukanie.IsBusy);
 			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txt, new object[] { new KeyPressEventArgs('\r') });
-			Czekaj(500);
-			Assert.Equal(new[] { "J10-C4A", "J10-C4B" }, new[] { pierwszy, b.CurrentRecord.Kod }.OrderBy(k => k).ToArray());
+			Czekaj(() => b.CurrentRecord.Kod == "J10-C4A");
+			Assert.Equal("J10-C4A", b.CurrentRecord.Kod);
 		}
 
 		[Fact]
@@ -447,23 +453,27 @@ namespace Inwentaryzacja.Tests
 			RodzajWlasny rw = null;
 			ProgramStart.Run(p => { rw = p.New<RodzajWlasny>(); rw.Nazwa = "J10 meble"; rw.Prefiks = "J10M-"; p.Insert(rw); });
 			var kody = new List<string>();
-			foreach (bool wlasne in new[] { false, true })
+			try
 			{
-				string kod = ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.Niskocenny; if (wlasne) w.RodzajWlasny = rw; return w.SekwencjaWypelniona().PeekNextNumber(); });
-				Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezRodzajowJ10), () =>
+				foreach (bool wlasne in new[] { false, true })
 				{
-					SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
-					var dodaj = (DodajSrodekAction)Akcja(b, "DodajSrodekAction");
-					Karta(Znajdz(dodaj, wlasne ? rw.Nazwa : Localization.Locale.Current.Asset_Kind_LowValue).Run, f => Pole<TextBox>(f, "txtNazwa").Text = "Lampa " + kod);
-				});
-				SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod));
-				Assert.Equal("Lampa " + kod, s.Nazwa);
-				Assert.Equal(1, Historia(s.ID, Localization.Locale.Current.History_Created));
-				kody.Add(kod);
-				if (wlasne) Assert.Equal(rw.ID, s.RodzajWlasny.ID); else Assert.Equal(STRodzaj.Niskocenny, s.Rodzaj);
+					string kod = ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.Niskocenny; if (wlasne) w.RodzajWlasny = rw; return w.SekwencjaWypelniona().PeekNextNumber(); });
+					Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezRodzajowJ10), () =>
+					{
+						SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+						var dodaj = (DodajSrodekAction)Akcja(b, "DodajSrodekAction");
+						Karta(Znajdz(dodaj, wlasne ? rw.Nazwa : Localization.Locale.Current.Asset_Kind_LowValue).Run, f => Pole<TextBox>(f, "txtNazwa").Text = "Lampa " + kod);
+					});
+					SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod));
+					Assert.Equal("Lampa " + kod, s.Nazwa);
+					Assert.Equal(1, Historia(s.ID, Localization.Locale.Current.History_Created));
+					kody.Add(kod);
+					if (wlasne) Assert.Equal(rw.ID, s.RodzajWlasny.ID); else Assert.Equal(STRodzaj.Niskocenny, s.Rodzaj);
+				}
+				Assert.Matches("^J10I-[0-9]{3}$", kody[0]);
+				Assert.Matches("^J10M-[0-9]{3}$", kody[1]);
 			}
-			Assert.Matches("^J10I-[0-9]{3}$", kody[0]);
-			Assert.Matches("^J10M-[0-9]{3}$", kody[1]);
+			finally { ProgramStart.Run(p => p.Delete(p.GetById<RodzajWlasny>(rw.ID))); } // the start test counts the kinds
 		}
 
 		[Fact]
