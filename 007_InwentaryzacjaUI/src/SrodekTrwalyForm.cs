@@ -145,7 +145,7 @@ namespace Inwentaryzacja.UI
                 var txt = new TextBox { Name = "txtWlasne" + (i + 1), Dock = DockStyle.Fill };
                 tlpWlasne.Controls.Add(lbl, 0, i);
                 tlpWlasne.Controls.Add(txt, 1, i);
-                // bound once it sits in the form: Mono binds a later-parented control to nothing
+                // bound after it joins the form: on Mono a binding added before stays inactive
                 txt.DataBindings.Add(new Binding("Text", source, "Wlasne" + (i + 1), true));
             }
 
