@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dorvetec.GUI;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja.DB;
 using Inwentaryzacja.UI;
+using Inwentaryzacja.UI.Audyt;
 using Xunit;
 
 namespace Inwentaryzacja.Tests
@@ -17,6 +19,12 @@ namespace Inwentaryzacja.Tests
 		public override bool AudytAkceptacje { get { return true; } }
 		public override bool Pliki { get { return true; } }
 		public override bool Zestawy { get { return true; } }
+	}
+
+	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
+	public class ModulyBezRodzajowJ10 : Modules
+	{
+		public override bool WlasneRodzaje { get { return false; } }
 	}
 
 	/// <summary>
@@ -31,7 +39,6 @@ namespace Inwentaryzacja.Tests
 		public RegisterJobsTests()
 		{
 			ProgramStart.Start();
-			IAuthentication auth = Services.Get<IAuthentication>();
 			if (l1 == null)
 			{
 				ProgramStart.Run(p =>
@@ -41,11 +48,19 @@ namespace Inwentaryzacja.Tests
 					l2 = p.New<Lokalizacja>(); l2.Symbol = "J10B"; l2.Nazwa = "J10 pokój B"; l2.Filia = f; p.Insert(l2);
 				});
 			}
+			Zaloguj();
+		}
+
+		/// <summary>Logs the test user in anew, with every role there is now.</summary>
+		static void Zaloguj()
+		{
+			Wyloguj();
+			IAuthentication auth = Services.Get<IAuthentication>();
 			auth.AddUser("j10", "j10", auth.GetRoles());
 			auth.Login("j10", "j10");
 		}
 
-		public void Dispose()
+		static void Wyloguj()
 		{
 			IAuthentication auth = Services.Get<IAuthentication>();
 			auth.Logout();
@@ -54,10 +69,18 @@ namespace Inwentaryzacja.Tests
 					auth.RemoveUser(u);
 		}
 
+		public void Dispose() { Wyloguj(); }
+
 		static void Czekaj(int ms)
 		{
 			DateTime koniec = DateTime.Now.AddMilliseconds(ms);
 			while (DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+		}
+
+		static void Czekaj(Func<bool> az)
+		{
+			DateTime koniec = DateTime.Now.AddSeconds(15);
+			while (!az() && DateTime.Now < koniec) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 		}
 
 		static SrodekTrwaly Nowy(string kod, STStan stan = STStan.Aktywny, Action<SrodekTrwaly> ustaw = null)
@@ -149,6 +172,36 @@ namespace Inwentaryzacja.Tests
 		static long Historia(long id, string opis)
 		{
 			return (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly = " + id + " AND stz_opis = '" + opis + "'")[0]);
+		}
+
+		/// <summary>Runs a job that opens modal windows, answering each once it shows.</summary>
+		static void Okna(Func<bool> job, Action<Form> odpowiedz)
+		{
+			var obsluzone = new List<Form>();
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				Exception blad = null;
+				timer.Tick += (o, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+						if (f.Modal && !obsluzone.Contains(f))
+						{
+							obsluzone.Add(f);
+							try { odpowiedz(f); }
+							catch (Exception ex) { blad = ex; f.Close(); }
+						}
+				};
+				timer.Start();
+				bool wynik = job();
+				if (blad != null) throw blad;
+				Assert.True(wynik);
+			}
+		}
+
+		/// <summary>Runs an action that opens the asset card as a dialog, fills the card once it shows and presses its OK.</summary>
+		static void Karta(Func<bool> akcja, Action<SrodekTrwalyForm> wypelnij)
+		{
+			Okna(akcja, f => { wypelnij((SrodekTrwalyForm)f); Pole<Button>(f, "btnOk").PerformClick(); });
 		}
 
 		[Fact]
@@ -261,14 +314,166 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void EditedAssetLogsEveryChangedField()
+		public void EditActionSavesTheCardAndLogsEveryChangedField()
 		{
 			long id = Nowy("J10-C7").ID;
-			ProgramStart.Run(p => { SrodekTrwaly s = p.GetById<SrodekTrwaly>(id); s.Nazwa = "Fotel J10"; s.Ilosc = 3; p.Update(s); });
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C7");
+			Karta(Akcja(b, "EdytujSrodek").Run, f =>
+			{
+				Pole<TextBox>(f, "txtNazwa").Text = "Fotel J10"; Pole<TextBox>(f, "txtIlosc").Text = "3";
+				Pole<TabControl>(f, "tabControl1").SelectedTab = Pole<TabPage>(f, "tpDodatkowe"); Application.DoEvents();
+				f.Controls.Find("txtWlasne1", true)[0].Text = "J10 w";
+			});
 			Assert.Equal("Fotel J10", Wczytaj(id).Nazwa);
+			Assert.Equal("J10 w", Wczytaj(id).Wlasne1);
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Quantity));
 			Assert.Equal(0, Historia(id, Localization.Locale.Current.Asset_Code));
+		}
+
+		[Fact]
+		public void DeleteRemovesTheSelectedAssetsAndLogsIt()
+		{
+			long a = Nowy("J10-C9A").ID, c = Nowy("J10-C9B").ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C9A", "J10-C9B");
+			Okna(Akcja(b, "UsunSrodek").Run, f => f.DialogResult = DialogResult.Yes);
+			Assert.Null(Wczytaj(a));
+			Assert.Null(Wczytaj(c));
+			// the entry stays after the asset, unlinked from it, with the asset's number
+			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_srodektrwaly IS NULL AND stz_poprzednio = '" + a + "' AND stz_opis = '" + Localization.Locale.Current.History_Deleted + "'")[0]));
+			Assert.DoesNotContain("J10-C9A", Kody(b));
+		}
+
+		[Fact]
+		public void CardAttachesAFileAndShowsEveryTabReadOnlyWhenViewed()
+		{
+			long id = Nowy("J10-C23", ustaw: s => { s.CzyZestaw = true; s.Wlasne1 = "J10 w1"; s.Opis = "J10 opis"; s.Odczyt1 = 2; }).ID;
+			Nowy("J10-C23E", ustaw: s => { s.CzyElement = true; s.Zestaw = s.Transaction.Get<IPersistence>().GetById<SrodekTrwaly>(id); });
+			string plik = System.IO.Path.GetTempFileName();
+			System.IO.File.WriteAllBytes(plik, new byte[] { 1, 2, 3 });
+			var widok = new Dictionary<string, object>();
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p =>
+				{
+					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 dział IT"; p.Insert(ak);
+					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
+				});
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Zaznacz(b, "J10-C23");
+				Karta(Akcja(b, "EdytujSrodek").Run, f => f.Record.DodajPlik(plik, null));
+				Zaznacz(b, "J10-C23");
+				Okna(Akcja(b, "BrowserView").Run, f =>
+				{
+					foreach (TabPage t in Pole<TabControl>(f, "tabControl1").TabPages) { t.Parent.Select(); ((TabControl)t.Parent).SelectedTab = t; Application.DoEvents(); }
+					widok["nazwa"] = Pole<TextBox>(f, "txtNazwa").ReadOnly && !Pole<ComboBox>(f, "cbStan").Enabled;
+					widok["w1"] = f.Controls.Find("txtWlasne1", true)[0].Text;
+					widok["opis"] = Pole<RichTextBox>(f, "rtbOpis").Text;
+					widok["odczyt"] = Pole<TextBox>(f, "txtOdczyt1").Text;
+					widok["historia"] = Pole<SrodekTrwalyZmianaBrowser>(f, "srodekTrwalyZmianaBrowser1").Records.Where(z => z.Opis == "Dodano plik").Count();
+					widok["zestaw"] = string.Join(",", Kody(Pole<SrodekTrwalyBrowser>(f, "srodekTrwalyBrowser1")).ToArray());
+					widok["pliki"] = Pole<ListView>(f, "lvPliki").Items[0].Text;
+					widok["akceptacje"] = Pole<AkceptacjaSrodkaBrowser>(f, "akceptacjaSrodkaBrowser1").Records.Count;
+					Pole<Button>(f, "btnOk").PerformClick();
+				});
+			});
+			Assert.Equal(new object[] { true, "J10 w1", "J10 opis", "2", 1, "J10-C23E", System.IO.Path.GetFileNameWithoutExtension(plik), 1 },
+				new[] { "nazwa", "w1", "opis", "odczyt", "historia", "zestaw", "pliki", "akceptacje" }.Select(k => widok[k]).ToArray());
+			Assert.Equal(new byte[] { 1, 2, 3 }, ProgramStart.Read(p => p.GetById<Zawartosc>(p.GetFirstBy<Plik>("SrodekTrwaly", p.GetById<SrodekTrwaly>(id)).Zawartosc.ID).Bajty));
+			System.IO.File.Delete(plik);
+		}
+
+		[Fact]
+		public void SearchPanelJumpsToTheMatchingAssets()
+		{
+			Nowy("J10-C4A"); Nowy("J10-C4B");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Pole<ToolStripButton>(b, "btnSearch").PerformClick();
+			TextBox txt = (TextBox)b.Controls.Find("txtZawartosc", true)[0];
+			txt.Text = "j10-c4b";
+			Czekaj(() => b.CurrentRecord.Kod == "J10-C4B");
+			Assert.Equal("J10-C4B", b.CurrentRecord.Kod);
+			txt.Text = "J10-C4";
+			var szukanie = Pole<System.ComponentModel.BackgroundWorker>(Pole<object>(b, "searchPanel"), "bgSearcher");
+			Czekaj(() => !szukanie.IsBusy);
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txt, new object[] { new KeyPressEventArgs('\r') });
+			Czekaj(() => b.CurrentRecord.Kod == "J10-C4A");
+			Assert.Equal("J10-C4A", b.CurrentRecord.Kod);
+		}
+
+		[Fact]
+		public void StocktakeOfTheSelectionClearsOnlyTheSelectedAssets()
+		{
+			Action<SrodekTrwaly> odczyt = s => { s.Odczyt1 = 3; s.IloscFaktyczna = 3; };
+			long a = Nowy("J10-C16A", ustaw: odczyt).ID, n = Nowy("J10-C16N", ustaw: odczyt).ID;
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			Zaznacz(b, "J10-C16A");
+			Assert.True(Akcja(b, "InwentaryzujSrodki").Run());
+			var panel = (UI.Poczatek.PanelPoczatek)Services.Get<IGUI>().Content;
+			Application.DoEvents();
+			Assert.False(Pole<CheckedListBox>(panel, "clbLokalizacje").Enabled);
+			Pole<Button>(panel, "btnDalej").PerformClick();
+			SrodekTrwaly sa = Wczytaj(a), sn = Wczytaj(n);
+			Assert.Equal(new object[] { null, null, STStan.Inwentaryzowany, 3, 3, STStan.Aktywny }, new object[] { sa.Odczyt1, sa.IloscFaktyczna, sa.Stan, sn.Odczyt1, sn.IloscFaktyczna, sn.Stan });
+			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
+		}
+
+		[Fact]
+		public void ApprovingTheSelectedAssetsRecordsItOnceAndDropsThemFromTheToApproveList()
+		{
+			long id = Nowy("J10-C22A").ID; Nowy("J10-C22N");
+			ZModulami(() =>
+			{
+				ProgramStart.Run(p => { Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 zarząd"; p.Insert(ak); p.Update(ak); }); // as its browser saves it, making its role
+				Zaloguj(); // with the new approval's role
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Assert.True(Akcja(b, "PokazTylkoDoAkceptacji").Run());
+				Assert.Contains("J10-C22A", Kody(b));
+				Action<Form> uwagi = f => { Pole<TextBox>(f, "txtUwagi").Text = "J10 ok"; Pole<Button>(f, "btnOk").PerformClick(); };
+				Zaznacz(b, "J10-C22A", "J10-C22N");
+				Okna(Akcja(b, "ZaakceptujNaSrodkach").Run, uwagi);
+				Assert.DoesNotContain("J10-C22A", Kody(b));
+				Assert.DoesNotContain("J10-C22N", Kody(b));
+				Assert.True(Akcja(b, "PokazTylkoDoAkceptacji").Run());
+				Zaznacz(b, "J10-C22A");
+				Okna(Akcja(b, "ZaakceptujNaSrodkach").Run, uwagi); // once more: nothing doubled
+			});
+			Func<string, long> ile = w => (long)ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM akceptacjasrodka JOIN akceptacja ON akc_id = as_akceptacja WHERE as_srodektrwaly = " + id + w)[0]);
+			Assert.Equal(1, ile(" AND akc_nazwa = 'J10 zarząd'"));
+			Assert.Equal(ile(""), Historia(id, "Wprowadzono akceptację (J10 ok)"));
+		}
+
+		[Fact]
+		public void InsertActionAddsAnAssetOfTheKindOrOwnKindWithTheNextCode()
+		{
+			InwentaryzacjaParams pr = InwentaryzacjaParams.Get;
+			pr.Numeracja = true; pr.SufiksRoczny = false; pr.PrefiksNC = "J10I-"; pr.DlugoscNumeracji = 3;
+			RodzajWlasny rw = null;
+			ProgramStart.Run(p => { rw = p.New<RodzajWlasny>(); rw.Nazwa = "J10 meble"; rw.Prefiks = "J10M-"; p.Insert(rw); });
+			var kody = new List<string>();
+			try
+			{
+				foreach (bool wlasne in new[] { false, true })
+				{
+					string kod = ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.Niskocenny; if (wlasne) w.RodzajWlasny = rw; return w.SekwencjaWypelniona().PeekNextNumber(); });
+					Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezRodzajowJ10), () =>
+					{
+						SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+						var dodaj = (DodajSrodekAction)Akcja(b, "DodajSrodekAction");
+						Karta(Znajdz(dodaj, wlasne ? rw.Nazwa : Localization.Locale.Current.Asset_Kind_LowValue).Run, f => Pole<TextBox>(f, "txtNazwa").Text = "Lampa " + kod);
+					});
+					SrodekTrwaly s = ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod));
+					Assert.Equal("Lampa " + kod, s.Nazwa);
+					Assert.Equal(1, Historia(s.ID, Localization.Locale.Current.History_Created));
+					kody.Add(kod);
+					if (wlasne) Assert.Equal(rw.ID, s.RodzajWlasny.ID); else Assert.Equal(STRodzaj.Niskocenny, s.Rodzaj);
+				}
+				Assert.Matches("^J10I-[0-9]{3}$", kody[0]);
+				Assert.Matches("^J10M-[0-9]{3}$", kody[1]);
+			}
+			finally { ProgramStart.Run(p => p.Delete(p.GetById<RodzajWlasny>(rw.ID))); } // the start test counts the kinds
 		}
 
 		[Fact]
@@ -289,5 +494,23 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(new[] { "J10-C10", "J10W" + n.ToString("00"), "J10W" + (n + 1).ToString("00") }, kody);
 			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(Services.Get<IGUI>().Content);
 		}
-	}
+	
+		[Fact]
+		public void InlineEditSavesAnEditedCell()
+		{
+			long id = Nowy("J10-C13").ID; Nowy("J10-C13B");
+			SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+			DataGridView g = b.Browser;
+			Zaznacz(b, "J10-C13");
+			g.CurrentCell = g.CurrentRow.Cells["Nazwa"];
+			Assert.False(g.BeginEdit(true));
+			Assert.True(Akcja(b, "EdycjaInline").Run());
+			Assert.True(g.BeginEdit(true));
+			g.EditingControl.Text = "Stół J10-C13";
+			Zaznacz(b, "J10-C13B");
+			Assert.True(Akcja(b, "EdycjaInline").Run());
+			Assert.Equal("Stół J10-C13", Wczytaj(id).Nazwa);
+			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
+		}
+}
 }
