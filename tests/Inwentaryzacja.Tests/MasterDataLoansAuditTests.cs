@@ -390,5 +390,119 @@ namespace Inwentaryzacja.Tests
 			ProgramStart.Run(p => p.Delete(p.GetFirstBy<Akceptacja>("Nazwa", "J11 Księgowość")));
 			Assert.False(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
 		}
+			/// <summary>A user of those roles logged in for the body, then logged out and removed.</summary>
+		static void As(string name, string[] roles, Action body)
+		{
+			IAuthentication auth = Services.Get<IAuthentication>();
+			IRole[] r = Array.ConvertAll(roles, n => { auth.RequireRole(n); return auth.GetRole(n); });
+			auth.AddUser(name, "haslo", r);
+			try { auth.Login(name, "haslo"); body(); }
+			finally { auth.Logout(); auth.RemoveUser(auth.GetUser(name)); }
+		}
+
+		static IItem Item(string name)
+		{
+			foreach (IGroup g in new InwentaryzacjaSidebar().Get.Groups)
+				foreach (IItem i in g.Items)
+					if (i.Name == name) return i;
+			throw new ArgumentException(name);
+		}
+
+		/// <summary>Mono's file dialog form: the file chosen and accepted as its OK button does, then the next answer.</summary>
+		static bool Pick(Form f, string file, Action next)
+		{
+			var d = (FileDialog)Field<CommonDialog>(f, "owner");
+			d.FileName = file;
+			typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(d, true);
+			f.DialogResult = DialogResult.OK;
+			if (next != null) next();
+			return true;
+		}
+
+		[Fact]
+		public void D5_PersonsItemDemandsItsRolesAndItsBrowserInsertsEditsAndDeletesAPerson()
+		{
+			ProgramStart.Run(p => { foreach (Osoba o in p.GetBy<Osoba>("Kod", "J11-D5")) p.Delete(o); });
+			As("J11-bez", new[] { Consts.ROLE_UZYTWKOWNIK }, () => Assert.Throws<System.Security.SecurityException>(() => Item("Osoby").PerformClick()));
+			As("J11-wyp", new[] { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_WYPOZYCZENIA, Consts.ROLE_ADMINISTRATOR }, () =>
+			{
+				Item("Osoby").PerformClick();
+				var b = Shown<OsobaBrowser>();
+				Answer<OsobaForm>(f => { Field<TextBox>(f, "txtKod").Text = "J11-D5"; Field<TextBox>(f, "txtImie").Text = "Ewa"; Field<TextBox>(f, "txtNazwisko").Text = "Lis"; });
+				Assert.True(b.RunInsert<OsobaForm>(), Seen());
+				Select(b, o => o.Kod == "J11-D5");
+				Answer<OsobaForm>(f => Field<TextBox>(f, "txtNazwisko").Text = "Lisowska");
+				Assert.True(b.RunModify<OsobaForm>(), Seen());
+				Assert.Equal("Ewa Lisowska", ProgramStart.Read(p => { Osoba o = p.GetFirstBy<Osoba>("Kod", "J11-D5"); return o.Imie + " " + o.Nazwisko; }));
+				Select(b, o => o.Kod == "J11-D5");
+				Answer<Form>(f => { }, DialogResult.Yes);
+				Assert.True(b.RunDelete(), Seen());
+			});
+			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<Osoba>("Kod", "J11-D5")));
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void D6_PersonLabelDesignSavedOpenedMadeDefaultAndPrintedForAllPersons()
+		{
+			ProgramStart.Run(p => Person(p, "J11-D6"));
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d6.label");
+			try
+			{
+				InwentaryzacjaSidebar.PokazEtykietyOsoby(null);
+				var d = Shown<LabelDesigner>();
+				var dc = Field<Dorvetec.Designer.DesignerControl>(d, "designerControl1");
+				Assert.Equal("Nazwisko", dc.Fields["Nazwisko"]);
+				dc.Design.Items.Add(new Dorvetec.Designer.PoleTekstowe { Pole = "Nazwisko" });
+				answer = f => Pick(f, file, null);
+				Field<ToolStripButton>(d, "btnZapiszJako").PerformClick();
+				Assert.True(System.IO.File.Exists(file), Seen());
+
+				dc.Design = new Dorvetec.Designer.Design();
+				answer = f => Pick(f, file, null);
+				Field<ToolStripButton>(d, "btnWczytaj").PerformClick();
+				Assert.Single(dc.Design.Items);
+
+				Field<ToolStripButton>(d, "btnDomyslny").PerformClick();
+				Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DorvetecEnv.WritableDataDir, "osoba.label")));
+				InwentaryzacjaSidebar.PokazEtykietyOsoby(null);
+				d = Shown<LabelDesigner>();
+				Assert.Single(Field<Dorvetec.Designer.DesignerControl>(d, "designerControl1").Design.Items);
+
+				string shown = null;
+				answer = f => { shown = f.GetType().Name; f.DialogResult = DialogResult.Cancel; return true; };
+				Field<ToolStripButton>(d, "btnDrukuj").PerformClick();
+				Assert.NotNull(shown);
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+				System.IO.File.Delete(LabelDesigner.DESIGN_PERSON_PATH);
+			}
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void D7_RtfTemplateAddedFromAFileRenamedAndDeletedWithItsContent()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d7.rtf");
+			System.IO.File.WriteAllText(file, @"{\rtf1 J11}");
+			Call(ServicesHelper.Create<Konfiguracja>(), "btnSzablony_Click", null, EventArgs.Empty);
+			var b = Shown<Inwentaryzacja.UI.Wydruki.SzablonyWydrukowBrowser>();
+			answer = f => Pick(f, file, () => Answer<Form>(x => Assert.Equal("j11-d7", Field<TextBox>(x, "txtNazwa").Text)));
+			Assert.True(Action(b, "DodajSzablonWydrukuAction").Run(), Seen());
+			SzablonWydruku sw = ProgramStart.Read(p => p.GetFirstBy<SzablonWydruku>("Nazwa", "j11-d7"));
+			Assert.Equal(System.IO.File.ReadAllBytes(file), ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID).Bajty));
+
+			Select(b, s => s.ID == sw.ID);
+			Answer<Form>(f => Field<TextBox>(f, "txtNazwa").Text = "J11 Protokół");
+			Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+			Assert.Equal("J11 Protokół", ProgramStart.Read(p => p.GetById<SzablonWydruku>(sw.ID).Nazwa));
+			Select(b, s => s.ID == sw.ID);
+			Answer<Form>(f => { }, DialogResult.Yes);
+			Assert.True(Action(b, "BrowserDelete`1").Run(), Seen());
+			Assert.Null(ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID)));
+			Assert.Empty(Unexpected);
+		}
 	}
 }
