@@ -126,9 +126,9 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>The screen the sidebar put into the GUI's content, shown in a window so its grid loads.</summary>
-		static T Shown<T>() where T : Control
+		static T Shown<T>(T c = null) where T : Control
 		{
-			T c = (T)Services.Get<IGUI>().Content;
+			c = c ?? (T)Services.Get<IGUI>().Content;
 			Form host = new Form();
 			c.Dock = DockStyle.Fill;
 			host.Controls.Add(c);
@@ -502,6 +502,81 @@ namespace Inwentaryzacja.Tests
 			Answer<Form>(f => { }, DialogResult.Yes);
 			Assert.True(Action(b, "BrowserDelete`1").Run(), Seen());
 			Assert.Null(ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID)));
+			Assert.Empty(Unexpected);
+		}
+			static Akceptacja Level(IPersistence p, string nazwa)
+		{
+			Akceptacja a = p.GetFirstBy<Akceptacja>("Nazwa", nazwa);
+			if (a == null) { a = p.New<Akceptacja>(); a.Nazwa = nazwa; p.Insert(a); }
+			return a;
+		}
+
+		static SrodekTrwaly Unapproved(IPersistence p, string kod)
+		{
+			SrodekTrwaly s = Asset(p, kod, null);
+			foreach (AkceptacjaSrodka a in p.GetBy<AkceptacjaSrodka>("SrodekTrwaly", s)) p.Delete(a);
+			return s;
+		}
+
+		static string[] Approvals(string kod)
+		{
+			return ProgramStart.Read(p => Array.ConvertAll(p.GetBy<AkceptacjaSrodka>("SrodekTrwaly", p.GetFirstBy<SrodekTrwaly>("Kod", kod)), a => p.GetById<Akceptacja>(a.Akceptacja.ID).Nazwa + "=" + a.Uwagi));
+		}
+
+		static readonly string[] Approver = { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_AKCEPTACJA + "J11 Dział" };
+
+		[Fact]
+		public void J2_J3_HistoryOpensTheAssetReadOnlyAndApprovesItForTheUsersLevelsOnly()
+		{
+			ProgramStart.Run(p => { Level(p, "J11 Dział"); Level(p, "J11 Zarząd"); Unapproved(p, "J11-J3").ZapiszZmiane(p, "J11 zmiana", "", ""); });
+			As("J11-akc", Approver, () =>
+			{
+				InwentaryzacjaSidebar.Audyt();
+				var history = Shown<SrodekTrwalyZmianaBrowser>();
+				Select(history, z => z.SrodekTrwaly_Kod == "J11-J3" && z.Opis == "J11 zmiana");
+				TextBox kod = null;
+				Answer<SrodekTrwalyForm>(f => kod = Field<TextBox>(f, "txtKod"), DialogResult.Cancel);
+				Assert.True(Action(history, "PokazSrodekAction").Run(), Seen());
+				Assert.Equal("J11-J3", kod.Text);
+				Assert.True(kod.ReadOnly);
+
+				Answer<AkceptacjaSrodkaForm>(f => Field<TextBox>(f, "txtUwagi").Text = "J11 ok");
+				Assert.True(Action(history, "ZaakceptujNaZmianachAction").Run(), Seen());
+			});
+			Assert.Equal(new[] { "J11 Dział=J11 ok" }, Approvals("J11-J3"));
+			Assert.Contains("Wprowadzono akceptację (J11 ok)", ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwalyZmiana>("SrodekTrwaly", p.GetFirstBy<SrodekTrwaly>("Kod", "J11-J3")), z => z.Opis)));
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void J5_ApprovalsOfAnAssetLetOnlyTheirLevelsApproverEditTheRemark()
+		{
+			SrodekTrwaly s = null;
+			ProgramStart.Run(p =>
+			{
+				s = Unapproved(p, "J11-J5");
+				foreach (string l in new[] { "J11 Dział", "J11 Zarząd" })
+				{
+					var a = p.New<AkceptacjaSrodka>();
+					a.SrodekTrwaly = s; a.Akceptacja = Level(p, l); a.Czas = DateTime.Now; a.Uwagi = "pierwsza";
+					p.Insert(a);
+				}
+			});
+			As("J11-akc", Approver, () =>
+			{
+				var b = Shown(new Inwentaryzacja.UI.Audyt.AkceptacjaSrodkaBrowser { ParentRecord = s });
+				Select(b, a => a.Akceptacja.Nazwa == "J11 Dział");
+				Answer<AkceptacjaSrodkaForm>(f => Field<TextBox>(f, "txtUwagi").Text = "J11 poprawiona");
+				Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+				Select(b, a => a.Akceptacja.Nazwa == "J11 Zarząd");
+				string warning = null;
+				answer = f => { warning = Field<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; return true; };
+				Assert.False(Action(b, "BrowserModify`2").Run());
+				Assert.Equal("Nie masz uprawnień do zmiany akceptacji.", warning);
+			});
+			string[] stan = Approvals("J11-J5");
+			Array.Sort(stan);
+			Assert.Equal(new[] { "J11 Dział=J11 poprawiona", "J11 Zarząd=pierwsza" }, stan);
 			Assert.Empty(Unexpected);
 		}
 	}
