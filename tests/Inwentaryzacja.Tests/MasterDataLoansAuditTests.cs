@@ -197,8 +197,6 @@ namespace Inwentaryzacja.Tests
 			{
 				auto = Field<CheckBox>(f, "chkAutonumeracja").Checked;
 				Field<TextBox>(f, "txtNazwa").Text = "J11 numbered room";
-				ComboBox filia = Field<ComboBox>(f, "cbFilia"); // Mono's binding refuses an empty branch
-				filia.SelectedIndex = filia.Items.Count - 1;
 			});
 			Assert.True(b.RunInsert<LokalizacjaForm>(), Seen());
 			Lokalizacja added = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room"));
@@ -288,21 +286,25 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D4_OwnAssetKindDeletedDetachesItsAssets()
+		public void D4_OwnAssetKindInsertedThroughItsFormAndDeletedDetachesItsAssets()
 		{
+			ProgramStart.Run(p => { foreach (RodzajWlasny r in p.GetBy<RodzajWlasny>("Nazwa", "J11 Rodzaj")) p.Delete(r); });
 			InwentaryzacjaSidebar.PokazRodzajeWlasne(null);
 			var b = Shown<AutoBrowser<RodzajWlasny>>();
-			ProgramStart.Run(p =>
-			{
-				RodzajWlasny r = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj");
-				if (r == null) { r = p.New<RodzajWlasny>(); r.Nazwa = "J11 Rodzaj"; r.Prefiks = "J11R"; p.Insert(r); }
-				var s = Asset(p, "J11-D4", null); s.RodzajWlasny = r; p.Update(s);
-			});
+			Func<Form, string, Control> pole = (f, nazwa) => ((AutoLayout<RodzajWlasny>)Field<TabControl>(f, "tabs").TabPages[0].Controls[0]).FindControl(nazwa);
+			Answer<AutoRecEdit<RodzajWlasny>>(f => pole(f, "Nazwa").Text = "J11 Rodzaj");
+			Assert.True(Action(b, "BrowserInsert`2").Run(), Seen());
+			Select(b, r => r.Nazwa == "J11 Rodzaj");
+			Answer<AutoRecEdit<RodzajWlasny>>(f => pole(f, "Prefiks").Text = "J11R");
+			Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+			ProgramStart.Run(p => { var s = Asset(p, "J11-D4", null); s.RodzajWlasny = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj"); p.Update(s); });
+			Assert.Equal("J11R", ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny.Prefiks));
 			b.Reload();
 			Select(b, r => r.Nazwa == "J11 Rodzaj");
 			Answer<Form>(f => { }, DialogResult.Yes);
 			Assert.True(b.RunDelete(), Seen());
 			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny));
+			Assert.Empty(Unexpected);
 		}
 
 	
