@@ -20,6 +20,7 @@ namespace Inwentaryzacja.Tests
 		public override bool AudytAkceptacje { get { return true; } }
 		public override bool Osoby { get { return true; } }
 		public override bool Wypozyczenia { get { return true; } }
+		public override bool UprawnieniaDoLokalizacji { get { return true; } }
 	}
 
 	/// <summary>
@@ -256,12 +257,16 @@ namespace Inwentaryzacja.Tests
 			string[] nazwy = ProgramStart.Read(p => Array.ConvertAll(p.GetWhere<Lokalizacja>("LOK_Symbol LIKE @P0", "J11S-%"), l => l.Symbol + "=" + l.Nazwa));
 			Array.Sort(nazwy);
 			Assert.Equal(new[] { "J11S-08=Sala 08 J11", "J11S-09=Pokój J11S-09", "J11S-10=Sala 10 J11", "J11S-11=Sala 11 J11" }, nazwy);
+			Assert.True(HasRole(Consts.ROLE_LOKALIZACJA + "J11S-10"), "per-location role");
 		}
 
 		[Fact]
 		public void D3_BranchesSavedWithPrefixesCreateTheirRolesCountTheirAssetsAndDropTheRolesOnDelete()
 		{
-			ProgramStart.Run(p => { foreach (Filia f in p.GetBy<Filia>("Nazwa", "J11 Filia")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
+			ProgramStart.Run(p => { foreach (Filia f in p.GetWhere<Filia>("FIL_Nazwa LIKE @P0", "J11 Filia%")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
+			// inserted the way the branch import and a backup restore write it
+			ProgramStart.Run(p => { Filia f = p.New<Filia>(); f.Nazwa = "J11 Filia importowana"; p.Insert(f); });
+			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia importowana"), "imported");
 			InwentaryzacjaSidebar.PokazFilie(null);
 			var b = Shown<FiliaBrowser>();
 			Answer<FiliaForm>(f => { Field<TextBox>(f, "txtNazwa").Text = "J11 Filia"; Field<TextBox>(f, "txtLok").Text = "J11L/"; });

@@ -84,6 +84,12 @@ namespace Inwentaryzacja.DB
 			return (base.OnSave(p));
 		}
 
+		public override bool OnCreate(IPersistence p)
+		{
+			// An inserted branch (import, backup restore) gets its roles as a saved one does.
+			return OnSave(p) && base.OnCreate(p);
+		}
+
 		public override bool OnDelete(IPersistence p)
 		{
 			// A branch that still holds any asset cannot be deleted. Its locations, however, are

@@ -42,6 +42,12 @@ namespace Inwentaryzacja.DB
       return base.OnSave(p);
     }
 
+    public override bool OnCreate(IPersistence p)
+    {
+      // An inserted location (series, import, backup restore) gets its role as a saved one does.
+      return OnSave(p) && base.OnCreate(p);
+    }
+
     public override bool OnDelete(IPersistence p)
     {
       // A location still referenced by any asset cannot be deleted; the check runs before the row
