@@ -489,7 +489,7 @@ namespace Inwentaryzacja.UI {
     }
 
     /// <summary>
-    /// Both the loans role and the management role are demanded.
+    /// Either the loans role or the management role opens it (one of several marks suffices).
     /// </summary>
     [RequiredRole(SecurityAction.Demand, Role = "Wypożyczenia")]
     [RequiredRole(SecurityAction.Demand, Role = "Zarządzanie programem")]

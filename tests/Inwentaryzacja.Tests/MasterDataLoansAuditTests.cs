@@ -431,7 +431,7 @@ namespace Inwentaryzacja.Tests
 		{
 			ProgramStart.Run(p => { foreach (Osoba o in p.GetBy<Osoba>("Kod", "J11-D5")) p.Delete(o); });
 			As("J11-bez", new[] { Consts.ROLE_UZYTWKOWNIK }, () => Assert.Throws<System.Security.SecurityException>(() => Item("Osoby").PerformClick()));
-			As("J11-wyp", new[] { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_WYPOZYCZENIA, Consts.ROLE_ADMINISTRATOR }, () =>
+			As("J11-wyp", new[] { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_WYPOZYCZENIA }, () => // one of its two marks suffices
 			{
 				Item("Osoby").PerformClick();
 				var b = Shown<OsobaBrowser>();
