@@ -507,6 +507,10 @@ namespace Inwentaryzacja.Tests
 			Assert.True(Action(b, "DodajSzablonWydrukuAction").Run(), Seen());
 			SzablonWydruku sw = ProgramStart.Read(p => p.GetFirstBy<SzablonWydruku>("Nazwa", "j11-d7"));
 			Assert.Equal(System.IO.File.ReadAllBytes(file), ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID).Bajty));
+			var pola = new List<string>();
+			Answer<Form>(f => { foreach (ListViewItem i in Field<ListView>(f, "lvPola").Items) pola.Add(i.Text); });
+			Assert.True(Action(b, "PomocDoWydrukowAction").Run(), Seen());
+			Assert.Contains("[Kod]", pola);
 
 			Select(b, s => s.ID == sw.ID);
 			Answer<Form>(f => Field<TextBox>(f, "txtNazwa").Text = "J11 Protokół");
