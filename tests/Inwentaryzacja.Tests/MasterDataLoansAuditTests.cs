@@ -397,7 +397,8 @@ namespace Inwentaryzacja.Tests
 			ProgramStart.Run(p => p.Delete(p.GetFirstBy<Akceptacja>("Nazwa", "J11 Księgowość")));
 			Assert.False(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
 		}
-			/// <summary>A user of those roles logged in for the body, then logged out and removed.</summary>
+
+		/// <summary>A user of those roles logged in for the body, then logged out and removed.</summary>
 		static void As(string name, string[] roles, Action body)
 		{
 			IAuthentication auth = Services.Get<IAuthentication>();
@@ -486,7 +487,6 @@ namespace Inwentaryzacja.Tests
 					Field<ToolStripButton>(d, "btnDrukuj").PerformClick();
 					Assert.NotNull(shown);
 				}
-				answer = null;
 			}
 			finally
 			{
@@ -520,9 +520,11 @@ namespace Inwentaryzacja.Tests
 			Answer<Form>(f => { }, DialogResult.Yes);
 			Assert.True(Action(b, "BrowserDelete`1").Run(), Seen());
 			Assert.Null(ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID)));
+			System.IO.File.Delete(file);
 			Assert.Empty(Unexpected);
 		}
-			static Akceptacja Level(IPersistence p, string nazwa)
+
+		static Akceptacja Level(IPersistence p, string nazwa)
 		{
 			Akceptacja a = p.GetFirstBy<Akceptacja>("Nazwa", nazwa);
 			if (a == null) { a = p.New<Akceptacja>(); a.Nazwa = nazwa; p.Insert(a); }
