@@ -41,7 +41,7 @@ namespace Inwentaryzacja.UI
 		{
 			base.OnModelChanged(previousRecord);
 			pbZdjecie.Image = null;
-			if (Record == null || Record.Zdjecie == null || !pbZdjecie.Visible) return;
+			if (Record == null || Record.Zdjecie == null || !Modules.Current.Pliki) return;
 			// The photo reference holds only the ID, so its bytes are read separately.
 			using (var p = Services.Get<IPersistence>(ParentTransaction))
 			{

@@ -32,6 +32,7 @@ namespace Inwentaryzacja.Tests
 	{
 		static readonly List<string> Unexpected = new List<string>();
 		static Func<Form, bool> answer;
+		static Form busy; // the form whose answer runs (and may open a dialog of its own)
 
 		public MasterDataLoansAuditTests()
 		{
@@ -52,20 +53,27 @@ namespace Inwentaryzacja.Tests
 
 		static void OnIdle(object sender, EventArgs e)
 		{
-			foreach (Form f in new ArrayList(Application.OpenForms))
+			// The topmost modal form only: a dialog opened from an answer is answered before its owner.
+			for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
 			{
+				Form f = Application.OpenForms[i];
 				// The progress windows run on threads of their own; an answered form is still closing.
-				if (!f.Modal || !f.Visible || f.InvokeRequired || f.GetType().Name == "ProgressWindow" || f.DialogResult != DialogResult.None) continue;
+				if (!f.Modal || !f.Visible || f.InvokeRequired || f.GetType().Name == "ProgressWindow") continue;
+				if (f.DialogResult != DialogResult.None || f == busy) break;
 				Func<Form, bool> a = answer;
 				answer = null;
 				bool answered = false;
+				Form outer = busy;
+				busy = f;
 				try { answered = a != null && a(f); }
 				catch (Exception ex) { Unexpected.Add(ex.ToString()); }
+				finally { busy = outer; }
 				if (!answered)
 				{
 					Unexpected.Add(f.GetType().Name + ": " + f.Text);
 					f.DialogResult = DialogResult.Cancel;
 				}
+				break;
 			}
 		}
 
@@ -438,9 +446,21 @@ namespace Inwentaryzacja.Tests
 				var b = Shown<OsobaBrowser>();
 				Answer<OsobaForm>(f => { Field<TextBox>(f, "txtKod").Text = "J11-D5"; Field<TextBox>(f, "txtImie").Text = "Ewa"; Field<TextBox>(f, "txtNazwisko").Text = "Lis"; });
 				Assert.True(b.RunInsert<OsobaForm>(), Seen());
+				string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d5.png");
+				using (var bmp = new System.Drawing.Bitmap(4, 3)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
 				Select(b, o => o.Kod == "J11-D5");
-				Answer<OsobaForm>(f => Field<TextBox>(f, "txtNazwisko").Text = "Lisowska");
+				Answer<OsobaForm>(f =>
+				{
+					Field<TextBox>(f, "txtNazwisko").Text = "Lisowska";
+					answer = x => Pick(x, png, null);
+					Field<Button>(f, "btnZdjecie").PerformClick();
+				});
 				Assert.True(b.RunModify<OsobaForm>(), Seen());
+				System.Drawing.Image img = null;
+				Answer<OsobaForm>(f => img = Field<PictureBox>(f, "pbZdjecie").Image, DialogResult.Cancel);
+				Assert.True(b.RunView<OsobaForm>(), Seen());
+				Assert.Equal(4, img.Width);
+				System.IO.File.Delete(png);
 				Assert.Equal("Ewa Lisowska", ProgramStart.Read(p => { Osoba o = p.GetFirstBy<Osoba>("Kod", "J11-D5"); return o.Imie + " " + o.Nazwisko; }));
 				Select(b, o => o.Kod == "J11-D5");
 				Answer<Form>(f => { }, DialogResult.Yes);
