@@ -20,6 +20,7 @@ namespace Inwentaryzacja.Tests
 		public override bool AudytAkceptacje { get { return true; } }
 		public override bool Osoby { get { return true; } }
 		public override bool Wypozyczenia { get { return true; } }
+		public override bool UprawnieniaDoLokalizacji { get { return true; } }
 	}
 
 	/// <summary>
@@ -31,6 +32,7 @@ namespace Inwentaryzacja.Tests
 	{
 		static readonly List<string> Unexpected = new List<string>();
 		static Func<Form, bool> answer;
+		static Form busy; // the form whose answer runs (and may open a dialog of its own)
 
 		public MasterDataLoansAuditTests()
 		{
@@ -51,20 +53,27 @@ namespace Inwentaryzacja.Tests
 
 		static void OnIdle(object sender, EventArgs e)
 		{
-			foreach (Form f in new ArrayList(Application.OpenForms))
+			// The topmost modal form only: a dialog opened from an answer is answered before its owner.
+			for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
 			{
+				Form f = Application.OpenForms[i];
 				// The progress windows run on threads of their own; an answered form is still closing.
-				if (!f.Modal || !f.Visible || f.InvokeRequired || f.GetType().Name == "ProgressWindow" || f.DialogResult != DialogResult.None) continue;
+				if (!f.Modal || !f.Visible || f.InvokeRequired || f.GetType().Name == "ProgressWindow") continue;
+				if (f.DialogResult != DialogResult.None || f == busy) break;
 				Func<Form, bool> a = answer;
 				answer = null;
 				bool answered = false;
+				Form outer = busy;
+				busy = f;
 				try { answered = a != null && a(f); }
 				catch (Exception ex) { Unexpected.Add(ex.ToString()); }
+				finally { busy = outer; }
 				if (!answered)
 				{
 					Unexpected.Add(f.GetType().Name + ": " + f.Text);
 					f.DialogResult = DialogResult.Cancel;
 				}
+				break;
 			}
 		}
 
@@ -126,9 +135,9 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>The screen the sidebar put into the GUI's content, shown in a window so its grid loads.</summary>
-		static T Shown<T>() where T : Control
+		static T Shown<T>(T c = null) where T : Control
 		{
-			T c = (T)Services.Get<IGUI>().Content;
+			c = c ?? (T)Services.Get<IGUI>().Content;
 			Form host = new Form();
 			c.Dock = DockStyle.Fill;
 			host.Controls.Add(c);
@@ -197,8 +206,6 @@ namespace Inwentaryzacja.Tests
 			{
 				auto = Field<CheckBox>(f, "chkAutonumeracja").Checked;
 				Field<TextBox>(f, "txtNazwa").Text = "J11 numbered room";
-				ComboBox filia = Field<ComboBox>(f, "cbFilia"); // Mono's binding refuses an empty branch
-				filia.SelectedIndex = filia.Items.Count - 1;
 			});
 			Assert.True(b.RunInsert<LokalizacjaForm>(), Seen());
 			Lokalizacja added = ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "J11 numbered room"));
@@ -258,12 +265,16 @@ namespace Inwentaryzacja.Tests
 			string[] nazwy = ProgramStart.Read(p => Array.ConvertAll(p.GetWhere<Lokalizacja>("LOK_Symbol LIKE @P0", "J11S-%"), l => l.Symbol + "=" + l.Nazwa));
 			Array.Sort(nazwy);
 			Assert.Equal(new[] { "J11S-08=Sala 08 J11", "J11S-09=Pokój J11S-09", "J11S-10=Sala 10 J11", "J11S-11=Sala 11 J11" }, nazwy);
+			Assert.True(HasRole(Consts.ROLE_LOKALIZACJA + "J11S-10"), "per-location role");
 		}
 
 		[Fact]
 		public void D3_BranchesSavedWithPrefixesCreateTheirRolesCountTheirAssetsAndDropTheRolesOnDelete()
 		{
-			ProgramStart.Run(p => { foreach (Filia f in p.GetBy<Filia>("Nazwa", "J11 Filia")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
+			ProgramStart.Run(p => { foreach (Filia f in p.GetWhere<Filia>("FIL_Nazwa LIKE @P0", "J11 Filia%")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
+			// inserted the way the branch import and a backup restore write it
+			ProgramStart.Run(p => { Filia f = p.New<Filia>(); f.Nazwa = "J11 Filia importowana"; p.Insert(f); });
+			Assert.True(HasRole(Consts.ROLE_FILIA + "J11 Filia importowana"), "imported");
 			InwentaryzacjaSidebar.PokazFilie(null);
 			var b = Shown<FiliaBrowser>();
 			Answer<FiliaForm>(f => { Field<TextBox>(f, "txtNazwa").Text = "J11 Filia"; Field<TextBox>(f, "txtLok").Text = "J11L/"; });
@@ -288,21 +299,25 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D4_OwnAssetKindDeletedDetachesItsAssets()
+		public void D4_OwnAssetKindInsertedThroughItsFormAndDeletedDetachesItsAssets()
 		{
+			ProgramStart.Run(p => { foreach (RodzajWlasny r in p.GetBy<RodzajWlasny>("Nazwa", "J11 Rodzaj")) p.Delete(r); });
 			InwentaryzacjaSidebar.PokazRodzajeWlasne(null);
 			var b = Shown<AutoBrowser<RodzajWlasny>>();
-			ProgramStart.Run(p =>
-			{
-				RodzajWlasny r = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj");
-				if (r == null) { r = p.New<RodzajWlasny>(); r.Nazwa = "J11 Rodzaj"; r.Prefiks = "J11R"; p.Insert(r); }
-				var s = Asset(p, "J11-D4", null); s.RodzajWlasny = r; p.Update(s);
-			});
+			Func<Form, string, Control> pole = (f, nazwa) => ((AutoLayout<RodzajWlasny>)Field<TabControl>(f, "tabs").TabPages[0].Controls[0]).FindControl(nazwa);
+			Answer<AutoRecEdit<RodzajWlasny>>(f => pole(f, "Nazwa").Text = "J11 Rodzaj");
+			Assert.True(Action(b, "BrowserInsert`2").Run(), Seen());
+			Select(b, r => r.Nazwa == "J11 Rodzaj");
+			Answer<AutoRecEdit<RodzajWlasny>>(f => pole(f, "Prefiks").Text = "J11R");
+			Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+			ProgramStart.Run(p => { var s = Asset(p, "J11-D4", null); s.RodzajWlasny = p.GetFirstBy<RodzajWlasny>("Nazwa", "J11 Rodzaj"); p.Update(s); });
+			Assert.Equal("J11R", ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny.Prefiks));
 			b.Reload();
 			Select(b, r => r.Nazwa == "J11 Rodzaj");
 			Answer<Form>(f => { }, DialogResult.Yes);
 			Assert.True(b.RunDelete(), Seen());
 			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("Kod", "J11-D4").RodzajWlasny));
+			Assert.Empty(Unexpected);
 		}
 
 	
@@ -389,6 +404,220 @@ namespace Inwentaryzacja.Tests
 
 			ProgramStart.Run(p => p.Delete(p.GetFirstBy<Akceptacja>("Nazwa", "J11 Księgowość")));
 			Assert.False(HasRole(Consts.ROLE_AKCEPTACJA + "J11 Księgowość"));
+		}
+
+		/// <summary>A user of those roles logged in for the body, then logged out and removed.</summary>
+		static void As(string name, string[] roles, Action body)
+		{
+			IAuthentication auth = Services.Get<IAuthentication>();
+			IRole[] r = Array.ConvertAll(roles, n => { auth.RequireRole(n); return auth.GetRole(n); });
+			auth.AddUser(name, "haslo", r);
+			try { auth.Login(name, "haslo"); body(); }
+			finally { auth.Logout(); auth.RemoveUser(auth.GetUser(name)); }
+		}
+
+		static IItem Item(string name)
+		{
+			foreach (IGroup g in new InwentaryzacjaSidebar().Get.Groups)
+				foreach (IItem i in g.Items)
+					if (i.Name == name) return i;
+			throw new ArgumentException(name);
+		}
+
+		/// <summary>Mono's file dialog form: the file chosen and accepted as its OK button does, then the next answer.</summary>
+		static bool Pick(Form f, string file, Action next)
+		{
+			var d = (FileDialog)Field<CommonDialog>(f, "owner");
+			d.FileName = file;
+			typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(d, true);
+			f.DialogResult = DialogResult.OK;
+			if (next != null) next();
+			return true;
+		}
+
+		[Fact]
+		public void D5_PersonsItemDemandsItsRolesAndItsBrowserInsertsEditsAndDeletesAPerson()
+		{
+			ProgramStart.Run(p => { foreach (Osoba o in p.GetBy<Osoba>("Kod", "J11-D5")) p.Delete(o); });
+			As("J11-bez", new[] { Consts.ROLE_UZYTWKOWNIK }, () => Assert.Throws<System.Security.SecurityException>(() => Item("Osoby").PerformClick()));
+			As("J11-wyp", new[] { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_WYPOZYCZENIA }, () => // one of its two marks suffices
+			{
+				Item("Osoby").PerformClick();
+				var b = Shown<OsobaBrowser>();
+				Answer<OsobaForm>(f => { Field<TextBox>(f, "txtKod").Text = "J11-D5"; Field<TextBox>(f, "txtImie").Text = "Ewa"; Field<TextBox>(f, "txtNazwisko").Text = "Lis"; });
+				Assert.True(b.RunInsert<OsobaForm>(), Seen());
+				string png = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d5.png");
+				using (var bmp = new System.Drawing.Bitmap(4, 3)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				Select(b, o => o.Kod == "J11-D5");
+				Answer<OsobaForm>(f =>
+				{
+					Field<TextBox>(f, "txtNazwisko").Text = "Lisowska";
+					answer = x => Pick(x, png, null);
+					Field<Button>(f, "btnZdjecie").PerformClick();
+				});
+				Assert.True(b.RunModify<OsobaForm>(), Seen());
+				System.Drawing.Image img = null;
+				Answer<OsobaForm>(f => img = Field<PictureBox>(f, "pbZdjecie").Image, DialogResult.Cancel);
+				Assert.True(b.RunView<OsobaForm>(), Seen());
+				Assert.Equal(4, img.Width);
+				System.IO.File.Delete(png);
+				Assert.Equal("Ewa Lisowska", ProgramStart.Read(p => { Osoba o = p.GetFirstBy<Osoba>("Kod", "J11-D5"); return o.Imie + " " + o.Nazwisko; }));
+				Select(b, o => o.Kod == "J11-D5");
+				Answer<Form>(f => { }, DialogResult.Yes);
+				Assert.True(b.RunDelete(), Seen());
+			});
+			Assert.Null(ProgramStart.Read(p => p.GetFirstBy<Osoba>("Kod", "J11-D5")));
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void D6_PersonLabelDesignSavedOpenedMadeDefaultAndPrintedForAllPersons()
+		{
+			ProgramStart.Run(p => Person(p, "J11-D6"));
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d6.label");
+			try
+			{
+				InwentaryzacjaSidebar.PokazEtykietyOsoby(null);
+				var d = Shown<LabelDesigner>();
+				var dc = Field<Dorvetec.Designer.DesignerControl>(d, "designerControl1");
+				Assert.Equal("Nazwisko", dc.Fields["Nazwisko"]);
+				dc.Design.Items.Add(new Dorvetec.Designer.PoleTekstowe { Pole = "Nazwisko" });
+				answer = f => Pick(f, file, null);
+				Field<ToolStripButton>(d, "btnZapiszJako").PerformClick();
+				Assert.True(System.IO.File.Exists(file), Seen());
+
+				dc.Design = new Dorvetec.Designer.Design();
+				answer = f => Pick(f, file, null);
+				Field<ToolStripButton>(d, "btnWczytaj").PerformClick();
+				Assert.Single(dc.Design.Items);
+
+				Field<ToolStripButton>(d, "btnDomyslny").PerformClick();
+				Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DorvetecEnv.WritableDataDir, "osoba.label")));
+				InwentaryzacjaSidebar.PokazEtykietyOsoby(null);
+				d = Shown<LabelDesigner>();
+				Assert.Single(Field<Dorvetec.Designer.DesignerControl>(d, "designerControl1").Design.Items);
+
+				// "Drukuj" reads every person and offers the print dialog (closed unprinted); without a CUPS printer Mono refuses it at once.
+				string shown = null;
+				answer = f => { shown = f.GetType().Name; f.DialogResult = DialogResult.Cancel; return true; };
+				if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0)
+					Assert.Throws<System.Drawing.Printing.InvalidPrinterException>(() => Field<ToolStripButton>(d, "btnDrukuj").PerformClick());
+				else
+				{
+					Field<ToolStripButton>(d, "btnDrukuj").PerformClick();
+					Assert.NotNull(shown);
+				}
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+				System.IO.File.Delete(LabelDesigner.DESIGN_PERSON_PATH);
+			}
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void D7_RtfTemplateAddedFromAFileRenamedAndDeletedWithItsContent()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d7.rtf");
+			System.IO.File.WriteAllText(file, @"{\rtf1 J11}");
+			Call(ServicesHelper.Create<Konfiguracja>(), "btnSzablony_Click", null, EventArgs.Empty);
+			var b = Shown<Inwentaryzacja.UI.Wydruki.SzablonyWydrukowBrowser>();
+			answer = f => Pick(f, file, () => Answer<Form>(x => Assert.Equal("j11-d7", Field<TextBox>(x, "txtNazwa").Text)));
+			Assert.True(Action(b, "DodajSzablonWydrukuAction").Run(), Seen());
+			SzablonWydruku sw = ProgramStart.Read(p => p.GetFirstBy<SzablonWydruku>("Nazwa", "j11-d7"));
+			Assert.Equal(System.IO.File.ReadAllBytes(file), ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID).Bajty));
+			var pola = new List<string>();
+			Answer<Form>(f => { foreach (ListViewItem i in Field<ListView>(f, "lvPola").Items) pola.Add(i.Text); });
+			Assert.True(Action(b, "PomocDoWydrukowAction").Run(), Seen());
+			Assert.Contains("[Kod]", pola);
+
+			Select(b, s => s.ID == sw.ID);
+			Answer<Form>(f => Field<TextBox>(f, "txtNazwa").Text = "J11 Protokół");
+			Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+			Assert.Equal("J11 Protokół", ProgramStart.Read(p => p.GetById<SzablonWydruku>(sw.ID).Nazwa));
+			Select(b, s => s.ID == sw.ID);
+			Answer<Form>(f => { }, DialogResult.Yes);
+			Assert.True(Action(b, "BrowserDelete`1").Run(), Seen());
+			Assert.Null(ProgramStart.Read(p => p.GetById<Zawartosc>(sw.ZawartoscID)));
+			System.IO.File.Delete(file);
+			Assert.Empty(Unexpected);
+		}
+
+		static Akceptacja Level(IPersistence p, string nazwa)
+		{
+			Akceptacja a = p.GetFirstBy<Akceptacja>("Nazwa", nazwa);
+			if (a == null) { a = p.New<Akceptacja>(); a.Nazwa = nazwa; p.Insert(a); }
+			return a;
+		}
+
+		static SrodekTrwaly Unapproved(IPersistence p, string kod)
+		{
+			SrodekTrwaly s = Asset(p, kod, null);
+			foreach (AkceptacjaSrodka a in p.GetBy<AkceptacjaSrodka>("SrodekTrwaly", s)) p.Delete(a);
+			return s;
+		}
+
+		static string[] Approvals(string kod)
+		{
+			return ProgramStart.Read(p => Array.ConvertAll(p.GetBy<AkceptacjaSrodka>("SrodekTrwaly", p.GetFirstBy<SrodekTrwaly>("Kod", kod)), a => p.GetById<Akceptacja>(a.Akceptacja.ID).Nazwa + "=" + a.Uwagi));
+		}
+
+		static readonly string[] Approver = { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_AKCEPTACJA + "J11 Dział" };
+
+		[Fact]
+		public void J2_J3_HistoryOpensTheAssetReadOnlyAndApprovesItForTheUsersLevelsOnly()
+		{
+			ProgramStart.Run(p => { Level(p, "J11 Dział"); Level(p, "J11 Zarząd"); Unapproved(p, "J11-J3").ZapiszZmiane(p, "J11 zmiana", "", ""); });
+			As("J11-akc", Approver, () =>
+			{
+				InwentaryzacjaSidebar.Audyt();
+				var history = Shown<SrodekTrwalyZmianaBrowser>();
+				Select(history, z => z.SrodekTrwaly_Kod == "J11-J3" && z.Opis == "J11 zmiana");
+				TextBox kod = null;
+				Answer<SrodekTrwalyForm>(f => kod = Field<TextBox>(f, "txtKod"), DialogResult.Cancel);
+				Assert.True(Action(history, "PokazSrodekAction").Run(), Seen());
+				Assert.Equal("J11-J3", kod.Text);
+				Assert.True(kod.ReadOnly);
+
+				Answer<AkceptacjaSrodkaForm>(f => Field<TextBox>(f, "txtUwagi").Text = "J11 ok");
+				Assert.True(Action(history, "ZaakceptujNaZmianachAction").Run(), Seen());
+			});
+			Assert.Equal(new[] { "J11 Dział=J11 ok" }, Approvals("J11-J3"));
+			Assert.Contains("Wprowadzono akceptację (J11 ok)", ProgramStart.Read(p => Array.ConvertAll(p.GetBy<SrodekTrwalyZmiana>("SrodekTrwaly", p.GetFirstBy<SrodekTrwaly>("Kod", "J11-J3")), z => z.Opis)));
+			Assert.Empty(Unexpected);
+		}
+
+		[Fact]
+		public void J5_ApprovalsOfAnAssetLetOnlyTheirLevelsApproverEditTheRemark()
+		{
+			SrodekTrwaly s = null;
+			ProgramStart.Run(p =>
+			{
+				s = Unapproved(p, "J11-J5");
+				foreach (string l in new[] { "J11 Dział", "J11 Zarząd" })
+				{
+					var a = p.New<AkceptacjaSrodka>();
+					a.SrodekTrwaly = s; a.Akceptacja = Level(p, l); a.Czas = DateTime.Now; a.Uwagi = "pierwsza";
+					p.Insert(a);
+				}
+			});
+			As("J11-akc", Approver, () =>
+			{
+				var b = Shown(new Inwentaryzacja.UI.Audyt.AkceptacjaSrodkaBrowser { ParentRecord = s });
+				Select(b, a => a.Akceptacja.Nazwa == "J11 Dział");
+				Answer<AkceptacjaSrodkaForm>(f => Field<TextBox>(f, "txtUwagi").Text = "J11 poprawiona");
+				Assert.True(Action(b, "BrowserModify`2").Run(), Seen());
+				Select(b, a => a.Akceptacja.Nazwa == "J11 Zarząd");
+				string warning = null;
+				answer = f => { warning = Field<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; return true; };
+				Assert.False(Action(b, "BrowserModify`2").Run());
+				Assert.Equal("Nie masz uprawnień do zmiany akceptacji.", warning);
+			});
+			string[] stan = Approvals("J11-J5");
+			Array.Sort(stan);
+			Assert.Equal(new[] { "J11 Dział=J11 poprawiona", "J11 Zarząd=pierwsza" }, stan);
+			Assert.Empty(Unexpected);
 		}
 	}
 }
