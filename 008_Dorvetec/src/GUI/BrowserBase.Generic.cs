@@ -200,7 +200,6 @@ namespace Dorvetec.GUI
 		private void Loaded(RecordDataTable<T> t)
 		{
 			HookGrid();
-			t.AcceptChanges(); // rows as loaded: an inline edit then makes its row Modified, which SaveRow writes
 			table = t;
 			SuspendSelectionChange();
 			// The sort (the user's, else baseSort) is put on the new table's view before binding, as
