@@ -497,16 +497,11 @@ namespace Inwentaryzacja.Tests
 				d = Shown<LabelDesigner>();
 				Assert.Single(Field<Dorvetec.Designer.DesignerControl>(d, "designerControl1").Design.Items);
 
-				// "Drukuj" reads every person and offers the print dialog (closed unprinted); without a CUPS printer Mono refuses it at once.
+				// "Drukuj" reads every person and offers the print dialog (closed unprinted).
 				string shown = null;
 				answer = f => { shown = f.GetType().Name; f.DialogResult = DialogResult.Cancel; return true; };
-				if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0)
-					Assert.Throws<System.Drawing.Printing.InvalidPrinterException>(() => Field<ToolStripButton>(d, "btnDrukuj").PerformClick());
-				else
-				{
-					Field<ToolStripButton>(d, "btnDrukuj").PerformClick();
-					Assert.NotNull(shown);
-				}
+				Field<ToolStripButton>(d, "btnDrukuj").PerformClick();
+				Assert.NotNull(shown);
 			}
 			finally
 			{
