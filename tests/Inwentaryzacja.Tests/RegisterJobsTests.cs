@@ -19,6 +19,7 @@ namespace Inwentaryzacja.Tests
 		public override bool AudytAkceptacje { get { return true; } }
 		public override bool Pliki { get { return true; } }
 		public override bool Zestawy { get { return true; } }
+		public override bool Raporty { get { return true; } }
 	}
 
 	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
@@ -511,6 +512,31 @@ namespace Inwentaryzacja.Tests
 			Assert.True(Akcja(b, "EdycjaInline").Run());
 			Assert.Equal("Stół J10-C13", Wczytaj(id).Nazwa);
 			Assert.Equal(1, Historia(id, Localization.Locale.Current.Asset_Name));
+		}
+
+		[Fact]
+		public void NewReportOfTheRegisterPrintsItsAssets()
+		{
+			Nowy("J10-C21");
+			string lrep = System.IO.Path.Combine(DorvetecEnv.WritableDataDir, "J10 raport.lrep"), strony = null;
+			try
+			{
+				ZModulami(() =>
+				{
+					SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+					var raporty = (BrowserActionGroup<SrodekTrwaly>)Akcja(b, "BrowserReports");
+					Okna(Znajdz(raporty, "Nowy raport").Run, f => { Pole<TextBox>(f, "txtTitle").Text = "J10 raport"; Pole<Button>(f, "btnOK").PerformClick(); });
+					Okna(Znajdz(raporty, "Drukuj ...").Run, f =>
+					{
+						strony = string.Join("|", PrintFixture.Pages(Pole<IPrintInstance>(f.Controls[0], "instance")).ToArray());
+						f.Close();
+					});
+				});
+				Assert.True(System.IO.File.Exists(lrep));
+				Assert.StartsWith("J10 raport|", strony);
+				Assert.Contains("|J10-C21|", strony);
+			}
+			finally { System.IO.File.Delete(lrep); }
 		}
 }
 }
