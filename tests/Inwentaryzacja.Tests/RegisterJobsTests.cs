@@ -20,6 +20,7 @@ namespace Inwentaryzacja.Tests
 		public override bool Pliki { get { return true; } }
 		public override bool Zestawy { get { return true; } }
 		public override bool Raporty { get { return true; } }
+		public override bool GlobalneWydrukiRTF { get { return true; } }
 	}
 
 	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
@@ -537,6 +538,48 @@ namespace Inwentaryzacja.Tests
 				Assert.Contains("|J10-C21|", strony);
 			}
 			finally { System.IO.File.Delete(lrep); }
+		}
+
+		/// <summary>Runs a job that writes an RTF document to a temp file and opens it in the shell; returns the document written.
+		/// With no program for RTF here (Mono: "Access denied") the job's error box shows; it is closed.</summary>
+		static string Rtf(Action job)
+		{
+			string tmp = System.IO.Path.GetTempPath();
+			var dotad = System.IO.Directory.GetFiles(tmp, "*.rtf");
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.Close(); };
+				timer.Start();
+				job();
+			}
+			string plik = System.IO.Directory.GetFiles(tmp, "*.rtf").Where(n => !dotad.Contains(n)).OrderBy(n => System.IO.File.GetLastWriteTime(n)).Last();
+			string rtf = System.IO.File.ReadAllText(plik);
+			System.IO.File.Delete(plik);
+			return rtf;
+		}
+
+		[Fact]
+		public void TemplatePrintOfTheSelectedAssetsWritesOnePagePerAsset()
+		{
+			Nowy("J10-C20A"); Nowy("J10-C20B");
+			SzablonWydruku sz = null;
+			ProgramStart.Run(p =>
+			{
+				Zawartosc z = p.New<Zawartosc>(); z.Bajty = System.Text.Encoding.UTF8.GetBytes(@"{\rtf1 J10 nagłówek\pard [Kod] [Nazwa]}"); p.Insert(z);
+				sz = p.New<SzablonWydruku>(); sz.Nazwa = "J10 szablon"; sz.ZawartoscID = z.ID; p.Insert(sz);
+			});
+			try
+			{
+				string rtf = null;
+				ZModulami(() =>
+				{
+					SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+					Zaznacz(b, "J10-C20A", "J10-C20B");
+					rtf = Rtf(() => Znajdz((BrowserActionGroup<SrodekTrwaly>)Akcja(b, "SzablonyWydrukow"), "J10 szablon").Run());
+				});
+				Assert.Equal(@"{\rtf1 J10 nag\'b3\'f3wek\pard J10-C20A Krzes\'b3o J10-C20A\page\pard J10-C20B Krzes\'b3o J10-C20B}", rtf);
+			}
+			finally { ProgramStart.Run(p => p.Delete(p.GetById<SzablonWydruku>(sz.ID))); }
 		}
 }
 }
