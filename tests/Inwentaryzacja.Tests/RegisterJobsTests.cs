@@ -21,6 +21,7 @@ namespace Inwentaryzacja.Tests
 		public override bool Zestawy { get { return true; } }
 		public override bool Raporty { get { return true; } }
 		public override bool GlobalneWydrukiRTF { get { return true; } }
+		public override bool WydrukiRTF { get { return true; } }
 	}
 
 	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
@@ -550,7 +551,8 @@ namespace Inwentaryzacja.Tests
 			{
 				timer.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) if (f.Modal) f.Close(); };
 				timer.Start();
-				job();
+				try { job(); }
+				catch (System.ComponentModel.Win32Exception) { } // the shell open from a button of a card, not through an action
 			}
 			string plik = System.IO.Directory.GetFiles(tmp, "*.rtf").Where(n => !dotad.Contains(n)).OrderBy(n => System.IO.File.GetLastWriteTime(n)).Last();
 			string rtf = System.IO.File.ReadAllText(plik);
@@ -580,6 +582,27 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal(@"{\rtf1 J10 nag\'b3\'f3wek\pard J10-C20A Krzes\'b3o J10-C20A\page\pard J10-C20B Krzes\'b3o J10-C20B}", rtf);
 			}
 			finally { ProgramStart.Run(p => p.Delete(p.GetById<SzablonWydruku>(sz.ID))); }
+		}
+
+		[Fact]
+		public void CardWritesTheAssetsDocumentFromItsTemplate()
+		{
+			string szablon = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j10-ot-" + ProgramStart.RpcPort + ".rtf_");
+			System.IO.File.WriteAllText(szablon, @"{\rtf1 OT [Kod] [Nazwa]}");
+			Nowy("J10-C24", ustaw: s => s.WydrukOT = szablon);
+			string rtf = null;
+			ZModulami(() =>
+			{
+				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
+				Zaznacz(b, "J10-C24");
+				Karta(Akcja(b, "EdytujSrodek").Run, f =>
+				{
+					Pole<TabControl>(f, "tabControl1").SelectedTab = Pole<TabPage>(f, "tpPliki"); Application.DoEvents();
+					rtf = Rtf(Pole<Button>(f, "btnWydrukOT").PerformClick);
+				});
+			});
+			System.IO.File.Delete(szablon);
+			Assert.Equal(@"{\rtf1 OT J10-C24 Krzes\'b3o J10-C24}" + Environment.NewLine, rtf);
 		}
 }
 }
