@@ -424,6 +424,33 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void L18_LabelsFromTheDepreciationRegisterLeaveTheAssetsUnmarkedWhenThePrintDialogIsCancelled()
+		{
+			ST s = null;
+			ProgramStart.Run(p => s = Amort.Nowy(p, "T8-ET", 100, 10, DateTime.Today));
+			string path = UI.LabelDesigner.DESIGN_ASSET_PATH;
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (var fs = File.Create(path)) new Dorvetec.Designer.Design().Save(fs);
+			UI.InwentaryzacjaSidebar.PokazKartotekeSrodkow(null);
+			Control c;
+			string okno = null;
+			try
+			{
+				using (Pokaz(out c))
+				{
+					SrodekTrwalyBrowser b = (SrodekTrwalyBrowser)c;
+					int i = new List<DB.SrodekTrwaly>(b.Records).FindIndex(x => x.Kod == "T8-ET");
+					b.Browser.CurrentCell = b.Browser.Rows[i].Cells[0];
+					TestGUI.ButtonAnswer = 0; // the selected assets
+					ZamykajPodglad(() => Wywolaj(b, "tsiEtykiety_Click"), f => { okno = f.Text; f.Close(); }); // the print dialog, cancelled
+				}
+			}
+			finally { File.Delete(path); }
+			Assert.Equal("Print", okno); // the print dialog showed (Mono's title), no other window
+			Assert.False(ProgramStart.Read(p => p.GetById<ST>(s.ID)).EtykietaWydrukowana);
+		}
+
+		[Fact]
 		public void L19_BackupRestoreCarriesPlansValueChangesAndGroups()
 		{
 			ProgramStart.Run(p =>
