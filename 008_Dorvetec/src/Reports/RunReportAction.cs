@@ -45,8 +45,8 @@ namespace Dorvetec.Reports {
 		}
 
 		/// <summary>
-		/// The report is prepared and shown inside the using blocks, so the print instance and
-		/// service are disposed after the preview returns.
+		/// The report is prepared and shown inside the using block, so the print service is
+		/// disposed after the preview returns.
 		/// </summary>
 		protected override bool RunImpl() {
 			using (IPrint printService = Services.Get<IPrint>()) {
@@ -56,8 +56,8 @@ namespace Dorvetec.Reports {
 				// are built from the browser's columns.
 				rep.Params = Browser.reportParams ?? ReportParams.CreateFor<TRecord>(Browser);
 				rep.Initialize();
-				using (IPrintInstance instance = printService.Prepare(rep))
-					instance.ShowPreview(true);
+				IPrintInstance instance = printService.Prepare(rep);
+				instance.ShowPreview(true);
 				return true;
 			}
 		}
