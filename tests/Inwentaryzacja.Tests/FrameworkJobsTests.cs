@@ -444,5 +444,38 @@ namespace Inwentaryzacja.Tests
 			EventLog log = new EventLog("Application");
 			Assert.Contains("F16 eventlog", log.Entries[log.Entries.Count - 1].Message);
 		}
+
+		[Fact]
+		public void AutoRdlcOfTheVisibleColumnsIsShownWithItsRecordsInTheViewer()
+		{
+			AutoBrowser<Lokalizacja> b = new AutoBrowser<Lokalizacja>();
+			b.AddBoundColumn("Nazwa", "Nazwa");
+			b.AddBoundColumn("Symbol", "Symbol");
+			b.Browser.Columns[1].Visible = false;
+			var rdlc = new AutoRDLC<Lokalizacja> { Title = "F16 raport" };
+			rdlc.AddColumnsFromBrowser(b);
+			rdlc.Items = ProgramStart.Read(p =>
+			{
+				Lokalizacja a = p.New<Lokalizacja>(), c = p.New<Lokalizacja>();
+				a.Nazwa = "F16 R1";
+				c.Nazwa = "F16 R2";
+				return new[] { a, c };
+			});
+			using (var f = ServicesHelper.Create<ReportViewerForm>())
+			{
+				f.RDLC = rdlc;
+				f.Show();
+				Application.DoEvents();
+				var viewer = (Microsoft.Reporting.WinForms.ReportViewer)Field(f, "reportViewer");
+				Assert.Contains("F16 raport", viewer.LocalReport.Definition);
+				TabPage page = ((TabControl)Field(viewer, "tabs")).TabPages[0];
+				Assert.Equal("DataSet1", page.Text);
+				var grid = (DataGridView)page.Controls[0];
+				Assert.Equal(2, grid.Rows.Count);
+				Assert.Equal("F16 R2", grid.Rows[1].Cells["Nazwa"].Value);
+				foreach (DataGridViewColumn c in grid.Columns)
+					Assert.Equal(c.DataPropertyName == "Nazwa", c.Visible);
+			}
+		}
 	}
 }
