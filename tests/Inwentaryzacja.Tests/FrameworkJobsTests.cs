@@ -12,6 +12,7 @@ using Dorvetec.Reports;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Terminal.Protocol;
 using Inwentaryzacja.DB;
+using Inwentaryzacja.UI;
 using Xunit;
 
 namespace Inwentaryzacja.Tests
@@ -475,6 +476,65 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal("F16 R2", grid.Rows[1].Cells["Nazwa"].Value);
 				foreach (DataGridViewColumn c in grid.Columns)
 					Assert.Equal(c.DataPropertyName == "Nazwa", c.Visible);
+			}
+		}
+
+		class PickerEdit : AutoRecEdit<SrodekTrwaly>
+		{
+			public ComboBox Combo;
+			protected override void OnCreateTabs() { Combo = (ComboBox)AddTab("F16").AddProperty("Lokalizacja"); }
+		}
+
+		[Fact]
+		public void PickersPutTheChosenRecordIntoTheBoundFieldOrTheSelectedList()
+		{
+			Lokalizacja target = null;
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16P") ?? p.New<Lokalizacja>();
+				l.Nazwa = "F16 picker";
+				l.Symbol = "F16P";
+				if (l.ID == 0) p.Insert(l);
+				target = l;
+			});
+			using (PickerEdit edit = new PickerEdit())
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				edit.Record = ProgramStart.Read(p => p.New<SrodekTrwaly>());
+				var voc = Voc<Lokalizacja, LokalizacjaBrowser>.Install(edit.Combo);
+				edit.Show();
+				Application.DoEvents();
+				// the user picks the row in the dialog F2 opened and presses Enter
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is Voc<Lokalizacja, LokalizacjaBrowser> v && f.Modal)
+						{
+							if (v.Browser.CurrentRecord != null && v.Browser.CurrentRecord.ID == target.ID) { v.DoSelect(null); return; }
+							v.Browser.CurrentRecord = target;
+						}
+				};
+				timer.Start();
+				voc.combo_KeyDown(edit.Combo, new KeyEventArgs(Keys.F2));
+				voc.combo_KeyUp(edit.Combo, new KeyEventArgs(Keys.F2));
+				edit.Combo.Focus();
+				Assert.True(edit.ValidateChildren());
+				Assert.Equal(target.ID, edit.Record.Lokalizacja.ID);
+			}
+
+			var selector = new RecordSelector<LokalizacjaBrowser, Lokalizacja>();
+			using (Form f = new Form())
+			{
+				f.Controls.Add(selector);
+				f.Show();
+				selector.BrowserAll.CurrentRecord = target;
+				for (int n = 0; n < 100 && selector.BrowserAll.CurrentRecord?.ID != target.ID; n++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+				int changed = 0;
+				selector.SelectedRecordsChanged += delegate { changed++; };
+				((Button)Field(selector, "btnAdd")).PerformClick();
+				((Button)Field(selector, "btnAdd")).PerformClick();
+				Assert.Equal(new[] { target.ID }, selector.SelectedRecords.ConvertAll(r => r.ID).ToArray());
+				Assert.Equal(1, changed);
 			}
 		}
 	}
