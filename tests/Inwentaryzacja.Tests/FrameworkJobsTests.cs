@@ -535,6 +535,15 @@ namespace Inwentaryzacja.Tests
 				((Button)Field(selector, "btnAdd")).PerformClick();
 				Assert.Equal(new[] { target.ID }, selector.SelectedRecords.ConvertAll(r => r.ID).ToArray());
 				Assert.Equal(1, changed);
+
+				// the search box narrows its list while typed in and takes the one match on leaving
+				SearchBox box = new SearchBox();
+				f.Controls.Add(box);
+				box.InstallVoc<Lokalizacja, LokalizacjaBrowser>();
+				box.Focus();
+				box.Text = "F16 picker";
+				selector.BrowserAll.Focus();
+				Assert.Equal(target.ID, ((Lokalizacja)box.SelectedItem).ID);
 			}
 		}
 	}
