@@ -546,5 +546,34 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal(target.ID, ((Lokalizacja)box.SelectedItem).ID);
 			}
 		}
+
+		[Fact]
+		public void CtrlF12OpensTheDebuggerThatSetsATraceLevelAndShowsItsMessagesWhileOpen()
+		{
+			Form main = Services.Get<IGUI>().Form;
+			main.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new KeyEventArgs(Keys.F12 | Keys.Control) });
+			RuntimeDebugger dbg = null;
+			foreach (Form f in Application.OpenForms)
+				dbg = f as RuntimeDebugger ?? dbg;
+			Assert.NotNull(dbg);
+			var source = DorvetecTrace.Print;
+			SourceLevels was = source.Switch.Level;
+			try
+			{
+				foreach (DataGridViewRow row in ((DataGridView)Field(dbg, "dgvSources")).Rows)
+					if ((string)row.Cells[0].Value == source.Name)
+						row.Cells[1].Value = SourceLevels.Verbose;
+				Assert.Equal(SourceLevels.Verbose, source.Switch.Level);
+				source.TraceInformation("F16 debugger");
+				Assert.Contains("F16 debugger", ((TextBox)Field(dbg, "txtLog")).Text);
+				dbg.Close();
+				Assert.DoesNotContain(Field(dbg, "listener"), source.Listeners.Cast<object>());
+			}
+			finally
+			{
+				source.Switch.Level = was;
+				dbg.Dispose();
+			}
+		}
 	}
 }
