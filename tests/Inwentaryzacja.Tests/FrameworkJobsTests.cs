@@ -575,5 +575,41 @@ namespace Inwentaryzacja.Tests
 				dbg.Dispose();
 			}
 		}
+
+		[Fact]
+		public void UserAddedInTheAdminPanelLogsInWithItsPasswordAndRole()
+		{
+			IAuthentication auth = Services.Get<IAuthentication>();
+			auth.RequireRole("F16-rola");
+			string name = "F16-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (Form host = new Form())
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				var panel = ServicesHelper.Create<Dorvetec.Authentication.AdminPanel>();
+				host.Controls.Add(panel);
+				host.Show();
+				var users = (Dorvetec.Authentication.UsersBrowser)((Control)Field(panel, "tpUzytkownicy")).Controls[0];
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is Dorvetec.Authentication.UserForm && f.Modal && f.Visible)
+						{
+							timer.Stop();
+							((TextBox)Field(f, "txtNazwa")).Text = name;
+							((TextBox)Field(f, "txtHaslo1")).Text = ((TextBox)Field(f, "txtHaslo2")).Text = "f16haslo";
+							var roles = (CheckedListBox)Field(f, "clbRoles");
+							for (int r = 0; r < roles.Items.Count; r++)
+								if (((IRole)roles.Items[r]).Name == "F16-rola") roles.SetItemChecked(r, true);
+							((Button)Field(f, "btnOk")).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				Assert.True(users.RunInsert<Dorvetec.Authentication.UserForm>());
+			}
+			Assert.True(auth.CheckLogin(name, "f16haslo"));
+			Assert.False(auth.CheckLogin(name, "zle"));
+			Assert.True(auth.GetUser(name).IsInRole(auth.GetRole("F16-rola")));
+		}
 	}
 }
