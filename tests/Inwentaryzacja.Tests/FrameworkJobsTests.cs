@@ -607,9 +607,18 @@ namespace Inwentaryzacja.Tests
 				timer.Start();
 				Assert.True(users.RunInsert<Dorvetec.Authentication.UserForm>());
 			}
-			Assert.True(auth.CheckLogin(name, "f16haslo"));
-			Assert.False(auth.CheckLogin(name, "zle"));
-			Assert.True(auth.GetUser(name).IsInRole(auth.GetRole("F16-rola")));
+			try
+			{
+				Assert.True(auth.CheckLogin(name, "f16haslo"));
+				Assert.False(auth.CheckLogin(name, "zle"));
+				Assert.True(auth.GetUser(name).IsInRole(auth.GetRole("F16-rola")));
+			}
+			finally
+			{
+				// other classes count the accounts: none left behind
+				if (auth.GetUser(name) != null) auth.RemoveUser(auth.GetUser(name));
+				auth.RemoveRole(auth.GetRole("F16-rola"));
+			}
 		}
 	}
 }
