@@ -12,6 +12,7 @@ using Dorvetec.Reports;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Terminal.Protocol;
 using Inwentaryzacja.DB;
+using Inwentaryzacja.UI;
 using Xunit;
 
 namespace Inwentaryzacja.Tests
@@ -443,6 +444,181 @@ namespace Inwentaryzacja.Tests
 			ev.Handle(new Exception("F16 eventlog"), false, false);
 			EventLog log = new EventLog("Application");
 			Assert.Contains("F16 eventlog", log.Entries[log.Entries.Count - 1].Message);
+		}
+
+		[Fact]
+		public void AutoRdlcOfTheVisibleColumnsIsShownWithItsRecordsInTheViewer()
+		{
+			AutoBrowser<Lokalizacja> b = new AutoBrowser<Lokalizacja>();
+			b.AddBoundColumn("Nazwa", "Nazwa");
+			b.AddBoundColumn("Symbol", "Symbol");
+			b.Browser.Columns[1].Visible = false;
+			var rdlc = new AutoRDLC<Lokalizacja> { Title = "F16 raport" };
+			rdlc.AddColumnsFromBrowser(b);
+			rdlc.Items = ProgramStart.Read(p =>
+			{
+				Lokalizacja a = p.New<Lokalizacja>(), c = p.New<Lokalizacja>();
+				a.Nazwa = "F16 R1";
+				c.Nazwa = "F16 R2";
+				return new[] { a, c };
+			});
+			using (var f = ServicesHelper.Create<ReportViewerForm>())
+			{
+				f.RDLC = rdlc;
+				f.Show();
+				Application.DoEvents();
+				var viewer = (Microsoft.Reporting.WinForms.ReportViewer)Field(f, "reportViewer");
+				Assert.Contains("F16 raport", viewer.LocalReport.Definition);
+				TabPage page = ((TabControl)Field(viewer, "tabs")).TabPages[0];
+				Assert.Equal("DataSet1", page.Text);
+				var grid = (DataGridView)page.Controls[0];
+				Assert.Equal(2, grid.Rows.Count);
+				Assert.Equal("F16 R2", grid.Rows[1].Cells["Nazwa"].Value);
+				foreach (DataGridViewColumn c in grid.Columns)
+					Assert.Equal(c.DataPropertyName == "Nazwa", c.Visible);
+			}
+		}
+
+		class PickerEdit : AutoRecEdit<SrodekTrwaly>
+		{
+			public ComboBox Combo;
+			protected override void OnCreateTabs() { Combo = (ComboBox)AddTab("F16").AddProperty("Lokalizacja"); }
+		}
+
+		[Fact]
+		public void PickersPutTheChosenRecordIntoTheBoundFieldOrTheSelectedList()
+		{
+			Lokalizacja target = null;
+			ProgramStart.Run(p =>
+			{
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16P") ?? p.New<Lokalizacja>();
+				l.Nazwa = "F16 picker";
+				l.Symbol = "F16P";
+				if (l.ID == 0) p.Insert(l);
+				target = l;
+			});
+			using (PickerEdit edit = new PickerEdit())
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				edit.Record = ProgramStart.Read(p => p.New<SrodekTrwaly>());
+				var voc = Voc<Lokalizacja, LokalizacjaBrowser>.Install(edit.Combo);
+				edit.Show();
+				Application.DoEvents();
+				// the user picks the row in the dialog F2 opened and presses Enter
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is Voc<Lokalizacja, LokalizacjaBrowser> v && f.Modal)
+						{
+							if (v.Browser.CurrentRecord != null && v.Browser.CurrentRecord.ID == target.ID) { v.DoSelect(null); return; }
+							v.Browser.CurrentRecord = target;
+						}
+				};
+				timer.Start();
+				voc.combo_KeyDown(edit.Combo, new KeyEventArgs(Keys.F2));
+				voc.combo_KeyUp(edit.Combo, new KeyEventArgs(Keys.F2));
+				edit.Combo.Focus();
+				Assert.True(edit.ValidateChildren());
+				Assert.Equal(target.ID, edit.Record.Lokalizacja.ID);
+			}
+
+			var selector = new RecordSelector<LokalizacjaBrowser, Lokalizacja>();
+			using (Form f = new Form())
+			{
+				f.Controls.Add(selector);
+				f.Show();
+				selector.BrowserAll.CurrentRecord = target;
+				for (int n = 0; n < 100 && selector.BrowserAll.CurrentRecord?.ID != target.ID; n++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+				int changed = 0;
+				selector.SelectedRecordsChanged += delegate { changed++; };
+				((Button)Field(selector, "btnAdd")).PerformClick();
+				((Button)Field(selector, "btnAdd")).PerformClick();
+				Assert.Equal(new[] { target.ID }, selector.SelectedRecords.ConvertAll(r => r.ID).ToArray());
+				Assert.Equal(1, changed);
+
+				// the search box narrows its list while typed in and takes the one match on leaving
+				SearchBox box = new SearchBox();
+				f.Controls.Add(box);
+				box.InstallVoc<Lokalizacja, LokalizacjaBrowser>();
+				box.Focus();
+				box.Text = "F16 picker";
+				selector.BrowserAll.Focus();
+				Assert.Equal(target.ID, ((Lokalizacja)box.SelectedItem).ID);
+			}
+		}
+
+		[Fact]
+		public void CtrlF12OpensTheDebuggerThatSetsATraceLevelAndShowsItsMessagesWhileOpen()
+		{
+			Form main = Services.Get<IGUI>().Form;
+			main.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new KeyEventArgs(Keys.F12 | Keys.Control) });
+			RuntimeDebugger dbg = null;
+			foreach (Form f in Application.OpenForms)
+				dbg = f as RuntimeDebugger ?? dbg;
+			Assert.NotNull(dbg);
+			var source = DorvetecTrace.Print;
+			SourceLevels was = source.Switch.Level;
+			try
+			{
+				foreach (DataGridViewRow row in ((DataGridView)Field(dbg, "dgvSources")).Rows)
+					if ((string)row.Cells[0].Value == source.Name)
+						row.Cells[1].Value = SourceLevels.Verbose;
+				Assert.Equal(SourceLevels.Verbose, source.Switch.Level);
+				source.TraceInformation("F16 debugger");
+				Assert.Contains("F16 debugger", ((TextBox)Field(dbg, "txtLog")).Text);
+				dbg.Close();
+				Assert.DoesNotContain(Field(dbg, "listener"), source.Listeners.Cast<object>());
+			}
+			finally
+			{
+				source.Switch.Level = was;
+				dbg.Dispose();
+			}
+		}
+
+		[Fact]
+		public void UserAddedInTheAdminPanelLogsInWithItsPasswordAndRole()
+		{
+			IAuthentication auth = Services.Get<IAuthentication>();
+			auth.RequireRole("F16-rola");
+			string name = "F16-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (Form host = new Form())
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				var panel = ServicesHelper.Create<Dorvetec.Authentication.AdminPanel>();
+				host.Controls.Add(panel);
+				host.Show();
+				var users = (Dorvetec.Authentication.UsersBrowser)((Control)Field(panel, "tpUzytkownicy")).Controls[0];
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is Dorvetec.Authentication.UserForm && f.Modal && f.Visible)
+						{
+							timer.Stop();
+							((TextBox)Field(f, "txtNazwa")).Text = name;
+							((TextBox)Field(f, "txtHaslo1")).Text = ((TextBox)Field(f, "txtHaslo2")).Text = "f16haslo";
+							var roles = (CheckedListBox)Field(f, "clbRoles");
+							for (int r = 0; r < roles.Items.Count; r++)
+								if (((IRole)roles.Items[r]).Name == "F16-rola") roles.SetItemChecked(r, true);
+							((Button)Field(f, "btnOk")).PerformClick();
+							return;
+						}
+				};
+				timer.Start();
+				Assert.True(users.RunInsert<Dorvetec.Authentication.UserForm>());
+			}
+			try
+			{
+				Assert.True(auth.CheckLogin(name, "f16haslo"));
+				Assert.False(auth.CheckLogin(name, "zle"));
+				Assert.True(auth.GetUser(name).IsInRole(auth.GetRole("F16-rola")));
+			}
+			finally
+			{
+				// other classes count the accounts: none left behind
+				if (auth.GetUser(name) != null) auth.RemoveUser(auth.GetUser(name));
+				auth.RemoveRole(auth.GetRole("F16-rola"));
+			}
 		}
 	}
 }
