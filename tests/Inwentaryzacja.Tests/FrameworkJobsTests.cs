@@ -107,26 +107,27 @@ namespace Inwentaryzacja.Tests
 			Assert.NotNull(ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Nazwa", "F16 Biuro \"B\"")));
 		}
 
-		[Fact]
-		public void SilentBackupRestoresWhatItSaved()
+		/// <summary>The location of the symbol, made if missing, gets the name.</summary>
+		static void Nazwij(string symbol, string nazwa)
 		{
 			ProgramStart.Run(p =>
 			{
-				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16B") ?? p.New<Lokalizacja>();
-				l.Nazwa = "F16 przed";
-				l.Symbol = "F16B";
+				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", symbol) ?? p.New<Lokalizacja>();
+				l.Nazwa = nazwa;
+				l.Symbol = symbol;
 				if (l.ID == 0) p.Insert(l); else p.Update(l);
 			});
+		}
+
+		[Fact]
+		public void SilentBackupRestoresWhatItSaved()
+		{
+			Nazwij("F16B", "F16 przed");
 			var backup = new Dorvetec.Backup.SilentBackup { NamePart = "f16" };
 			string file = backup.Create();
 			using (var gz = new System.IO.Compression.GZipStream(File.OpenRead(file), System.IO.Compression.CompressionMode.Decompress))
 				Assert.True(gz.ReadByte() >= 0);
-			ProgramStart.Run(p =>
-			{
-				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16B");
-				l.Nazwa = "F16 po";
-				p.Update(l);
-			});
+			Nazwij("F16B", "F16 po");
 			Assert.Equal(file, backup.Restore());
 			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16B").Nazwa));
 		}
@@ -392,22 +393,11 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void BackupMadeAndRestoredThroughItsFileDialogs()
 		{
-			ProgramStart.Run(p =>
-			{
-				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G") ?? p.New<Lokalizacja>();
-				l.Nazwa = "F16 przed";
-				l.Symbol = "F16G";
-				if (l.ID == 0) p.Insert(l); else p.Update(l);
-			});
+			Nazwij("F16G", "F16 przed");
 			var backup = new Dorvetec.GUI.Backup();
 			string file = Path.Combine(Dir, "gui.lbak");
 			Assert.Equal(file, WithFileDialog(file, backup.Create));
-			ProgramStart.Run(p =>
-			{
-				Lokalizacja l = p.GetFirstBy<Lokalizacja>("Symbol", "F16G");
-				l.Nazwa = "F16 po";
-				p.Update(l);
-			});
+			Nazwij("F16G", "F16 po");
 			Assert.Equal(file, WithFileDialog(file, backup.Restore));
 			Assert.Equal("F16 przed", ProgramStart.Read(p => p.GetFirstBy<Lokalizacja>("Symbol", "F16G").Nazwa));
 			Assert.Equal(new[] { DorvetecLocale.Current.Backup_Create_Done, DorvetecLocale.Current.Backup_Restore_Done }, TestGUI.Messages.ToArray());

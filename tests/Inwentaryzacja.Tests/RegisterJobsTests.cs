@@ -100,6 +100,16 @@ namespace Inwentaryzacja.Tests
 
 		static SrodekTrwaly Wczytaj(long id) { return ProgramStart.Read(p => p.GetById<SrodekTrwaly>(id)); }
 
+		/// <summary>An approval level of the name, with an approval of the asset on it.</summary>
+		static void Akceptuj(long id, string nazwa)
+		{
+			ProgramStart.Run(p =>
+			{
+				Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = nazwa; p.Insert(ak);
+				AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
+			});
+		}
+
 		/// <summary>Runs a sidebar item and shows the main window with the browser it put in the content.</summary>
 		static SrodekTrwalyBrowser Otworz(Action pozycja)
 		{
@@ -282,11 +292,7 @@ namespace Inwentaryzacja.Tests
 			long id = Nowy("J10-C14").ID;
 			ZModulami(() =>
 			{
-				ProgramStart.Run(p =>
-				{
-					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 księgowość"; p.Insert(ak);
-					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
-				});
+				Akceptuj(id, "J10 księgowość");
 				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 				Zaznacz(b, "J10-C14");
 				var grupa = (BrowserActionGroup<SrodekTrwaly>)Akcja(b, "ZmianaLokalizacjiActionGroup");
@@ -359,11 +365,7 @@ namespace Inwentaryzacja.Tests
 			var widok = new Dictionary<string, object>();
 			ZModulami(() =>
 			{
-				ProgramStart.Run(p =>
-				{
-					Akceptacja ak = p.New<Akceptacja>(); ak.Nazwa = "J10 dział IT"; p.Insert(ak);
-					AkceptacjaSrodka a = p.New<AkceptacjaSrodka>(); a.Akceptacja = ak; a.SrodekTrwaly = p.GetById<SrodekTrwaly>(id); p.Insert(a);
-				});
+				Akceptuj(id, "J10 dział IT");
 				SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 				Zaznacz(b, "J10-C23");
 				Karta(Akcja(b, "EdytujSrodek").Run, f => f.Record.DodajPlik(plik, null));
