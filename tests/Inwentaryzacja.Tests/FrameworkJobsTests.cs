@@ -395,6 +395,9 @@ namespace Inwentaryzacja.Tests
 		{
 			Nazwij("F16G", "F16 przed");
 			var backup = new Dorvetec.GUI.Backup();
+			// the dialogs start in the backup folder; where it is missing, Mono's dialog goes to the folder it last
+			// used (~/.mono/mwf_config), which may be gone, and stops on a message box
+			Directory.CreateDirectory(DorvetecEnv.WritableDataDir + "Backup");
 			string file = Path.Combine(Dir, "gui.lbak");
 			Assert.Equal(file, WithFileDialog(file, backup.Create));
 			Nazwij("F16G", "F16 po");

@@ -19,8 +19,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// The program's licence service answering as a demo; the test start's licence is whatever licence file the
-	/// machine's data folders hold, so the demo case is set here, not by a key.
+	/// The program's licence service answering as a demo; set here, not by a key.
 	/// </summary>
 	class DemoLicense : Dorvetec.License.License, ILicense
 	{
@@ -227,16 +226,14 @@ namespace Inwentaryzacja.Tests
 			List<string> rows = new List<string>();
 			for (int i = 1; i <= 30; i++)
 				rows.Add("J13-D" + i.ToString("00") + "|Demo|1||" + Magazyn);
-			Services.Unregister<ILicense>();
-			Services.Register<DemoLicense>();
+			ProgramStart.Licence<DemoLicense>();
 			try
 			{
 				Assert.Equal(25, Import(o => { }, rows.ToArray()).Dodane);
 			}
 			finally
 			{
-				Services.Unregister<ILicense>();
-				Services.Register<Dorvetec.License.License>();
+				ProgramStart.Licence<FullLicense>();
 			}
 			Assert.Equal(25L, Sql("SELECT count(*) FROM srodektrwaly WHERE st_kod LIKE 'J13-D%'"));
 		}

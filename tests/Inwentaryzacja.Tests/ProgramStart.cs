@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 using Dorvetec.ServiceProvider;
@@ -12,7 +13,9 @@ namespace Inwentaryzacja.Tests
 	/// The program's own start, once per test run, up to its licence check: Bootstrap, then Program's
 	/// InitializeServices, InitializeExpanders and InitializeDB as Program.Initialize calls them, on the
 	/// PostgreSQL that CI starts (127.0.0.1:54329, database inw_test_N, made anew), its RPC server on TCP 19455+N with a
-	/// pre-shared key, in English.
+	/// pre-shared key, in English. Its data folder (App_Data beside the tests) starts empty on each run, as on a
+	/// fresh machine, and its config.xml sets LocalData before the program's first data path, so the licence,
+	/// parameters, backups and logs stay there.
 	/// </summary>
 	internal static class ProgramStart
 	{
@@ -22,6 +25,8 @@ namespace Inwentaryzacja.Tests
 		internal static readonly int RpcPort = 19455 + N;
 		internal const string RpcPsk = "haslo terminala";
 		static Program program;
+		/// <summary>The program's own licence service, as the start leaves it at the licence check.</summary>
+		internal static ILicense ProgramLicence;
 
 		internal static Program Start()
 		{
@@ -33,14 +38,18 @@ namespace Inwentaryzacja.Tests
 				new NpgsqlCommand("DROP DATABASE IF EXISTS inw_test_" + N + " WITH (FORCE)", conn).ExecuteNonQuery();
 			}
 			// No entry assembly in xunit's AppDomain: DorvetecEnv.AppDir takes the web host's application
-			// path, here the test's own folder (data in its App_Data, where no config.xml or licence is).
+			// path, here the test's own folder (data in its App_Data).
 			AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+			string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
+			if (Directory.Exists(data))
+				Directory.Delete(data, true);
+			Directory.CreateDirectory(data);
+			File.WriteAllText(Path.Combine(data, "config.xml"), "<configuration><add key=\"LocalData\" value=\"true\"/></configuration>");
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			Bootstrap bootstrap = new Bootstrap();
 			Services.Unregister<IGUI>();
 			Services.Register<TestGUI>();
 			IConfiguration conf = Services.Get<IConfiguration>();
-			conf["LocalData"] = "true";
 			conf["dbprovider"] = "pgsql";
 			conf["language"] = "en_GB"; // unlike the texts the terminal script carries
 			conf["db"] = Server + "Database=inw_test_" + N;
@@ -51,7 +60,30 @@ namespace Inwentaryzacja.Tests
 			typeof(Program).GetField("ui", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(program, Services.Get<IGUI>());
 			foreach (string step in new[] { "InitializeServices", "InitializeExpanders", "InitializeDB" })
 				typeof(Program).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program, null);
+			LicenceKind();
+			// the tests work behind the licence check, as a licensed program, whose lists have no trial's cap
+			ProgramLicence = Services.Get<ILicense>();
+			Licence<FullLicense>();
 			return program;
+		}
+
+		/// <summary>
+		/// What Program.InitializeUI does before its licence check: a licence of no program kind is read as
+		/// one for Inwentaryzacja.
+		/// </summary>
+		internal static void LicenceKind()
+		{
+			ILicense license = Services.Get<ILicense>();
+			if (license.Program == ProgramKind.None)
+				license.Program = ProgramKind.Inwentaryzacja;
+		}
+
+		/// <summary>Puts a licence service of the test's own in the program's place.</summary>
+		internal static void Licence<T>() where T : ILicense, new()
+		{
+			Services.Unregister<ILicense>();
+			Services.Register<T>();
+			LicenceKind();
 		}
 
 		internal static void Run(Action<IPersistence> body)
@@ -68,6 +100,14 @@ namespace Inwentaryzacja.Tests
 			using (Transaction t = Services.BeginTransaction())
 				return body(t.Get<IPersistence>());
 		}
+	}
+
+	/// <summary>
+	/// The program's licence service answering as a full licence, not a trial, as for the tests behind the licence check.
+	/// </summary>
+	class FullLicense : Dorvetec.License.License, ILicense
+	{
+		public new bool Demo { get { return false; } }
 	}
 
 	/// <summary>
@@ -100,7 +140,7 @@ namespace Inwentaryzacja.Tests
 				+ " 'Bezpośrednia edycja kartoteki środków', 'Dodawanie pozycji do kartoteki środków', 'Kasowanie z kartoteki środków', 'Eksport kartoteki środków', 'Import kartoteki środków',"
 				+ " 'Zmiana lokalizacji środków', 'Przeprowadzanie inwentaryzacji', 'Wydruk etykiet i raportów', 'Zmiana wzoru etykiet', 'Zarządzanie lokalizacjami', 'Dostęp do konfiguracji')")[0]));
 			Assert.Equal(1, ProgramStart.Read(p => p.GetAll<Inwentaryzacja.DB.RodzajWlasny>().Length));
-			Assert.False(Services.Get<ILicense>().Valid);
+			Assert.False(ProgramStart.ProgramLicence.Valid);
 		}
 	}
 }
