@@ -171,6 +171,9 @@ namespace Inwentaryzacja.Tests
 				foreach (byte[] r in results)
 					Assert.Equal("Dorvetec Stock Management", Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(Crypto.CreateDecoder(new MemoryStream(r), key)).Decode()).Main_Title);
 				Assert.ThrowsAny<Exception>(() => Assert.IsType<Inwentaryzacja.Terminal.Locale>(new Dorvetec.Terminal.Protocol.Decoder(new MemoryStream(results[0])).Decode()));
+				// the server ends the closed sessions first: its Release names each open session's address, and one
+				// closed by then throws
+				System.Threading.Thread.Sleep(500);
 			}
 			finally { rpc.Release(); }
 		}

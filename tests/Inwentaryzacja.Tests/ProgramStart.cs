@@ -111,10 +111,13 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// The program's GUI service, its message boxes and questions answered by the test instead of a person.
+	/// The program's GUI service, its message boxes and questions answered by the test instead of a person. Its
+	/// progress shows no window: the program's progress window runs on a thread of its own, and libgdiplus
+	/// (text through Pango, whose font map is not thread-safe) corrupts its heap when two threads draw text at once.
 	/// </summary>
 	internal class TestGUI : Dorvetec.GUI.GUIService, IGUI
 	{
+		static readonly Dorvetec.GUI.EmptyGUIService BezOkien = new Dorvetec.GUI.EmptyGUIService();
 		internal static readonly List<string> Messages = new List<string>();
 		internal static bool ConfirmAnswer;
 		internal static int ButtonAnswer = -1;
@@ -125,6 +128,9 @@ namespace Inwentaryzacja.Tests
 		public new int SelectBox(string message, params string[] options) { Messages.Add(message); return ButtonAnswer; }
 		public new string Prompt(string message, string title, string defvalue, bool password) { Messages.Add(message); return PromptAnswer; }
 		public new bool Confirm(string message) { Messages.Add(message); return ConfirmAnswer; }
+		public new IProgressBar StartProgressBar(string message, int maxvalue) { return BezOkien.StartProgressBar(message, maxvalue); }
+		public new IProgressCounter StartCounter(string message) { return BezOkien.StartCounter(message); }
+		public new IProgressMessage StartMessage(string message) { return BezOkien.StartMessage(message); }
 	}
 
 	public class StartTests

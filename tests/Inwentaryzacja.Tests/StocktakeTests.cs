@@ -204,7 +204,6 @@ namespace Inwentaryzacja.Tests
 				Process cradle = Process.Start(new ProcessStartInfo("mono", exe + " " + dir + "/dev " + plik + " --bad-checksum-once") { UseShellExecute = false, RedirectStandardOutput = true });
 				try
 				{
-					cradle.StandardOutput.ReadLine(); // "cradle on ...": its end is open before the collector's probe, which is not sent again
 					PanelPolaczenie pol = Polaczenie(3, 1, false);
 					Field<FlowLayoutPanel>(pol, "flpContent").Controls[2].Controls.Find("cbPort", true)[0].Text = dir + "/app";
 					Call(pol, "btnDalej_Click", null, EventArgs.Empty);
