@@ -49,17 +49,10 @@ namespace Inwentaryzacja.Tests
 			PersistenceTests.Config(); // LocalData: the licence file that NIP's setter saves stays in the test's folder
 			Directory.CreateDirectory(DorvetecEnv.WritableDataDir);
 			CryptoLic lic = new CryptoLic();
-			try
-			{
-				lic.NIP = "123-456-32-18";
-				Assert.True(lic.Validate());
-				lic.NIP = "123-456-32-19";
-				Assert.False(lic.Validate());
-			}
-			finally
-			{
-				File.Delete(Path.Combine(DorvetecEnv.WritableDataDir, "default.license")); // later tests keep the start's licence
-			}
+			lic.NIP = "123-456-32-18";
+			Assert.True(lic.Validate());
+			lic.NIP = "123-456-32-19";
+			Assert.False(lic.Validate());
 		}
 	}
 }
