@@ -137,13 +137,8 @@ namespace Inwentaryzacja.Tests
 		/// <summary>The screen the sidebar put into the GUI's content, in a window so its grid loads.</summary>
 		static Form Pokaz(out Control c)
 		{
-			c = Services.Get<IGUI>().Content;
-			Form host = new Form();
-			c.Dock = DockStyle.Fill;
-			host.Controls.Add(c);
-			host.Show();
-			Application.DoEvents();
-			return host;
+			c = MasterDataLoansAuditTests.Shown<Control>();
+			return c.FindForm();
 		}
 
 		/// <summary>Runs an insert/modify of the dictionary the sidebar shows, typing the given fields into its form.</summary>

@@ -135,7 +135,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>The screen the sidebar put into the GUI's content, shown in a window so its grid loads.</summary>
-		static T Shown<T>(T c = null) where T : Control
+		internal static T Shown<T>(T c = null) where T : Control
 		{
 			c = c ?? (T)Services.Get<IGUI>().Content;
 			Form host = new Form();
