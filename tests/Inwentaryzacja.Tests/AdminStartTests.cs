@@ -331,6 +331,22 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
+		public void SidebarFillsThePaneOfAResizedMainWindow()
+		{
+			using (MainForm f = new MainForm())
+			{
+				f.Sidebar = new InwentaryzacjaSidebar().Get;
+				f.Show();
+				f.ClientSize = new System.Drawing.Size(900, 800);
+				Application.DoEvents();
+				Control bar = f.Controls.Find("sideBar", true)[0];
+				Assert.Equal(bar.Parent.Height, bar.Height);
+				Control last = bar.Controls.Find("Sidebar.Header." + f.Sidebar.Groups[f.Sidebar.Groups.Count - 1].Name, true)[0];
+				Assert.True(last.Bottom <= bar.Height);
+			}
+		}
+
+		[Fact]
 		public void LoansArgumentSidebarAndWorkHistory()
 		{
 			// A11: with the loans module the "wypozyczenia" start keeps the loans group and opens the loan screen.

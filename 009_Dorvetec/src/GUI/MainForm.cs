@@ -185,7 +185,7 @@ namespace Dorvetec.GUI
 			// sideBar
 			// 
 			this.sideBar.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
-			this.sideBar.AutoSize = true;
+			this.sideBar.AutoSize = false;
 			this.sideBar.Location = new System.Drawing.Point(0, 0);
 			this.sideBar.Model = null;
 			this.sideBar.Name = "sideBar";
