@@ -1,5 +1,9 @@
+using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Design;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Dorvetec.Designer;
 using Dorvetec.ServiceProvider;
 using Xunit;
@@ -14,10 +18,16 @@ namespace Inwentaryzacja.Tests
 	{
 		static string Decode(PoleTekstowe item, string text, BarcodeFormat format)
 		{
-			HashRow row = new HashRow();
-			row["Kod"] = text;
 			item.Źródło = Źródło.Pole;
 			item.Pole = "Kod";
+			return Printed(item, text, format);
+		}
+
+		/// <summary>The item printed for a row whose Kod is the text, as a reader decodes it.</summary>
+		static string Printed(PoleTekstowe item, string text, BarcodeFormat format)
+		{
+			HashRow row = new HashRow();
+			row["Kod"] = text;
 			using (Bitmap bmp = new Bitmap(item.Width + 40, item.Height + 40))
 			{
 				using (Graphics g = Graphics.FromImage(bmp))
@@ -52,6 +62,26 @@ namespace Inwentaryzacja.Tests
 
 			KodKreskowy c128 = new KodKreskowy { Width = 360, Height = 80, RodzajKodu = RodzajKodu.Code128 };
 			Assert.Equal("INW-00017", Decode(c128, "INW-00017", BarcodeFormat.CODE_128));
+		}
+
+		[Fact]
+		public void FieldPickedInThePropertyGridPrintsTheRowsValue()
+		{
+			DesignerControl dc = MasterDataLoansAuditTests.Shown(new DesignerControl());
+			dc.Fields["Barcode"] = "Kod";
+			IDesignerHost host = (IDesignerHost)typeof(DesignerControl).GetField("host", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dc);
+			KodKreskowy item = (KodKreskowy)new ToolboxItem(typeof(KodKreskowy)).CreateComponents(host)[0];
+			item.Width = 240;
+			item.Height = 60;
+			((ISelectionService)host.GetService(typeof(ISelectionService))).SetSelectedComponents(new[] { item });
+			GridItem top = ((PropertyGrid)dc.Controls.Find("pgProperties", true)[0]).SelectedGridItem, pole = null;
+			while (top.Parent != null) top = top.Parent;
+			foreach (GridItem category in top.GridItems)
+				foreach (GridItem i in category.GridItems)
+					if (i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Pole") pole = i;
+			// as the list of Mono's property grid sets the caption picked in it
+			pole.GetType().GetMethod("SetValue", BindingFlags.Public | BindingFlags.Instance, null, new[] { typeof(object), typeof(string).MakeByRefType() }, null).Invoke(pole, new object[] { "Barcode", null });
+			Assert.Equal("PR/1", Printed(item, "PR/1", BarcodeFormat.CODE_128));
 		}
 
 		[Fact]

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Dorvetec.Designer;
 using Dorvetec.ServiceProvider;
@@ -109,6 +111,72 @@ namespace Inwentaryzacja.Tests
 				Assert.StartsWith("%PDF", text);
 				Assert.Equal(pages.Count, text.Split(new[] { "/Type /Page\n" }, StringSplitOptions.None).Length - 1);
 				return pages;
+			}
+		}
+
+		[DllImport("gdiplus")]
+		static extern int GdipGetPostScriptGraphicsContext(string file, int width, int height, double dpiX, double dpiY, ref IntPtr graphics);
+		[DllImport("gdiplus")]
+		static extern int GdipGetPostScriptSavePage(IntPtr graphics);
+
+		/// <summary>
+		/// An A4 page as Mono prints it on a CUPS printer: on libgdiplus's PostScript graphics (300 dpi, in 1/100 inch),
+		/// read back by Ghostscript at 100 dpi (a pixel a unit); beside it the same page drawn on a bitmap.
+		/// </summary>
+		static Bitmap[] PrintedAndDrawn(Action<PrintPageEventArgs> page)
+		{
+			var drawn = new Bitmap(827, 1169);
+			using (Graphics g = Graphics.FromImage(drawn))
+			{
+				g.Clear(Color.White);
+				page(new PrintPageEventArgs(g, Rectangle.Empty, new Rectangle(0, 0, 827, 1169), new PageSettings()));
+			}
+			string ps = Path.GetTempFileName();
+			IntPtr h = IntPtr.Zero;
+			Assert.Equal(0, GdipGetPostScriptGraphicsContext(ps, 827 * 72 / 100, 1169 * 72 / 100, 300, 300, ref h));
+			using (var g = (Graphics)typeof(Graphics).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(IntPtr) }, null).Invoke(new object[] { h }))
+			{
+				page(new PrintPageEventArgs(g, Rectangle.Empty, new Rectangle(0, 0, 827, 1169), new PageSettings()));
+				GdipGetPostScriptSavePage(h);
+			}
+			using (var gs = System.Diagnostics.Process.Start("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=png16m -r100 -sOutputFile=" + ps + ".png " + ps))
+				gs.WaitForExit();
+			var printed = new Bitmap(ps + ".png");
+			File.Delete(ps);
+			File.Delete(ps + ".png");
+			return new[] { printed, drawn };
+		}
+
+		/// <summary>The share of the drawn page's dark pixels that the printed page has within a pixel of the same place.</summary>
+		static double Matching(Bitmap[] pages)
+		{
+			int dark = 0, found = 0;
+			for (int y = 1; y < 1168; y++)
+				for (int x = 1; x < 826; x++)
+					if (pages[1].GetPixel(x, y).GetBrightness() < 0.5f)
+					{
+						dark++;
+						bool near = false;
+						for (int d = 0; d < 9 && !near; d++)
+							near = pages[0].GetPixel(x + d % 3 - 1, y + d / 3 - 1).GetBrightness() < 0.5f;
+						if (near) found++;
+					}
+			return dark == 0 ? 0 : (double)found / dark;
+		}
+
+		[Fact]
+		public void PrintedRegisterPageHasThePreviewsLayout()
+		{
+			var doc = ServicesHelper.Create<Kartoteka>();
+			doc.Rows = f.Assets;
+			using (var pr = Services.Get<IPrint>())
+			{
+				double m = Matching(PrintedAndDrawn(e =>
+				{
+					using (var ins = pr.Prepare(doc))
+						ins.GetType().GetMethod("document_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ins, new object[] { null, e });
+				}));
+				Assert.InRange(m, 0.9, 1);
 			}
 		}
 

@@ -23,6 +23,7 @@ namespace Dorvetec.Designer {
             cbSelected.DisplayMember = "Name";
             // The property grid shows only properties marked with LDesignerAttribute.
             pgProperties.BrowsableAttributes = new AttributeCollection(new LDesignerAttribute());
+            pgProperties.PropertyValueChanged += new PropertyValueChangedEventHandler(pgProperties_PropertyValueChanged);
             grpPrzybornik.Text = Dorvetec.ServiceProvider.DorvetecLocale.Current.Designer_Toolbox;
             grpWybrany.Text = Dorvetec.ServiceProvider.DorvetecLocale.Current.Designer_Selected;
             grpWlasciwosci.Text = Dorvetec.ServiceProvider.DorvetecLocale.Current.Designer_Properties;
@@ -188,6 +189,17 @@ namespace Dorvetec.Designer {
                 IComponent ic = (IComponent)s.PrimarySelection;
                 cbSelected.SelectedItem = ic;
             }
+        }
+
+        /// <summary>
+        /// Mono's property grid stores a field's caption picked from PoleConverter's list as it is, without
+        /// ConvertFrom: the caption is turned into the field's name here, as ConvertFrom does.
+        /// </summary>
+        private void pgProperties_PropertyValueChanged(object s, PropertyValueChangedEventArgs e) {
+            string caption = e.ChangedItem.Value as string;
+            if (e.ChangedItem.PropertyDescriptor.Converter is PoleConverter && caption != null && fields.ContainsKey(caption))
+                foreach (object item in pgProperties.SelectedObjects)
+                    e.ChangedItem.PropertyDescriptor.SetValue(item, fields[caption]);
         }
 
         private void cbSelected_SelectedIndexChanged(object sender, EventArgs e) {

@@ -251,7 +251,23 @@ namespace Dorvetec.Print {
 			}
 		}
 
+		/// <summary>
+		/// libgdiplus places and sizes printed text in points, and all else in 1/100 inch: the page is laid out and
+		/// painted as the preview does, on a bitmap at the printer's resolution, and printed as an image.
+		/// </summary>
 		private void document_PrintPage(object sender, PrintPageEventArgs e) {
+			float k = Math.Max(1f, Math.Min(4f, e.Graphics.DpiX / 100f));
+			using (Bitmap bmp = new Bitmap((int)Math.Ceiling(e.PageBounds.Width * k), (int)Math.Ceiling(e.PageBounds.Height * k))) {
+				PrintPageEventArgs onBitmap = new PrintPageEventArgs(Graphics.FromImage(bmp), e.MarginBounds, e.PageBounds, e.PageSettings);
+				onBitmap.Graphics.ScaleTransform(k, k);
+				PrintPage(onBitmap);
+				onBitmap.Graphics.Dispose();
+				e.Graphics.DrawImage(bmp, new RectangleF(0, 0, e.PageBounds.Width, e.PageBounds.Height));
+				e.HasMorePages = onBitmap.HasMorePages;
+			}
+		}
+
+		private void PrintPage(PrintPageEventArgs e) {
 
 			RectangleF pa = e.PageSettings.PrintableArea;
 			// Mono's CUPS printing leaves the printable area empty: then the whole page is printable.
