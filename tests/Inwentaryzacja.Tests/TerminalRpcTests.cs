@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using Dorvetec.ServiceProvider;
 using Dorvetec.Terminal;
@@ -166,6 +167,62 @@ namespace Inwentaryzacja.Tests
 			}
 			Assert.IsNotType<Locale>(Decode(new MemoryStream(resp)));
 			Assert.Equal("Dorvetec Stock Management", Assert.IsType<Locale>(Decode(Crypto.CreateDecoder(new MemoryStream(resp), key))).Main_Title);
+		}
+
+		/// <summary>
+		/// The web server's stand-in (examples/WebServer) on the program as started here: WebRPC in SocketRPC's place,
+		/// each request of its HttpListener to WebRPCHandler (here straight, not through ASP.NET's web.config, which
+		/// maps it in the example's own domain); a scan's request over HTTP gets the bytes SocketRPC answers.
+		/// </summary>
+		[Fact]
+		public void WebRpcAnswersAsSocketRpc()
+		{
+			byte[] req = Zadanie("ISrodkiTrwaleRemoteDatabase.ZnajdzPoKodzie", "ST/7");
+			byte[] socket;
+			using (Session tcp = TcpSession.Create(IPAddress.Loopback, TerminalRpcFixture.Port, false))
+				socket = tcp.Request(req);
+			int port = TerminalRpcFixture.Port + 1000;
+			HttpListener listener = InwentaryzacjaWebServer.WebApplication.Listen(port);
+			InwentaryzacjaWebServer.WebApplication.RegisterWebRPC();
+			new System.Threading.Thread(delegate()
+			{
+				try
+				{
+					while (true)
+					{
+						var w = new InwentaryzacjaWebServer.ListenerWorkerRequest(listener.GetContext());
+						new Dorvetec.RPC.WebRPCHandler().ProcessRequest(new System.Web.HttpContext(w));
+						w.EndOfRequest();
+					}
+				}
+				catch (Exception) { }
+			}) { IsBackground = true }.Start();
+			try
+			{
+				using (Session web = WebSession.Create("http://127.0.0.1:" + port + "/WebRPC.ashx"))
+					Assert.Equal(socket, web.Request(req));
+			}
+			finally
+			{
+				listener.Close();
+				Services.Unregister<IRPC>();
+				new Inwentaryzacja.RPC.RPCExpander().Run();
+			}
+		}
+
+		/// <summary>A terminal's request as its proxies encode it, with the pre-shared key.</summary>
+		static byte[] Zadanie(string metoda, params object[] args)
+		{
+			var req = new MemoryStream();
+			using (Stream s = Crypto.CreateEncoder(req, Crypto.CreatePSK(TerminalRpcFixture.Haslo)))
+			{
+				var e = new Encoder(s);
+				e.Encode(metoda);
+				e.Encode(args.Length);
+				foreach (object a in args)
+					e.Encode(a);
+			}
+			return req.ToArray();
 		}
 
 		static object Decode(Stream s)
