@@ -199,8 +199,16 @@ namespace Inwentaryzacja.Tests
 			}) { IsBackground = true }.Start();
 			try
 			{
-				using (Session web = WebSession.Create("http://127.0.0.1:" + port + "/WebRPC.ashx"))
-					Assert.Equal(socket, web.Request(req));
+				// the terminal's transport asks again after every error: a broken answer leaves it asking
+				byte[] answer = null;
+				var terminal = new System.Threading.Thread(delegate()
+				{
+					using (Session web = WebSession.Create("http://127.0.0.1:" + port + "/WebRPC.ashx"))
+						answer = web.Request(req);
+				}) { IsBackground = true };
+				terminal.Start();
+				Assert.True(terminal.Join(30000));
+				Assert.Equal(socket, answer);
 			}
 			finally
 			{
