@@ -16,19 +16,26 @@ namespace Inwentaryzacja.RPC
             {
                 Services.Register<SocketRPC>();
 
-                var rpc = Services.Get<IRPC>();
-                // Terminal types are taken from the assembly of Glowny.
-                rpc.Script = typeof(Glowny).Assembly;
-                rpc.AddHandler<InwentaryzacjaImpl>();
-                rpc.AddHandler<SrodkiTrwaleImpl>();
-                rpc.AddHandler<LokalizacjeImpl>();
-                rpc.AddHandler<FilieImpl>();
+                AddHandlers(Services.Get<IRPC>());
             }
             catch (System.Exception ex)
             {
                 // Startup failures go to the shared handler instead of propagating out of Run.
                 ServicesHelper.Handle(ex, true);
             }
+        }
+
+        /// <summary>
+        /// The terminals' script and the four handlers they call, on the given transport.
+        /// </summary>
+        public static void AddHandlers(IRPC rpc)
+        {
+            // Terminal types are taken from the assembly of Glowny.
+            rpc.Script = typeof(Glowny).Assembly;
+            rpc.AddHandler<InwentaryzacjaImpl>();
+            rpc.AddHandler<SrodkiTrwaleImpl>();
+            rpc.AddHandler<LokalizacjeImpl>();
+            rpc.AddHandler<FilieImpl>();
         }
     }
 }

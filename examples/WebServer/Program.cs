@@ -8,7 +8,6 @@ using Dorvetec.RPC;
 using Dorvetec.ServiceProvider;
 using Inwentaryzacja;
 using Inwentaryzacja.RPC;
-using Inwentaryzacja.Terminal;
 
 namespace InwentaryzacjaWebServer
 {
@@ -52,12 +51,7 @@ namespace InwentaryzacjaWebServer
 		{
 			Services.Unregister<IRPC>();
 			Services.Register<WebRPC>();
-			IRPC rpc = Services.Get<IRPC>();
-			rpc.Script = typeof(Glowny).Assembly;
-			rpc.AddHandler<InwentaryzacjaImpl>();
-			rpc.AddHandler<SrodkiTrwaleImpl>();
-			rpc.AddHandler<LokalizacjeImpl>();
-			rpc.AddHandler<FilieImpl>();
+			RPCExpander.AddHandlers(Services.Get<IRPC>());
 		}
 
 		public static HttpListener Listen(int port)
