@@ -147,13 +147,7 @@ namespace Inwentaryzacja.Tests
 			{
 				rpc.AddHandler<Inwentaryzacja.RPC.InwentaryzacjaImpl>();
 				byte[] key = Crypto.CreatePSK(ProgramStart.RpcPsk);
-				var req = new MemoryStream();
-				using (Stream s = Crypto.CreateEncoder(req, key))
-				{
-					var e = new Dorvetec.Terminal.Protocol.Encoder(s);
-					e.Encode("IInwentaryzacja.PobierzLocale");
-					e.Encode(0);
-				}
+				byte[] req = TerminalRpcTests.Zadanie("IInwentaryzacja.PobierzLocale");
 				var results = new byte[terminals][];
 				var threads = new System.Threading.Thread[terminals];
 				for (int i = 0; i < terminals; i++)
@@ -162,7 +156,7 @@ namespace Inwentaryzacja.Tests
 					threads[i] = new System.Threading.Thread(delegate()
 					{
 						using (Session session = connect())
-							results[n] = session.Request(req.ToArray());
+							results[n] = session.Request(req);
 					}) { IsBackground = true };
 					threads[i].Start();
 				}

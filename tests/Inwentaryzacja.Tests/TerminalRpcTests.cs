@@ -148,19 +148,12 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(key, Context.PSK); // read from psk.txt; every proxy call above went through it
 
 			// the same request by hand on a raw TCP frame: the answer opens only with the key
-			var req = new MemoryStream();
-			using (Stream s = Crypto.CreateEncoder(req, key))
-			{
-				var e = new Encoder(s);
-				e.Encode("IInwentaryzacja.PobierzLocale");
-				e.Encode(0);
-			}
+			byte[] data = Zadanie("IInwentaryzacja.PobierzLocale");
 			byte[] resp;
 			using (var tcp = new TcpClient("127.0.0.1", TerminalRpcFixture.Port))
 			{
 				var ns = tcp.GetStream();
 				Assert.Equal(0, BitConverter.ToInt32(Read(ns, 4), 0)); // greeting
-				byte[] data = req.ToArray();
 				ns.Write(BitConverter.GetBytes(data.Length), 0, 4);
 				ns.Write(data, 0, data.Length);
 				resp = Read(ns, BitConverter.ToInt32(Read(ns, 4), 0));
@@ -219,7 +212,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>A terminal's request as its proxies encode it, with the pre-shared key.</summary>
-		static byte[] Zadanie(string metoda, params object[] args)
+		internal static byte[] Zadanie(string metoda, params object[] args)
 		{
 			var req = new MemoryStream();
 			using (Stream s = Crypto.CreateEncoder(req, Crypto.CreatePSK(TerminalRpcFixture.Haslo)))
