@@ -258,12 +258,13 @@ namespace Dorvetec.Print {
 		private void document_PrintPage(object sender, PrintPageEventArgs e) {
 			float k = Math.Max(1f, Math.Min(4f, e.Graphics.DpiX / 100f));
 			using (Bitmap bmp = new Bitmap((int)Math.Ceiling(e.PageBounds.Width * k), (int)Math.Ceiling(e.PageBounds.Height * k))) {
-				PrintPageEventArgs onBitmap = new PrintPageEventArgs(Graphics.FromImage(bmp), e.MarginBounds, e.PageBounds, e.PageSettings);
-				onBitmap.Graphics.ScaleTransform(k, k);
-				PrintPage(onBitmap);
-				onBitmap.Graphics.Dispose();
+				using (Graphics g = Graphics.FromImage(bmp)) {
+					g.ScaleTransform(k, k);
+					PrintPageEventArgs onBitmap = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings);
+					PrintPage(onBitmap);
+					e.HasMorePages = onBitmap.HasMorePages;
+				}
 				e.Graphics.DrawImage(bmp, new RectangleF(0, 0, e.PageBounds.Width, e.PageBounds.Height));
-				e.HasMorePages = onBitmap.HasMorePages;
 			}
 		}
 
