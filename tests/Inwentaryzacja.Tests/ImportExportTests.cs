@@ -52,7 +52,7 @@ namespace Inwentaryzacja.Tests
 			});
 		}
 
-		static object Field(object o, string name)
+		internal static object Field(object o, string name)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
 			{
@@ -63,16 +63,16 @@ namespace Inwentaryzacja.Tests
 			throw new MissingFieldException(o.GetType().Name, name);
 		}
 
-		static void Check(object panel, string box, bool value) { ((CheckBox)Field(panel, box)).Checked = value; }
+		internal static void Check(object panel, string box, bool value) { ((CheckBox)Field(panel, box)).Checked = value; }
 
 		static void Call(object o, string method, params object[] args)
 		{
 			o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 		}
 
-		static void Click(object panel) { Call(panel, "btnDalej_Click", null, EventArgs.Empty); }
+		internal static void Click(object panel) { Call(panel, "btnDalej_Click", null, EventArgs.Empty); }
 
-		static void Wait(object panel, string worker)
+		internal static void Wait(object panel, string worker)
 		{
 			var bw = (System.ComponentModel.BackgroundWorker)Field(panel, worker);
 			DateTime end = DateTime.Now.AddSeconds(60);
@@ -82,7 +82,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>The wizard screen now shown in the main window (unwrapped from a titled panel).</summary>
-		static T Shown<T>() where T : Control
+		internal static T Shown<T>() where T : Control
 		{
 			Control c = Services.Get<IGUI>().Content;
 			while (c != null && !(c is T))
@@ -93,7 +93,7 @@ namespace Inwentaryzacja.Tests
 
 		static object Sql(string q) => ProgramStart.Read(p => p.DB.ExecuteQueryFirst(q)[0]);
 
-		static object LokalizacjaOf(string kod) => Sql("SELECT coalesce(lok_nazwa, '-') FROM srodektrwaly LEFT JOIN lokalizacja ON lok_id = st_lokalizacja WHERE st_kod = '" + kod + "'");
+		internal static object LokalizacjaOf(string kod) => Sql("SELECT coalesce(lok_nazwa, '-') FROM srodektrwaly LEFT JOIN lokalizacja ON lok_id = st_lokalizacja WHERE st_kod = '" + kod + "'");
 
 		static SrodekTrwaly Asset(string kod) => ProgramStart.Read(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod));
 

@@ -21,7 +21,7 @@ namespace Inwentaryzacja.Tests
 	{
 		internal const string Server = "Host=127.0.0.1;Port=54329;Username=postgres;Pooling=false;";
 		// N from the test's folder, so that test runs of several checkouts on one machine keep apart
-		static readonly int N = (int)((uint)AppDomain.CurrentDomain.BaseDirectory.GetHashCode() % 500);
+		internal static readonly int N = (int)((uint)AppDomain.CurrentDomain.BaseDirectory.GetHashCode() % 500);
 		internal static readonly int RpcPort = 19455 + N;
 		internal const string RpcPsk = "haslo terminala";
 		static Program program;

@@ -57,10 +57,10 @@ namespace Inwentaryzacja.UI.Subiekt
 			{
 				return Services.Instantiate<Dorvetec.DB.SQLDB>(cfg);
 			}
-			catch(System.Data.Common.DbException ex)
+			catch(DBError ex)
 			{
 				Services.Get<IGUI>().MessageBox(Locale.Current.SGT_Error_Connection.F(new object[]{ex.Message, ex.StackTrace}), System.Windows.Forms.MessageBoxIcon.Error);
-				// Only DbException is caught here; callers must check for null.
+				// Only database errors are caught here; callers must check for null.
 				return null;
 			}
 		}
