@@ -22,12 +22,12 @@ namespace Inwentaryzacja.Tests
 
 	/// <summary>
 	/// The SQL Server stand-in (stubs/SqlServer) started as its README says, with settings of the tests' own: port
-	/// 24330+N and its databases under the prefix mssql_tN_, made anew from its script.
+	/// 24330+N and its databases under the prefix mssqltestN_, made anew from its script.
 	/// </summary>
 	public class SqlServerStandIn : IDisposable
 	{
 		internal static readonly int Port = 24330 + ProgramStart.N;
-		internal static readonly string Prefix = "mssql_t" + ProgramStart.N + "_";
+		internal static readonly string Prefix = "mssqltest" + ProgramStart.N + "_"; // not under the default prefix "mssql_"
 		readonly Process serwer;
 
 		public SqlServerStandIn()
@@ -121,8 +121,12 @@ namespace Inwentaryzacja.Tests
 			Click(zrodlo);
 			PanelZrodloSGT sgt = Shown<PanelZrodloSGT>();
 
-			Assert.Equal(new[] { "Subiekt_Demo" }, Firmy(Polacz(sgt, 1, "Subiekt1")));
+			Polaczenie polaczenie = Polacz(sgt, 1, "Subiekt1");
+			Assert.Equal(new[] { "Subiekt_Demo" }, Firmy(polaczenie));
 			Assert.Empty(TestGUI.Messages);
+			// the list's drop-down button lies inside the panel, also with Mono's wider font
+			ComboBox podmiot = (ComboBox)Field(polaczenie, "cbPodmiot");
+			Assert.InRange(polaczenie.PointToClient(podmiot.PointToScreen(new System.Drawing.Point(podmiot.Width, 0))).X, 0, polaczenie.ClientSize.Width);
 
 			string blad = Locale.Current.SGT_Error_Connection.Split('{')[0];
 			foreach (int autentykacja in new[] { 1, 0 }) // a wrong SQL password; Windows authentication

@@ -179,6 +179,7 @@ namespace Inwentaryzacja.UI.Subiekt
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoSize = true;
 			this.Controls.Add(this.tableLayoutPanel1);
 			this.Name = "Polaczenie";
 			this.Size = new System.Drawing.Size(213, 145);
