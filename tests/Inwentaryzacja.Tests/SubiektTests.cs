@@ -103,6 +103,15 @@ namespace Inwentaryzacja.Tests
 			return p;
 		}
 
+		/// <summary>Import: the source "Subiekt GT", which the module enables, and "Next".</summary>
+		static PanelZrodloSGT ZrodloSGT()
+		{
+			var zrodlo = new PanelZrodlo();
+			((RadioButton)Field(zrodlo, "rbSGT")).Checked = true;
+			Click(zrodlo);
+			return Shown<PanelZrodloSGT>();
+		}
+
 		static string[] Firmy(Polaczenie p)
 		{
 			ComboBox cb = (ComboBox)Field(p, "cbPodmiot");
@@ -116,10 +125,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void CompanyListLeavesOutSystemDatabasesAndWrongLoginsShowTheConnectionError()
 		{
-			var zrodlo = new PanelZrodlo();
-			((RadioButton)Field(zrodlo, "rbSGT")).Checked = true;
-			Click(zrodlo);
-			PanelZrodloSGT sgt = Shown<PanelZrodloSGT>();
+			PanelZrodloSGT sgt = ZrodloSGT();
 
 			Polaczenie polaczenie = Polacz(sgt, 1, "Subiekt1");
 			Assert.Equal(new[] { "Subiekt_Demo" }, Firmy(polaczenie));
@@ -143,10 +149,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void F4_GoodsOfTheCompanyAreImportedWithStockWarehouseAndPrice()
 		{
-			var zrodlo = new PanelZrodlo();
-			((RadioButton)Field(zrodlo, "rbSGT")).Checked = true;
-			Click(zrodlo);
-			PanelZrodloSGT sgt = Shown<PanelZrodloSGT>();
+			PanelZrodloSGT sgt = ZrodloSGT();
 			Polacz(sgt, 1, "Subiekt1");
 			Click(sgt);
 			Wait(sgt, "bgOdczyt");
