@@ -1,7 +1,7 @@
 // Plain stand-in for Microsoft SQL Server (these machines have none, no registry serves one). It speaks as much of
 // SQL Server's wire protocol (TDS 7.4) as System.Data.SqlClient uses for what Dorvetec.DB.SQLDB and the Subiekt GT
 // import and export (007 Importer/PanelZrodloSGT, Eksporter/PanelSGT, Subiekt/Polaczenie) send: pre-login without
-// encryption, SQL login, SQL batches, sp_executesql with its parameters, begin/commit/rollback of a transaction and
+// encryption, SQL login, SQL batches, sp_executesql with its parameters, begin/commit/rollback of a transaction, cancel and
 // errors (Sesja.cs). Each statement goes on to PostgreSQL through Npgsql, one PostgreSQL database (prefix + name) for
 // each SQL Server database; only the T-SQL those statements hold is rewritten. Windows authentication is refused.
 // Start (PostgreSQL on the address its settings give):

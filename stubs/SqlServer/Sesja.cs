@@ -56,7 +56,7 @@ namespace SqlServer
 							case 0x01: Wykonaj(Encoding.Unicode.GetString(m, U32(m, 0), m.Length - U32(m, 0)), null, o, false); break;
 							case 0x03: Rpc(m, o); break;
 							case 0x0E: Transakcja(m, o); break;
-							case 0x06: Done(o, DONE, ATTN, 0, 0); break;
+							case 0x06: Done(o, DONE, ATTN, 0, 0); break; // attention: SQLDB cancels a query once it has its first row
 							default: throw new NotSupportedException("TDS message type 0x" + typ.ToString("X2"));
 						}
 					}
@@ -230,17 +230,11 @@ namespace SqlServer
 			switch (typ)
 			{
 				case 0x26: // INTN
-				case 0x68: // BITN
-				case 0x6D: // FLTN
 				{
 					int n = m[p + 1];
 					p += 2 + n;
 					if (n == 0)
 						return DBNull.Value;
-					if (typ == 0x68)
-						return m[p - 1] != 0;
-					if (typ == 0x6D)
-						return n == 4 ? (double)BitConverter.ToSingle(m, p - n) : BitConverter.ToDouble(m, p - n);
 					return n == 1 ? m[p - 1] : n == 2 ? BitConverter.ToInt16(m, p - n) : n == 4 ? BitConverter.ToInt32(m, p - n) : (object)BitConverter.ToInt64(m, p - n);
 				}
 				case 0x6A: // DECIMALN
@@ -256,9 +250,6 @@ namespace SqlServer
 					return new decimal(U32(b, 0), U32(b, 4), U32(b, 8), m[p - n] == 0, skala);
 				}
 				case 0xE7: // NVARCHAR
-				case 0xEF: // NCHAR
-				case 0xA7: // VARCHAR
-				case 0xAF: // CHAR
 				{
 					bool plp = U16(m, p) == 0xFFFF;
 					p += 7;
@@ -283,7 +274,7 @@ namespace SqlServer
 						ms.Write(m, p, n);
 						p += n;
 					}
-					return (typ == 0xE7 || typ == 0xEF ? Encoding.Unicode : Encoding.GetEncoding(1252)).GetString(ms.ToArray());
+					return Encoding.Unicode.GetString(ms.ToArray());
 				}
 			}
 			throw new NotSupportedException("Parameter type 0x" + typ.ToString("X2") + " is not served by this stand-in.");
@@ -427,7 +418,7 @@ namespace SqlServer
 
 		// ---- results ----
 
-		/// <summary>COLMETADATA and the rows: integers, bits, floats and decimals as such, anything else as nvarchar(max).</summary>
+		/// <summary>COLMETADATA and the rows: integers and decimals as such, anything else as nvarchar(max).</summary>
 		static long Wyniki(NpgsqlDataReader r, BinaryWriter o)
 		{
 			List<object[]> wiersze = new List<object[]>();
@@ -453,7 +444,7 @@ namespace SqlServer
 					o.Write(new byte[] { 0x6A, 17, 38, skale[i] });
 				}
 				else if (Dlugosc(t) > 0)
-					o.Write(new byte[] { t == typeof(bool) ? (byte)0x68 : t == typeof(double) || t == typeof(float) ? (byte)0x6D : (byte)0x26, (byte)Dlugosc(t) });
+					o.Write(new byte[] { 0x26, (byte)Dlugosc(t) });
 				else
 				{
 					o.Write((byte)0xE7);
@@ -490,11 +481,7 @@ namespace SqlServer
 					else if (Dlugosc(t) > 0)
 					{
 						o.Write((byte)(v is DBNull ? 0 : Dlugosc(t)));
-						if (v is bool)
-							o.Write((bool)v);
-						else if (v is float || v is double)
-							o.Write(Convert.ToDouble(v));
-						else if (!(v is DBNull))
+						if (!(v is DBNull))
 							o.Write(BitConverter.GetBytes(Convert.ToInt64(v)), 0, Dlugosc(t));
 					}
 					else if (v is DBNull)
@@ -515,11 +502,10 @@ namespace SqlServer
 			return wiersze.Count;
 		}
 
-		/// <summary>The byte length of a fixed-size column type; 0 for the others.</summary>
+		/// <summary>The byte length of an integer column type; 0 for the others.</summary>
 		static int Dlugosc(Type t)
 		{
-			return t == typeof(bool) || t == typeof(byte) ? 1 : t == typeof(short) ? 2 : t == typeof(int) ? 4
-				: t == typeof(long) || t == typeof(double) || t == typeof(float) ? 8 : 0;
+			return t == typeof(short) ? 2 : t == typeof(int) ? 4 : t == typeof(long) ? 8 : 0;
 		}
 
 		// ---- tokens ----
