@@ -89,15 +89,14 @@ namespace Inwentaryzacja.Amortyzacja
             if (st.RodzajAmortyzacji == RodzajAmortyzacji.Jednorazowa)
             {
                 DodajOkres(wartosc);
-                ZamknijRok();
+                if (okres.Month != 1) ZamknijRok();
                 return;
             }
             else
             {
                 // Podział na fragmenty
                 RozpocznijRok();
-                // BO starts at the single-unit value from RozpocznijRok, not the
-                // quantity-multiplied one, minus the initial write-off.
+                // BO starts at the value from RozpocznijRok, minus the initial write-off.
                 rok.BO -= st.UmorzeniePoczatkowe;
                 decimal stopaZachowana = 0;
 
@@ -117,6 +116,9 @@ namespace Inwentaryzacja.Amortyzacja
 
                     if (z.RodzajZmiany == RodzajZmiany.Odpis)
                     {
+                        // A write-off clamped to the current month is booked there, and later
+                        // changes count from the next month.
+                        if (okresZmiany <= okresNum) okresZmiany = okresNum + 1;
                         // The fragment stops one month early, so that the write-off amount itself
                         // occupies the change month through DodajOkres.
                         PrzeliczFragment(wartosc, stopa, mnoznik, st.RodzajAmortyzacji, okresZmiany - okresNum - 1, false);
@@ -263,6 +265,8 @@ namespace Inwentaryzacja.Amortyzacja
             decimal odpisMiesieczny = 0;
             decimal odpisNarastajaco = 0;
 
+            if (dlugosc == -1 && stopa == 0) return;
+
             // pętla do zapełnienia fragmentu
             for (int i = 0; i < dlugosc || dlugosc == -1; i++)
             {
@@ -271,6 +275,11 @@ namespace Inwentaryzacja.Amortyzacja
                 // wyliczenie w pierwszym badź nowym roku
                 if (i == 0 || okres.Month == 1)
                 {
+                    if (okres.Month == 1)
+                    {
+                        s = 1;
+                        odpisNarastajaco = 0;
+                    }
                     // raz jest z wartości początkowej
                     decimal odpisZWartosciPoczatkowej = wartoscPoczatkowa * stopa / 100;
                     // The declining method takes the larger of two amounts: the multiplied rate on
@@ -328,6 +337,8 @@ namespace Inwentaryzacja.Amortyzacja
         {
             rok = p.New<PlanAmortyzacji>();
             rok.BO = st.Wartosc;
+            if (st.Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza)
+                rok.BO *= st.Ilosc;
             rok.SrodekTrwaly = st;
             rok.Rok = okres.Year;
         }
