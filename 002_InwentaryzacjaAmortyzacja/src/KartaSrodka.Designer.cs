@@ -660,7 +660,7 @@ namespace Inwentaryzacja.Amortyzacja
             this.textField24.Content = "";
             this.textField24.DataBindings.Add(new Binding("Content", this.sourceRow, "Mnoznik", true));
             this.textField24.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            this.textField24.Format = "#0,00";
+            this.textField24.Format = "#0.00";
             this.textField24.Location = new Point(493, 334);
             this.textField24.Margin = new Padding(0);
             this.textField24.ShrinkWhenHidden = false;
