@@ -133,15 +133,15 @@ namespace Inwentaryzacja.Amortyzacja
                         all = from SrodekTrwaly st in all where st.DataPrzyjecia != null && st.DataPrzyjecia <= DoDnia select st;
                     if (OdDnia != null)
                         all = from SrodekTrwaly st in all where (st.DataLikwidacji ?? DateTime.MaxValue) >= OdDnia.Value select st;
+                    // When only OdDnia is set, figures are computed as of today.
+                    var naDzien = DoDnia ?? DateTime.Today;
                     foreach (var st in all)
                     {
-                        // DoDnia.Value throws when only OdDnia is set, so any caller setting
-                        // OdDnia must also set DoDnia.
-                        st.OstatniOdpis = st.UstalOdpis(p, DoDnia.Value);
+                        st.OstatniOdpis = st.UstalOdpis(p, naDzien);
                         // Current depreciation is the opening depreciation plus all write-offs up
                         // to DoDnia.
-                        st.UmorzenieBiezace = st.UmorzeniePoczatkowe + st.UstalSumeOdpisowDo(DoDnia.Value);
-                        st.Wartosc = st.UstalWartosc(p, DoDnia.Value);
+                        st.UmorzenieBiezace = st.UmorzeniePoczatkowe + st.UstalSumeOdpisowDo(naDzien);
+                        st.Wartosc = st.UstalWartosc(p, naDzien);
                     }
                     p.Fill(table, all.ToArray());
                 }
