@@ -797,9 +797,9 @@ namespace Inwentaryzacja.DB {
         }
 
         public void CofnijAkceptacje(IPersistence p) {
-            // Starting with false means the user is never asked, and every approval the user holds
+            // Starting with true means the user is never asked, and every approval the user holds
             // a role for is withdrawn.
-            bool? cichaAkceptacja = false;
+            bool? cichaAkceptacja = true;
             this.CofnijAkceptacje(p, ref cichaAkceptacja);
         }
 
