@@ -63,10 +63,10 @@ namespace Inwentaryzacja.Prints
                 {
                     filiaWhere = string.Concat("ST_Filia = ", Consts.Filia.ID, " AND ");
                 }
-                // Only assets whose recorded and counted quantities differ and whose ST_Stan is 1
-                // are read; with a current branch the query is further limited to that branch's
-                // ID.
-                IEnumerable<SrodekTrwaly> dbRows = p.GetWhere<SrodekTrwaly>(filiaWhere + "ST_Ilosc <> ST_IloscFaktyczna AND ST_Stan = 1");
+                // Only assets whose recorded and counted quantities differ (or whose counted
+                // quantity is missing) and whose ST_Stan is 1 are read; with a current branch the
+                // query is further limited to that branch's ID.
+                IEnumerable<SrodekTrwaly> dbRows = p.GetWhere<SrodekTrwaly>(filiaWhere + "(ST_Ilosc <> ST_IloscFaktyczna OR ST_IloscFaktyczna IS NULL) AND ST_Stan = 1");
                 // The totals are taken from the filtered query before sorting, so they cover
                 // exactly the rows printed.
                 razemBaza = dbRows.Select(s => s.Ilosc).Sum();
