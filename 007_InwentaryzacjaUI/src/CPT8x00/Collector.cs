@@ -237,7 +237,7 @@ namespace Inwentaryzacja.UI.CPT8x00
             {
 
                 if (!PreparePort(port))
-                    return;
+                    throw new InvalidOperationException("Serial port could not be opened.");
                 // The handshake result is ignored; polling continues at whatever speed the port
                 // has.
                 PrepareIR(port);
