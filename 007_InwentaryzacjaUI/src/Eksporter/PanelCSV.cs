@@ -305,13 +305,16 @@ namespace Inwentaryzacja.UI.Eksporter
 
         /// <summary>
         /// This runs after success and after an exception in DoWork alike, so the form is always
-        /// re-enabled, and the success message is shown either way.
+        /// re-enabled; the success message is shown only when DoWork finished without an error.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Services.Get<IGUI>().Form.Enabled = true;
             pbPostep.Visible = false;
-            Services.Get<IGUI>().MessageBox(Locale.Current.Export_Exported, MessageBoxIcon.Information);
+            if (e.Error != null)
+                Services.Get<IGUI>().MessageBox(e.Error.Message, MessageBoxIcon.Error);
+            else
+                Services.Get<IGUI>().MessageBox(Locale.Current.Export_Exported, MessageBoxIcon.Information);
         }
     }
 }
