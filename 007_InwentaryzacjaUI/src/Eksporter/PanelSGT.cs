@@ -75,7 +75,7 @@ namespace Inwentaryzacja.UI.Eksporter
                             // @CENA 100, @ILOSC -2 and @VATPCT 22 give net value -200, VAT -44 and
                             // gross -244.
                             string dokument_pozycja_update = @"INSERT INTO dok_Pozycja (ob_Id, ob_Znak, ob_DokMagId, ob_TowId, ob_TowRodzaj, ob_DokMagLp, ob_Ilosc, ob_IloscMag, ob_JM,  ob_CenaWaluta, ob_CenaNetto, ob_CenaBrutto,                 ob_CenaMag,                    ob_Rabat, ob_WartNetto, ob_WartMag,   ob_WartVat,                    ob_WartBrutto,                     ob_VatId, ob_VatProc, ob_MagId) VALUES
-                                      (    @ID,   1,       @DOK,        @TOWAR,   1,            1  ,         @ILOSC,   @ILOSC,      'szt.', @CENA,         @CENA,        @CENA * (100+@VATPCT)/100.00,  @CENA * (100+@VATPCT)/100.00,  0,        @ILOSC*@CENA, @ILOSC*@CENA, @CENA*@ILOSC*(@VATPCT/100.00), @CENA*@ILOSC*(100+@VATPCT)/100.00, @VATID,   @VATPCT,    1)";
+                                      (    @ID,   1,       @DOK,        @TOWAR,   1,            1  ,         @ILOSC,   @ILOSC,      'szt.', @CENA,         @CENA,        @CENA * (100+@VATPCT)/100.00,  @CENA * (100+@VATPCT)/100.00,  0,        @ILOSC*@CENA, @ILOSC*@CENA, @CENA*@ILOSC*(@VATPCT/100.00), @CENA*@ILOSC*(100+@VATPCT)/100.00, @VATID,   @VATPCT,    @MAGID)";
                             var dok_pozycja_Add = cnn.CreateCommand(dokument_pozycja_update);
 
                             var g = db.GetAll<Inwentaryzacja.DB.SrodekTrwaly>();
@@ -87,6 +87,7 @@ namespace Inwentaryzacja.UI.Eksporter
                                 Services.Get<IGUI>().MessageBox(Locale.Current.Export_SGT_NoDocument, MessageBoxIcon.Error);
                                 return;
                             }
+                            var usunieteTowary = new System.Collections.Generic.Dictionary<object, bool>();
                             // Assets whose code matches no product are skipped without any
                             // message.
                             foreach (var st in g)
@@ -135,10 +136,14 @@ namespace Inwentaryzacja.UI.Eksporter
                                     // so running the export again replaces lines rather than
                                     // adding more; a zero difference leaves the product with no
                                     // line.
-                                    cnn.ClearParameters(dok_pozycja_removeRed_update);
-                                    cnn.AddParameter(dok_pozycja_removeRed_update, "@TOWAR", towar["tw_Id"]);
-                                    cnn.AddParameter(dok_pozycja_removeRed_update, "@DOK", dokNumer["dok_Id"]);
-                                    cnn.ExecuteNonQuery(dok_pozycja_removeRed_update);
+                                    if (!usunieteTowary.ContainsKey(towar["tw_Id"]))
+                                    {
+                                        usunieteTowary[towar["tw_Id"]] = true;
+                                        cnn.ClearParameters(dok_pozycja_removeRed_update);
+                                        cnn.AddParameter(dok_pozycja_removeRed_update, "@TOWAR", towar["tw_Id"]);
+                                        cnn.AddParameter(dok_pozycja_removeRed_update, "@DOK", dokNumer["dok_Id"]);
+                                        cnn.ExecuteNonQuery(dok_pozycja_removeRed_update);
+                                    }
 
                                     //Wprowadzenie nowej pozycji
                                     if (ilosc != 0)
@@ -176,6 +181,7 @@ namespace Inwentaryzacja.UI.Eksporter
                                         cnn.AddParameter(dok_pozycja_Add, "@CENA", st.Wartosc);
                                         cnn.AddParameter(dok_pozycja_Add, "@VATPCT", vati);
                                         cnn.AddParameter(dok_pozycja_Add, "@VATID", towar["tw_IdVatSp"]);
+                                        cnn.AddParameter(dok_pozycja_Add, "@MAGID", mag["mag_Id"]);
                                         cnn.ExecuteNonQuery(dok_pozycja_Add);
                                     }
                                 }
