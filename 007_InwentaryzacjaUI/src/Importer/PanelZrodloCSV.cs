@@ -65,12 +65,14 @@ namespace Inwentaryzacja.UI.Importer
             else
                 encoding = Encoding.GetEncoding(codepageName);
 
-            // Header lines are parsed only when the box is checked; int.Parse throws on a
-            // non-number here, on the UI thread, before the worker starts, so the button stays
-            // disabled.
+            // Header lines are parsed only when the box is checked; a non-number becomes -1,
+            // which the importer rejects with its own message.
+            int headerLines = 0;
+            if (chkNaglowek.Checked && !int.TryParse(txtNaglowek.Text, out headerLines))
+                headerLines = -1;
             Importer imp = new ImporterCSV(fileChooser1.FileName,
                 separators.ToArray(), chkCudzyslow.Checked,
-                chkNaglowek.Checked ? int.Parse(txtNaglowek.Text) : 0, encoding);
+                headerLines, encoding);
             bgOdczyt.RunWorkerAsync(imp);
         }
 
