@@ -40,6 +40,11 @@ namespace Inwentaryzacja.UI.Importer
 
     private void btnDalej_Click(object sender, EventArgs e)
     {
+      if (string.IsNullOrEmpty(fileChooser.FileName))
+      {
+        Services.Get<IGUI>().MessageBox(Locale.Current.Import_XLS_MissingFile, MessageBoxIcon.Warning);
+        return;
+      }
       using (FileStream fs = new FileStream(fileChooser.FileName, FileMode.Open))
       {
         IGUI gui = Services.Get<IGUI>();
