@@ -337,6 +337,8 @@ namespace Inwentaryzacja.UI.Importer
                         // err can come from any record in the flushed batch. st is only the row
                         // that filled it. The import continues.
                         Services.Get<IGUI>().MessageBox(Locale.Current.Import_Skipped.F(st.ToString(), err.UserMessage), MessageBoxIcon.Warning);
+                        buffer.Clear();
+                        buffer_index.Clear();
                     }
 
                     // A demo licence stops once 25 rows have been queued for insert.
