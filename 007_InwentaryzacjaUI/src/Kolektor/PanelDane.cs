@@ -140,7 +140,7 @@ namespace Inwentaryzacja.UI.Kolektor
               if (item.ID == -1)//nowy
               {
                 // A new row left with an empty name is skipped and creates no asset.
-                if (item.Nazwa != "") // zostawiam pusty nie dodaje w bazie
+                if (!string.IsNullOrEmpty(item.Nazwa)) // zostawiam pusty nie dodaje w bazie
                 {
                   SrodekTrwaly st = persistence.New<SrodekTrwaly>();
                   st.Nazwa = item.Nazwa;
