@@ -375,7 +375,6 @@ namespace Inwentaryzacja.UI.Kolektor
             this.cbBaza.Name = "cbBaza";
             this.cbBaza.Size = new System.Drawing.Size(130, 21);
             this.cbBaza.TabIndex = 4;
-            this.cbBaza.SelectedIndexChanged += new System.EventHandler(this.cbZrodlo_SelectedIndexChanged);
             // 
             // PanelPolaczenie
             // 
