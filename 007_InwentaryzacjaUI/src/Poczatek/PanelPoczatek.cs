@@ -19,6 +19,9 @@ namespace Inwentaryzacja.UI.Poczatek
         /// </summary>
         private Dictionary<long, bool> selected;
 
+        // True only when every location passed the permission filter and was listed.
+        private bool wszystkieDozwolone = true;
+
         public Dictionary<long, bool> SelectedMap
         {
             get
@@ -86,6 +89,8 @@ namespace Inwentaryzacja.UI.Poczatek
 							clbLokalizacje.SetItemChecked(j, true);
 						j++;
 					}
+					else
+						wszystkieDozwolone = false;
 				}
 
                 if (Modules.Current.Filie)
@@ -128,9 +133,9 @@ namespace Inwentaryzacja.UI.Poczatek
 				{
                     using (var pb = gui.StartProgressBar(Locale.Current.Starting_Clearing, this.clbLokalizacje.CheckedItems.Count))
 					{
-                        // Compared against the listed items only, so every permitted location
-                        // checked takes the single unfiltered update rather than one per location.
-                        bool wszystkie = this.clbLokalizacje.CheckedItems.Count == clbLokalizacje.Items.Count;
+                        // The single unfiltered update is taken only when every location is listed
+                        // and checked; otherwise the update runs once per checked location.
+                        bool wszystkie = wszystkieDozwolone && this.clbLokalizacje.CheckedItems.Count == clbLokalizacje.Items.Count;
 
                         string sqlODCZYT = "UPDATE SrodekTrwaly SET st_Odczyt1=NULL, st_Odczyt2=NULL, st_Odczyt3=NULL, st_Odczyt4=NULL, st_Odczyt5=NULL, st_IloscFaktyczna=NULL, st_Stan=@STAN WHERE (st_Stan = @AKTYWNY OR st_Stan = @ZINWENTARYZOWANY OR st_Stan = @NIEAKTYWNY)";
                         string sqlAMOUNT = "UPDATE SrodekTrwaly SET st_Ilosc=st_IloscFaktyczna WHERE st_IloscFaktyczna IS NOT NULL AND (st_Stan = @AKTYWNY OR st_Stan = @ZINWENTARYZOWANY OR st_Stan = @NIEAKTYWNY)";
