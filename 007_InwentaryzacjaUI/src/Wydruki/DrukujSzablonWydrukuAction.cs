@@ -62,8 +62,9 @@ namespace Inwentaryzacja.UI.Wydruki
             bool last = false;
             // The closing brace of the RTF document is cut off here and added back once after all
             // pages, so every asset lands inside one document.
-            if (szablon.EndsWith("}"))
+            if (szablon.TrimEnd().EndsWith("}"))
             {
+                szablon = szablon.TrimEnd();
                 szablon = szablon.Substring(0, szablon.Length - 1);
                 last = true;
             }
