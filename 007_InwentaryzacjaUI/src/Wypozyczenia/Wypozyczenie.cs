@@ -136,6 +136,11 @@ namespace Inwentaryzacja.UI.Wypozyczenia
                         throw new ApplicationWarning("Przeskanowany przedmiot nie podlega wypożyczeniom.");
                     }
 
+                    if (srodek.IloscWypozyczona >= srodek.Ilosc)
+                    {
+                        throw new ApplicationWarning("Nie można wypożyczyć więcej razy tego samego środka.");
+                    }
+
                     lstPozycje.Items.Insert(0, new Item { SrodekTrwaly = srodek, Ilosc = 1 });
                     lstPozycje.SelectedIndex = 0;
                     return;
