@@ -120,6 +120,7 @@ namespace Dorvetec.Designer
             int tokenEnd = 0;
 
             int currentWidth = 2; // ^BY
+            int currentBarHeight = 0; // ^BY
             bool isCurrentFT = true;
             int currentX = 0;
             int currentY = 0;
@@ -278,12 +279,19 @@ namespace Dorvetec.Designer
                     string[] lista = komenda.Substring(3).Split(',');
                     currentText = new KodKreskowy();
                     currentWidth = Dorvetec.ServiceProvider.Expanders.ToInt(lista[0], 2);
-                    currentText.Wysokość = wymiarDoMilimetra(Dorvetec.ServiceProvider.Expanders.ToInt(lista[1], 0));
+                    currentBarHeight = wymiarDoMilimetra(Dorvetec.ServiceProvider.Expanders.ToInt(lista[1], 0));
+                    currentText.Wysokość = currentBarHeight;
                     ((KodKreskowy)currentText).Źródło = Źródło.Tekst;
                 }
                 else if (komenda.StartsWith("^BC"))
                 { // settings
                     string[] lista = komenda.Substring(3).Split(',');
+                    if (currentText == null)
+                    {
+                        currentText = new KodKreskowy();
+                        currentText.Wysokość = currentBarHeight;
+                        ((KodKreskowy)currentText).Źródło = Źródło.Tekst;
+                    }
                     if (Dorvetec.ServiceProvider.Expanders.ToInt(lista[1], 0) != 0)
                     {
                         currentText.Wysokość = wymiarDoMilimetra(Dorvetec.ServiceProvider.Expanders.ToInt(lista[1], 0));
