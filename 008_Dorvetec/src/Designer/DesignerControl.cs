@@ -52,6 +52,7 @@ namespace Dorvetec.Designer {
                 root.Szerokość = value.root.Szerokość;
                 root.NieSkaluj = value.root.NieSkaluj;
                 root.NieObracaj = value.root.NieObracaj;
+                DesignerItem[] newItems = value.items.ToArray();
                 // Iterates over a copy because host.Remove raises ComponentRemoved, whose handler
                 // removes the item from this same list during the loop.
                 foreach (DesignerItem item in items.ToArray()) {
@@ -62,7 +63,7 @@ namespace Dorvetec.Designer {
                 // clears also drop any entries the handler did not match.
                 cbSelected.Items.Clear();
                 items.Clear();
-                foreach (DesignerItem item in value.items) {
+                foreach (DesignerItem item in newItems) {
                     // host.Add raises ComponentAdded, which refills items and cbSelected, so
                     // value.items is not appended here directly.
                     host.Add(item);
@@ -206,7 +207,7 @@ namespace Dorvetec.Designer {
             ISelectionService s = (ISelectionService)serviceContainer.GetService(typeof(ISelectionService));
             // Null is ignored, so clearing the combo from OnSelectionChanged does not also clear
             // the selection.
-            if (cbSelected.SelectedItem != null) {
+            if (cbSelected.SelectedItem != null && cbSelected.SelectedItem != s.PrimarySelection) {
                 s.SetSelectedComponents(new IComponent[] { (IComponent)cbSelected.SelectedItem });
             }
         }
