@@ -90,7 +90,10 @@ namespace Dorvetec.Designer
 				{
 					using (MemoryStream ms = new MemoryStream(zawartosc))
 					{
-						img = Image.FromStream(ms);
+						using (Image tmp = Image.FromStream(ms))
+						{
+							img = new Bitmap(tmp);
+						}
 					}
 				}
 				else if (sciezka != null)
