@@ -349,6 +349,13 @@ namespace Dorvetec.Designer
 				else
 					szf = e.Graphics.MeasureString(text, this.Font, int.MaxValue, sf);
 
+				//rozciągnięty tekst wypełnia całe pole, więc wyrównanie nie przesuwa obrysu
+				if (rozciagnij)
+				{
+					sf.LineAlignment = StringAlignment.Near;
+					sf.Alignment = StringAlignment.Near;
+				}
+
 				//obrot w pamieci graficznej
 				var state = this.SetupRotation(e.Graphics, sf, ref szf);
 
@@ -358,7 +365,25 @@ namespace Dorvetec.Designer
 					// Scales the box to fill the control: 50x10 text in a 100x40 field gives
 					// factors 2 and 4. Alignment becomes Near because the scaled box already
 					// covers the whole field. The size check avoids division by zero.
-					e.Graphics.ScaleTransform(this.Width / szf.Width, this.Height / szf.Height);
+					if (state == null)
+						e.Graphics.ScaleTransform(this.Width / szf.Width, this.Height / szf.Height);
+					else
+					{
+						// The rotated box is scaled in control space, between the original
+						// transform and the rotation with its offsets.
+						using (var rel = e.Graphics.Transform)
+						{
+							e.Graphics.Restore(state);
+							state = e.Graphics.Save();
+							using (var inv = e.Graphics.Transform)
+							{
+								inv.Invert();
+								rel.Multiply(inv, MatrixOrder.Append);
+							}
+							e.Graphics.ScaleTransform(this.Width / szf.Width, this.Height / szf.Height);
+							e.Graphics.MultiplyTransform(rel);
+						}
+					}
 					sf.LineAlignment = StringAlignment.Near;
 					sf.Alignment = StringAlignment.Near;
 				}
