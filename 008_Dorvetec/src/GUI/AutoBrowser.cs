@@ -297,7 +297,7 @@ namespace Dorvetec.GUI
                 DataGridViewComboBoxColumn col = new DataGridViewComboBoxColumn();
                 col.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 
-                List<string> items = new List<string>();
+                List<KeyValuePair<object, string>> items = new List<KeyValuePair<object, string>>();
                 EnumDescriptionConverter converter = new EnumDescriptionConverter(t);
                 int value;
                 string description;
@@ -307,9 +307,11 @@ namespace Dorvetec.GUI
                     value = Convert.ToInt32(o);
                     description = converter.ToString(o);
 
-                    items.Add(description);
+                    items.Add(new KeyValuePair<object, string>(o, description));
                 }
 
+                col.ValueMember = "Key";
+                col.DisplayMember = "Value";
                 col.DataSource = items;
                 return col;
             }
@@ -504,7 +506,7 @@ namespace Dorvetec.GUI
 
             if (changehandler != null)
             {
-                cb.SelectedIndexChanged += delegate { T t = (T)cb.SelectedItem; changehandler(t); };
+                cb.SelectedIndexChanged += delegate { T t = cb.SelectedItem == null ? default(T) : (T)cb.SelectedItem; changehandler(t); };
 
                 if (typeof(T) == typeof(string))
                 {
