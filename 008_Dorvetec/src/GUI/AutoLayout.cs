@@ -42,7 +42,7 @@ namespace Dorvetec.GUI
         }
         public IEnumerable<Control> LayoutControls 
         { 
-            get { return table.Controls.Cast<Control>(); } 
+            get { return table == null ? Enumerable.Empty<Control>() : table.Controls.Cast<Control>(); } 
         }
 
 		public AutoLayout()
@@ -226,9 +226,9 @@ namespace Dorvetec.GUI
         /// </summary>
         public void AddProperties()
         {
-            // Keyed by AutoLayoutAttribute.Order, so two properties with the same Order make Add
-            // throw.
-            SortedList<int, PropertyInfo> sorted = new SortedList<int, PropertyInfo>();
+            // Ordered by AutoLayoutAttribute.Order; properties with the same Order keep reflection
+            // order.
+            List<KeyValuePair<int, PropertyInfo>> sorted = new List<KeyValuePair<int, PropertyInfo>>();
             Dictionary<PropertyInfo, string> labelOverrides = new Dictionary<PropertyInfo, string>();
             foreach (PropertyInfo property in typeof(T).GetProperties())
             {
@@ -236,14 +236,11 @@ namespace Dorvetec.GUI
                 AutoLayoutAttribute layout = Attribute.GetCustomAttribute(pi, typeof(AutoLayoutAttribute)) as AutoLayoutAttribute;
 
                 if (layout == null) continue;
-                // Each marked property is added here in reflection order and again below in Order
-                // order, so every property gets two rows and the second binding replaces the first
-                // in the lookup by name.
-                AddProperty(pi);
-                sorted.Add(layout.Order, pi);
+                // Each marked property is collected here and added below in Order order.
+                sorted.Add(new KeyValuePair<int, PropertyInfo>(layout.Order, pi));
                 labelOverrides[pi] = layout.Label;
             }
-            foreach (PropertyInfo pi in sorted.Values)
+            foreach (PropertyInfo pi in sorted.OrderBy(p => p.Key).Select(p => p.Value))
             {
                 PropertyInfo property = pi;
                 // With no label in the attribute the raw property name is used, not the
