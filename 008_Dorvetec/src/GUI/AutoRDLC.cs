@@ -51,7 +51,7 @@ namespace Dorvetec.GUI
                 // With the defaults that is 21 - 2 × 1.5 - 0.1 = 17.9 cm. The extra 0.1 cm keeps
                 // the body inside the space between the margins, because ReportViewer adds blank
                 // pages when the body is wider than that space.
-                return contentWidth ?? Width - 2 * Margins - 0.1m;
+                return contentWidth ?? (Landscape ? Height : Width) - 2 * Margins - 0.1m;
             }
             set
             {
