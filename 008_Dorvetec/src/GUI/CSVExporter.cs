@@ -98,7 +98,11 @@ namespace Dorvetec.GUI
                         isFirstCell = false;
                     else
                         writer.Write(";");
-                    writer.Write(val); // eksport przetworzonych danych
+                    string tekst = Convert.ToString(val).Replace('\r', ' ').Replace('\n', ' ');
+                    // a value holding the separator is quoted, its quotes doubled
+                    if (tekst.IndexOf(';') >= 0)
+                        tekst = "\"" + tekst.Replace("\"", "\"\"") + "\"";
+                    writer.Write(tekst); // eksport przetworzonych danych
                 }
                 writer.WriteLine();
             }
