@@ -31,10 +31,12 @@ namespace Dorvetec.GUI.Importer
 			}
 			char[] separator=separators.ToArray();
 			Encoding enc;
-			// Names like CP1250 become code page 1250; any other name is passed to GetEncoding as
-			// it stands.
+			// Names like CP1250 become code page 1250 and UTF8 becomes UTF-8; any other name is
+			// passed to GetEncoding as it stands.
 			if (cbKodowanie.Text.StartsWith("CP"))
 				enc = Encoding.GetEncoding(Int32.Parse(cbKodowanie.Text.Substring(2)));
+			else if (string.Equals(cbKodowanie.Text, "UTF8", StringComparison.OrdinalIgnoreCase))
+				enc = Encoding.UTF8;
 			else
 				enc = Encoding.GetEncoding(cbKodowanie.Text);
 			DataTable res = new DataTable();
