@@ -249,7 +249,7 @@ namespace Dorvetec.GUI.Importer {
     /// fires the combo handlers that update mapping and submapping.
     /// </summary>
     private void cbZapisane_SelectedIndexChanged(object sender, EventArgs e) {
-      if (cbZapisane.SelectedItem != null) {
+      if (sender == cbZapisane && cbZapisane.SelectedItem != null) {
         SavedMapping m = cbZapisane.SelectedItem as SavedMapping;
         foreach (string key in m.MainMappings.Keys) {
           string fld = key;
