@@ -23,7 +23,7 @@ namespace Dorvetec.Print
         {
 
             this.rows = rows;
-            enumerator = rows.GetEnumerator();
+            enumerator = (rows ?? new List<IRow>()).GetEnumerator();
             // This prefetches the first row into next. Current stays null until the caller calls
             // Next once.
             Next();
