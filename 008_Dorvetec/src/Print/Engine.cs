@@ -288,8 +288,9 @@ namespace Dorvetec.Print {
 							// jeżeli stopka się nie mieści, to podziel ją, a resztę zapamiętaj w rest
 							if (printfooter.Pattern == null || printfooter.Pattern.AllowSplit) {
 								IPrintSectionInstance[] split = printfooter.Split(avail);
-								if (split[0] != null) {
-									printfooter = split[0];
+								printfooter = split[0];
+								if (printfooter != null) {
+									avail -= printfooter.Height;
 								}
 
 								rest = split[1];
