@@ -118,6 +118,13 @@ namespace Dorvetec.Print
             pre.Y = Y;
             post.X = X;
             post.Height = 0;
+            pre.Height = 0;
+            
+            // The first part's height is the sum of the used heights of the page parts kept in it.
+            foreach (IPrintPageInstance page in pre.pages)
+            {
+                pre.Height += page.UsedHeight;
+            }
             
             // The continuation's height is the sum of the used heights of the page parts carried
             // over to it.
