@@ -52,23 +52,23 @@ namespace Dorvetec.Print
     }
     private void OnContentChanged()
     {
-      // Lines are split and measured only when the field may stretch and is visible both on screen
-      // and for printing. Otherwise the cache keeps whatever it held before.
-      if (!pattern.StretchHoriz && !pattern.StretchVert) return;
-      if (!pattern.Visible || !pattern.VisibleForPrinting) return;
+      // Lines are always split. The size is measured only when the field may stretch and is
+      // visible both on screen and for printing.
+      bool layout = (pattern.StretchHoriz || pattern.StretchVert)
+        && pattern.Visible && pattern.VisibleForPrinting;
       // A shared LayoutGraphics is used when one is set. Otherwise a Graphics is created from the
       // pattern control and disposed right after measuring.
       if (pattern.LayoutGraphics != null)
       {
         BuildLineCache(pattern.LayoutGraphics);
-        DoLayout(pattern.LayoutGraphics);
+        if (layout) DoLayout(pattern.LayoutGraphics);
       }
       else
       {
         using (Graphics g = pattern.CreateGraphics())
         {
           BuildLineCache(g);
-          DoLayout(g);
+          if (layout) DoLayout(g);
         }
       }
     }
