@@ -188,6 +188,13 @@ namespace Dorvetec.Reports
 			else
 			{
         Browser.reportParams = rep.Reload();
+				foreach (BrowserActionBase act in ParentAction.Actions)
+				{
+					if (act is LoadReportAction<TRecord> && ReferenceEquals(((LoadReportAction<TRecord>)act).ReportParams, rep))
+					{
+						((LoadReportAction<TRecord>)act).ReportParams = Browser.reportParams;
+					}
+				}
 			}
 			// The menu is rebuilt in every case, so it reflects a saved, deleted or reloaded
 			// setup.
