@@ -108,7 +108,10 @@ namespace Dorvetec.Reports
         string fileName = Title;
         foreach (char invalid in System.IO.Path.GetInvalidFileNameChars())
           fileName = fileName.Replace(invalid.ToString(), "");
-        ReportFile = fileName + EXT;
+        string candidate = fileName + EXT;
+        for (int n = 2; File.Exists(Path.Combine(DorvetecEnv.WritableDataDir, candidate)); n++)
+          candidate = fileName + " (" + n + ")" + EXT;
+        ReportFile = candidate;
       }
       using (FileStream stream = new FileStream(System.IO.Path.Combine(DorvetecEnv.WritableDataDir, ReportFile), FileMode.Create, FileAccess.Write))
       {
