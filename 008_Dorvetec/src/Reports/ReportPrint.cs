@@ -332,7 +332,7 @@ namespace Dorvetec.Reports {
 					string cname = c.Name;
 					// Values that are not IComparable sort by their string form, so mixed or
 					// custom types can still be ordered.
-					rows = rows.ThenBy(r => (r[cname] is IComparable) ? r[cname] : Expanders.ToStringSafe(r[cname]));
+					rows = rows.ThenBy(r => (r[cname] is IComparable || r[cname] == null) ? r[cname] : Expanders.ToStringSafe(r[cname]));
 				};
 			};
 			// The last row is appended twice as a marker so the final group also gets its summary
