@@ -37,6 +37,8 @@ namespace Dorvetec.ServiceProvider
 		const int READ_CHUNK = 0x10000;
 
 		Stream stream;
+		// Nesting of object arrays being read; capped before the stack runs out.
+		int depth;
 
 		public PrimitiveSerializer(Stream stream)
 		{
@@ -352,9 +354,19 @@ namespace Dorvetec.ServiceProvider
 			CheckLength(len);
 			// Capacity is capped at 256 so an untrusted count does not preallocate a large list.
 			var items = new List<object>(Math.Min(len, 256));
-			for (int i = 0; i < len; i++)
+			if (depth >= 64)
+				throw new InvalidDataException();
+			depth++;
+			try
 			{
-				items.Add(Read());
+				for (int i = 0; i < len; i++)
+				{
+					items.Add(Read());
+				}
+			}
+			finally
+			{
+				depth--;
 			}
 			return items.ToArray();
 		}
