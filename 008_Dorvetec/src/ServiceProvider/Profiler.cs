@@ -223,7 +223,12 @@ namespace Dorvetec.ServiceProvider
 
             // With skipSystem, a System or Microsoft frame is hidden when it has exactly one
             // child. The test only counts the children that passed the threshold.
-            if (sys && skipSystem && n.Nodes.Count == 1) return null;
+            if (sys && skipSystem && n.Nodes.Count == 1)
+            {
+                TreeNode only = n.Nodes[0];
+                only.Remove();
+                return only;
+            }
 
             return n;
         }
@@ -365,7 +370,7 @@ namespace Dorvetec.ServiceProvider
                 // Frames are walked from the outermost to the innermost, which builds the tree
                 // from the root down. The frames counted at construction are skipped from the
                 // outer end.
-                for (int i = frames.Length - framesToSkip; i >= 0; i--)
+                for (int i = Math.Min(frames.Length - framesToSkip, frames.Length - 1); i >= 0; i--)
                 {
                     StackFrame frame = frames[i];
                     var meth = frame.GetMethod();
