@@ -232,7 +232,8 @@ namespace Dorvetec.ServiceProvider
 		/// </summary>
 		public bool IsNull(string name)
 		{
-			return IsNull(GetColumnIndex(name));
+			RecordBase q = ResolvePathExpression(ref name);
+			return q.IsNull(q.GetColumnIndex(name));
 		}
 
 
@@ -429,9 +430,9 @@ namespace Dorvetec.ServiceProvider
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// Records matched by the base-type rule above can still differ here in type, so they
-			// may hash differently although Equals is true.
-			return GetType().GetHashCode() * 2093 + ID.GetHashCode();
+			// Only the ID is hashed, because records of related types with the same ID are
+			// equal under the base-type rule above.
+			return ID.GetHashCode();
 		}
 
 		/// <summary>
