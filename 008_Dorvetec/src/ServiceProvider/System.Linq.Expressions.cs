@@ -159,9 +159,8 @@ namespace Dorvetec.ServiceProvider
 
 		public Task<T> Join()
 		{
-			// A fast path without the lock; when finished is already true, a stored exception is
-			// not rethrown.
-			if (finished)
+			// A fast path without the lock; a stored exception is rethrown below under the lock.
+			if (finished && exc == null)
 				return this;
 			
 			lock (this)
@@ -216,6 +215,7 @@ namespace Dorvetec.ServiceProvider
 		private volatile bool abort;
 		private TResult result;
 		private int resultItem;
+		private Exception error;
 
 		/// <summary>
 		/// The limit of 128 caps how many workers can signal completion.
@@ -224,7 +224,12 @@ namespace Dorvetec.ServiceProvider
 
 		public TResult Result
 		{
-			get { return result; }
+			get
+			{
+				if (error != null)
+					throw new Exception("Parallel operation failed.", error);
+				return result;
+			}
 		}
 
 		public ForWorker(int from, int to, Func<int, TResult> body)
@@ -275,6 +280,15 @@ namespace Dorvetec.ServiceProvider
 						}
 					}
 				}
+			}
+			catch (Exception e)
+			{
+				lock (sync)
+				{
+					if (error == null)
+						error = e;
+				}
+				abort = true;
 			}
 			finally
 			{
