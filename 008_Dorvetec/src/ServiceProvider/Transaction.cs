@@ -119,6 +119,10 @@ namespace Dorvetec.ServiceProvider
 					else
 						throw;
 				} 
+
+				// Commit or Rollback has already run the dispose steps once.
+				if (finished)
+					return;
 			}
 
 			if (OnDispose != null)
