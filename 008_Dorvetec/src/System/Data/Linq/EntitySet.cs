@@ -117,6 +117,8 @@ namespace System.Data.Linq {
 
 		/// <summary>Wykonuje filtr na obiekcie typu EntitySet</summary>
 		public T[] Where(Expression<Func<T, bool>> where) {
+			if (narrowingField == null)
+				throw new InvalidOperationException("Nie można wywołać Where na liście podrzędnej przed zapisaniem obiektu nadrzędnego do bazy.");
 			Expression n = BuildNarrowingExpression();
 			Expression w = where.Body;
 			// Joined with "AND" without spaces, unlike the factory's " AND ", so a consumer must
@@ -136,11 +138,14 @@ namespace System.Data.Linq {
 		/// <param name="value">Obiekt typu EntitySet, z którym należy zrobić wywołanie</param>
 		public void Assign(EntitySet<T> value) {
 			// Shares the other set's list instead of copying it, so changes through one set show
-			// in both; the loaded flag is left as it was.
+			// in both; a shared list is treated as loaded.
 			if (value == null)
 				list = null;
-			else
+			else {
+				value.LoadIfNeeded();
 				list = value.list;
+				loaded = true;
+			}
 		}
 
 		/// <summary>
@@ -155,7 +160,7 @@ namespace System.Data.Linq {
 		/// <param name="index">Indeks tabeli, na którą należy dodać element</param>
 		/// <param name="item">Element, który należy dodać na tabelę</param>
 		public void Insert(int index, T item) {
-			// Before the first load or add this silently does nothing.
+			LoadIfNeeded();
 			if (list != null)
 				list.Insert(index, item);
 		}
@@ -165,6 +170,7 @@ namespace System.Data.Linq {
 		/// </summary>
 		/// <param name="index">Indeks tabeli, z którego należy usunąć element</param>
 		public void RemoveAt(int index) {
+			LoadIfNeeded();
 			if (list != null)
 				list.RemoveAt(index);
 		}
@@ -179,6 +185,7 @@ namespace System.Data.Linq {
 				return list[index];
 			}
 			set {
+				LoadIfNeeded();
 				if (list != null)
 					list[index] = value;
 			}
@@ -186,15 +193,15 @@ namespace System.Data.Linq {
 
 		/// <param name="item">Element, którego należy dodać do tabeli</param>
 		public void Add(T item) {
-			// Creates the list without loading, so adding to an unloaded bound set leaves the
-			// stored rows unread until it is reloaded.
-			CreateIfNeeded();
+			// Loads the stored rows first, so the added item is kept alongside them.
+			LoadIfNeeded();
 			if (list != null)
 				list.Add(item);
 		}
 
 		/// <summary>Czyści tabelę</summary>
 		public void Clear() {
+			LoadIfNeeded();
 			if (list != null)
 				list.Clear();
 		}
@@ -249,6 +256,7 @@ namespace System.Data.Linq {
 		/// <param name="item">Element, który należy usunąć z tabeli</param>
 		/// <returns>True, jeżeli element został pomyślnie usunięty z tabeli</returns>
 		public bool Remove(T item) {
+			LoadIfNeeded();
 			if (list != null)
 				return list.Remove(item);
 			else
