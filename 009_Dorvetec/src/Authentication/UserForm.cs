@@ -110,6 +110,12 @@ namespace Dorvetec.Authentication
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (txtHaslo1.Text != txtHaslo2.Text)
+            {
+                errorProvider.SetError(txtHaslo2, "W oba pola należy wpisać takie samo hasło");
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             // A group account never keeps a group: it is reset to null below when type 2 is kept.
             Record.Group = (User)cbGrupa.SelectedItem;
             List<IRole> retr = new List<IRole>();
@@ -154,8 +160,9 @@ namespace Dorvetec.Authentication
         {
             if (txtHaslo1.Text != txtHaslo2.Text)
             {
-                // Only shows the error; e.Cancel is not set, so focus may still leave the field.
+                // Cancelling keeps the form open when it is closed with OK.
                 errorProvider.SetError(txtHaslo2, "W oba pola należy wpisać takie samo hasło");
+                e.Cancel = true;
             }
             else
             {
