@@ -923,18 +923,21 @@ namespace Dorvetec.DB
       {
          // The mapping is cached by reader reference, so all rows from one reader share a single
          // dictionary. Lookups ignore case.
-         if (readerCache == reader)
-            return metaCache;
-         Dictionary<string, int> meta = new Dictionary<string, int>(StringComparer.InvariantCultureIgnoreCase);
-         for (int i = 0; i < reader.FieldCount; i++)
+         lock (syncroot)
          {
-            string fld = reader.GetName(i);
-            // If two columns share a name, the later index wins.
-            meta[fld] = i;
+            if (readerCache == reader)
+               return metaCache;
+            Dictionary<string, int> meta = new Dictionary<string, int>(StringComparer.InvariantCultureIgnoreCase);
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+               string fld = reader.GetName(i);
+               // If two columns share a name, the later index wins.
+               meta[fld] = i;
+            }
+            metaCache = meta;
+            readerCache = reader;
+            return meta;
          }
-         metaCache = meta;
-         readerCache = reader;
-         return meta;
       }
 
       /// <summary>
@@ -993,8 +996,11 @@ namespace Dorvetec.DB
             results.Add(r);
             limit--;
          }
-         readerCache = null;
-         metaCache = null;
+         lock (syncroot)
+         {
+            readerCache = null;
+            metaCache = null;
+         }
          return results.ToArray();
       }
 
