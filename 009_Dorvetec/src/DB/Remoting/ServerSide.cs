@@ -15,6 +15,8 @@ namespace Dorvetec.DB.Remoting
 		private Dictionary<int, System.Data.SqlClient.SqlConnection> connections;
 		private Dictionary<int, System.Data.SqlClient.SqlTransaction> transactions;
 		private Dictionary<int, CommandInfo> commands;
+		// Guards only the map, so Cancel can find a command that is still running under lock (commands).
+		private readonly object commandMap = new object();
 		private Dictionary<int, System.Data.SqlClient.SqlParameter> parameters;
 
 		System.Timers.Timer janitor;
@@ -84,7 +86,7 @@ namespace Dorvetec.DB.Remoting
 			{
 				System.Diagnostics.Trace.WriteLine("CreateClient()");
 				ClientInfo client = new ClientInfo();
-				client.handle = this.handle++;
+				client.handle = System.Threading.Interlocked.Increment(ref this.handle) - 1;
 				client.connections = new List<int>();
 				this.clients[client.handle] = client;
 				Renew(client.handle);
@@ -137,8 +139,8 @@ namespace Dorvetec.DB.Remoting
                     {
                         sqlcmd.ExecuteNonQuery();
                     }
-					this.connections[this.handle] = sqlconn;
-					int connection = handle++;
+					int connection = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+					this.connections[connection] = sqlconn;
 					this.clients[client].connections.Add(connection);
 					System.Diagnostics.Trace.WriteLine("CreateConnection() = " + connection);
 					return connection;
@@ -151,9 +153,10 @@ namespace Dorvetec.DB.Remoting
 			lock (this.transactions)
 			{
 				System.Diagnostics.Trace.WriteLine("BeginTransaction(" + connection + ")");
-				this.transactions[this.handle] = this.connections[connection].BeginTransaction(il);
-				System.Diagnostics.Trace.WriteLine("BeginTransaction() = " + this.handle);
-				return handle++;
+				int transaction = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+				this.transactions[transaction] = this.connections[connection].BeginTransaction(il);
+				System.Diagnostics.Trace.WriteLine("BeginTransaction() = " + transaction);
+				return transaction;
 			}
 		}
 
@@ -211,9 +214,9 @@ namespace Dorvetec.DB.Remoting
 						sqlcmd.CommandText = text;
 						sqlcmd.CommandTimeout = timeout;
 
-						this.commands[this.handle] = new CommandInfo(sqlcmd);
-						int connectionHandle = this.handle;
-						this.handle++;
+						int connectionHandle = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+						lock (this.commandMap)
+							this.commands[connectionHandle] = new CommandInfo(sqlcmd);
 						System.Diagnostics.Trace.WriteLine("CreateCommand() = " + connectionHandle);
 						return connectionHandle;
 					}
@@ -223,12 +226,12 @@ namespace Dorvetec.DB.Remoting
 
 		public void Cancel(int command)
 		{
-			lock (this.commands)
-			{
-				System.Diagnostics.Trace.WriteLine("Cancel(" + command + ")");
-				this.commands[command].command.Cancel();
-				System.Diagnostics.Trace.WriteLine("Cancel() = Void");
-			}
+			System.Diagnostics.Trace.WriteLine("Cancel(" + command + ")");
+			CommandInfo info;
+			lock (this.commandMap)
+				info = this.commands[command];
+			info.command.Cancel();
+			System.Diagnostics.Trace.WriteLine("Cancel() = Void");
 		}
 
 		public int CreateParameter(int command, string name, object value)
@@ -244,9 +247,9 @@ namespace Dorvetec.DB.Remoting
 					sqlpar = sqlcmd.CreateParameter();
 					sqlpar.ParameterName = name;
 					sqlpar.Value = value;
-					this.parameters[this.handle] = sqlpar;
+					int parameter = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+					this.parameters[parameter] = sqlpar;
 					sqlcmd.Parameters.Add(sqlpar);
-					int parameter = this.handle++;
 					cmdinfo.parameters.Add(parameter);
 					System.Diagnostics.Trace.WriteLine("CreateParameter() = " + parameter);
 					return parameter;
@@ -262,6 +265,10 @@ namespace Dorvetec.DB.Remoting
 				{
 					System.Diagnostics.Trace.WriteLine("ClearParameters(" + command + ")");
 					this.commands[command].command.Parameters.Clear();
+					foreach (int parameter in this.commands[command].parameters)
+					{
+						this.parameters.Remove(parameter);
+					}
 					this.commands[command].parameters.Clear();
 					System.Diagnostics.Trace.WriteLine("ClearParameters() = Void");
 				}
@@ -278,6 +285,7 @@ namespace Dorvetec.DB.Remoting
 					System.Data.SqlClient.SqlParameter sqlpar = this.parameters[parameter];
 					this.commands[command].command.Parameters.Remove(sqlpar);
 					this.commands[command].parameters.Remove(parameter);
+					this.parameters.Remove(parameter);
 					System.Diagnostics.Trace.WriteLine("RemoveParameter() = Void");
 				}
 			}
@@ -300,20 +308,27 @@ namespace Dorvetec.DB.Remoting
 			{
 				System.Diagnostics.Trace.WriteLine("ExecuteReader(" + command + ")");
 				System.Data.SqlClient.SqlDataReader reader = this.commands[command].command.ExecuteReader(behavior);
-				string[] namelist = new string[reader.FieldCount];
-				for (int i = 0; i < reader.FieldCount; ++i)
-				{
-					namelist[i] = reader.GetName(i);
-				}
+				string[] namelist;
 				List<object[]> rl = new List<object[]>();
-				while (reader.Read())
+				try
 				{
-					object[] values = new object[namelist.Length];
-					for (int i = 0; i < values.Length; ++i)
-						values[i] = reader.GetValue(i);
-					rl.Add(values);
+					namelist = new string[reader.FieldCount];
+					for (int i = 0; i < reader.FieldCount; ++i)
+					{
+						namelist[i] = reader.GetName(i);
+					}
+					while (reader.Read())
+					{
+						object[] values = new object[namelist.Length];
+						for (int i = 0; i < values.Length; ++i)
+							values[i] = reader.GetValue(i);
+						rl.Add(values);
+					}
 				}
-				reader.Dispose();
+				finally
+				{
+					reader.Dispose();
+				}
 				object[,] valuematrix = new object[rl.Count, namelist.Length];
 				for (int j = 0; j < rl.Count; ++j)
 				{
@@ -352,7 +367,8 @@ namespace Dorvetec.DB.Remoting
 					{
 						this.parameters.Remove(parameter);
 					}
-					this.commands.Remove(command);
+					lock (this.commandMap)
+						this.commands.Remove(command);
 					System.Diagnostics.Trace.WriteLine("DisposeCommand() = Void");
 				}
 			}
