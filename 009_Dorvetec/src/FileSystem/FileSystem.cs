@@ -12,6 +12,7 @@ namespace Dorvetec.FileSystem
 	{
 		List<FileStream> filesToDelete;
 		List<FileStream> filesToRelease;
+		Dictionary<FileStream, byte[]> originalContents = new Dictionary<FileStream, byte[]>();
 
 		public override void InitializeService(Transaction tr, IConfiguration configuration)
 		{
@@ -36,6 +37,7 @@ namespace Dorvetec.FileSystem
 				stream.Close();
 			}
 			filesToRelease.Clear();
+			originalContents.Clear();
 
 			foreach (var stream in filesToDelete)
 			{
@@ -46,17 +48,28 @@ namespace Dorvetec.FileSystem
 		}
 
 		/// <summary>
-		/// Rollback deletes every file in filesToRelease, whether CreateFile, WriteFile or MoveFile
-		/// opened it. Files scheduled for deletion are only closed.
+		/// Rollback deletes every file in filesToRelease opened by CreateFile or MoveFile, and restores
+		/// the original content of files written by WriteFile. Files scheduled for deletion are only closed.
 		/// </summary>
 		void Transaction_OnRollback(Transaction transaction)
 		{
 			foreach(var stream in filesToRelease)
 			{
-				stream.Close();
-				File.Delete(stream.Name);
+				byte[] original;
+				if (originalContents.TryGetValue(stream, out original))
+				{
+					stream.SetLength(0);
+					stream.Write(original, 0, original.Length);
+					stream.Close();
+				}
+				else
+				{
+					stream.Close();
+					File.Delete(stream.Name);
+				}
 			}
 			filesToRelease.Clear();
+			originalContents.Clear();
 
 			foreach (var stream in filesToDelete)
 			{
@@ -81,6 +94,16 @@ namespace Dorvetec.FileSystem
 			// Requires an existing file. Writes from offset 0 without truncating, so old bytes
 			// beyond content.Length remain.
 			var file = File.Open(name, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+			var original = new byte[file.Length];
+			int read = 0;
+			while (read < original.Length)
+			{
+				int count = file.Read(original, read, original.Length - read);
+				if (count == 0) break;
+				read += count;
+			}
+			file.Position = 0;
+			originalContents.Add(file, original);
 			file.Write(content, 0, content.Length);
 			filesToRelease.Add(file);
 		}
