@@ -74,13 +74,14 @@ namespace Dorvetec.GUI
             using (Brush brush = new LinearGradientBrush(new Point(0, 0), new Point(0, Height), fill_top, fill_bottom))
                 g.FillRectangle(brush, x + 1, y + 1, Width - 2, Height - 2);
 
-            // Needs an Image; the icon is centred vertically with the same left margin, e.g.
+            // With an Image, the icon is centred vertically with the same left margin, e.g.
             // height 30 and a 16px icon give pad 7.
-            int pad = (Height - Image.Height) / 2;
-            g.DrawImage(Image, pad, pad);
+            int pad = Image != null ? (Height - Image.Height) / 2 : 0;
+            if (Image != null)
+                g.DrawImage(Image, pad, pad);
 
             // The text starts one pad past the icon and stays one pad in from the right edge.
-            int pad2 = x + pad + Image.Width + pad;
+            int pad2 = Image != null ? x + pad + Image.Width + pad : x;
 
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
