@@ -286,7 +286,7 @@ namespace Dorvetec.GUI {
             // Marquee shows the counter in the text. With "{0}" the text goes through F with cnt;
             // otherwise cnt is appended, so "Rows " with 12 gives "Rows 12". A negative cnt adds
             // nothing.
-            if (window.progressBar.Style == ProgressBarStyle.Marquee && cnt >= 0) {
+            if (window.progressBar.Style == ProgressBarStyle.Marquee && cnt >= 0 && msg != null) {
                 if (msg.Contains("{0}"))
                     msg = msg.F(cnt);
                 else msg += cnt.ToString();
@@ -316,6 +316,9 @@ namespace Dorvetec.GUI {
         /// returns only after the pump thread ends.
         /// </summary>
         public void Stop() {
+            // The pump waits for Start before it can run and close the window.
+            if (!started) Start();
+
             if (parentForm != null && parentForm.Visible) {
                 // Thread-specific
                 InvokeHelper.Invoke<bool>(parentForm,  delegate(Control form) {
@@ -323,9 +326,12 @@ namespace Dorvetec.GUI {
                 });
             }
 
-            InvokeHelper.Invoke(window, delegate(Control ignored) {
-                window.Close();
-            });
+            ProgressWindow current = window;
+            if (current != null) {
+                InvokeHelper.Invoke(current, delegate(Control ignored) {
+                    current.Close();
+                });
+            }
 
             // Wait for message window to close
             messagePump.Join();
