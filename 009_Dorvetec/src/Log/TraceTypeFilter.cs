@@ -35,10 +35,10 @@ namespace Dorvetec.Log
         /// <returns></returns>
         public override bool ShouldTrace(TraceEventCache cache, string source, TraceEventType eventType, int id, string formatOrMessage, object[] args, object data1, object[] data)
         {
-            // Lets a message through only when its type is strictly below the required value. With
-            // Critical=1, Error=2 and Warning=4, ForLevel(Warning) passes Critical and Error but
-            // not Warning itself.
-            return eventType < required;
+            // Lets a message through only when its type is at or below the required value. With
+            // Critical=1, Error=2 and Warning=4, ForLevel(Warning) passes Critical, Error and
+            // Warning itself.
+            return eventType <= required;
         }
     }
 }
