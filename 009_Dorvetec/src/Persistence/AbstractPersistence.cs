@@ -320,7 +320,7 @@ namespace Dorvetec.Persistence
                 value3 = DBNull.Value;
             string basicSelect = queryBuilder.BuildSelectFill(Expand<T>(), limit);
             using (IDbCommand command = db.CreateCommand(basicSelect + "\nWHERE\n  "
-                                   + queryBuilder.BuildCondition<T>(false, field1, "VALUE1", value1, field2, "VALUE2", value2, field3, "VALUE3", value3)
+                                   + queryBuilder.BuildCondition<T>(true, field1, "VALUE1", value1, field2, "VALUE2", value2, field3, "VALUE3", value3)
                                    + queryBuilder.BuildOrderBy<T>(order)))
             {
                 db.AddParameter(command, "@VALUE1", value1);
