@@ -374,13 +374,17 @@ namespace Dorvetec.Persistence
                 if (o is object[])
                 {
                     var arr = (object[])o;
+                    var vals = new List<object>();
                     for (int a = 0; a < arr.Length; a++)
                     {
-                        arr[a] = db.NativeToSQL(arr[a]);
+                        string fieldname = table.fields[a];
+                        if (!meta.fields.Where(e => e.paramname == fieldname).Any())
+                            continue;
+                        vals.Add(db.NativeToSQL(arr[a]));
                     }
-                    // Rows.Add is given every value in the backed-up row, in field order, with
-                    // values converted by NativeToSQL.
-                    dt.Rows.Add(arr);
+                    // Rows.Add is given the values of the backed-up fields that still exist in the
+                    // type, in field order, with values converted by NativeToSQL.
+                    dt.Rows.Add(vals.ToArray());
                 }
                 else
                     btf = (BackupTableFooter)o;
