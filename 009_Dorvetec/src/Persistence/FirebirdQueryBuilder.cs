@@ -16,7 +16,7 @@ namespace Dorvetec.Persistence
         protected override string TypeMaxTEXT { get { return "TEXT"; } }
         protected override string TypeTEXT { get { return "VARCHAR({0})"; } }
         protected override string TypeFLOAT { get { return "FLOAT"; } }
-        protected override string TypeDOUBLE { get { return "DECIMAL"; } }
+        protected override string TypeDOUBLE { get { return "DOUBLE PRECISION"; } }
         protected override string TypeDECIMAL { get { return "DECIMAL({0}, {1})"; } }
         protected override string TypeBOOL { get { return "TINYINT"; } }
         protected override string TypeCHAR { get { return "CHAR"; } }
