@@ -30,10 +30,12 @@ namespace Dorvetec.Persistence
             // Exact registered types are tried first. Only then are base types of registered types
             // searched, which builds metadata for a base type the first time it is asked for.
             // Returns null when nothing matches.
-            foreach (Type each in metaCache.Keys)
+            List<Type> keys;
+            lock (this) keys = new List<Type>(metaCache.Keys);
+            foreach (Type each in keys)
                 if (each.FullName == typename)
                     return Build(each);
-            foreach (Type key in metaCache.Keys)
+            foreach (Type key in keys)
             {
                 Type e = key;
                 for (; e != null; e = e.BaseType)
