@@ -195,8 +195,7 @@ namespace Dorvetec.Persistence
 		{
 			StringBuilder query = new StringBuilder();
 
-			// Only set when the ID column is left out of the insert, because then the database
-			// generates the key.
+			// Name of the stored ID column, handed back through RETURNING ... INTO.
 			string id_name = "";
 
 			query.Append("BEGIN INSERT INTO ");
@@ -209,11 +208,11 @@ namespace Dorvetec.Persistence
 			// VALUES bind list would no longer line up one-to-one.
 			foreach (Field field in meta.fields)
 			{
+				if (field.name == "ID" && field.owner == -1)
+					id_name = field.dbname;
+
 				if (field.name == "ID" && !includeId) 
 				{
-					if (field.owner == -1)
-						id_name = field.dbname;
-
 					continue;
 				}
 
@@ -425,10 +424,11 @@ namespace Dorvetec.Persistence
 				query.Append("CHAR(1)");
 			else if (field.dbtype == typeof(byte[]))
 			{
-				if (field.length < 0)
-					query.Append("VARBINARY(max)");
+				// RAW holds at most 2000 bytes
+				if (field.length < 0 || field.length > 2000)
+					query.Append("BLOB");
 				else
-					query.Append("VARBINARY(" + field.length + ")");
+					query.Append("RAW(" + field.length + ")");
 			}
 			else
 				throw new ArgumentException("Typ pola "+field.name+" w klasie "+field.type.FullName+" ("+field.type+" -> "+field.dbtype+") nie może być zapisany do bazy");
