@@ -27,9 +27,9 @@ namespace Dorvetec.Persistence.Query {
             ILGenerator il = hello.GetILGenerator();
             if (body is NewExpression) {
                 NewExpression newExpression = (NewExpression)body;
-                // Uses the first public constructor of T, passing column i to parameter i, so
+                // Uses the constructor named in the expression, passing column i to parameter i, so
                 // column order must match parameter order.
-                ConstructorInfo constructorInfo = typeof(T).GetConstructors()[0];
+                ConstructorInfo constructorInfo = newExpression.Constructor;
                 MethodInfo rowMethod = typeof(IRow).GetMethod("Get", new Type[] { typeof(int) });
                 ParameterInfo[] parameterInfos = constructorInfo.GetParameters();
                 for (int i = 0; i < parameterInfos.Length; i++) {
