@@ -15,7 +15,9 @@ namespace Dorvetec.Persistence
         // Generates queries meta from meta
         protected MetaBuilder metaBuilder;
 
-        private static Dictionary<Type, Task<Queries>> queryCache = new Dictionary<Type, Task<Queries>>();
+        private Dictionary<Type, Task<Queries>> queryCache;
+
+        private static readonly Dictionary<Type, Dictionary<Type, Task<Queries>>> engineCaches = new Dictionary<Type, Dictionary<Type, Task<Queries>>>();
 
         protected abstract string BuildSelect(Meta meta);
         protected abstract string BuildSelectFill(Meta meta);
@@ -44,6 +46,11 @@ namespace Dorvetec.Persistence
         public QueryBuilder(MetaBuilder metaBuilder)
         {
             this.metaBuilder = metaBuilder;
+            lock (engineCaches)
+            {
+                if (!engineCaches.TryGetValue(GetType(), out queryCache))
+                    engineCaches[GetType()] = queryCache = new Dictionary<Type, Task<Queries>>();
+            }
         }
 
         /// <summary>
@@ -120,10 +127,9 @@ namespace Dorvetec.Persistence
         }
 		public Task<Queries> BuildAsync(Type type){
 			// The lock makes the check and the insert into the shared cache happen as one step, so
-			// each type is built only once per builder. The cache is static but the lock is per
-			// instance, so builders for different engines share one cache without excluding each
-			// other.
-			lock (this) {
+			// each type is built only once per engine. Each engine class has its own cache, shared
+			// by all its builders and locked as a whole.
+			lock (queryCache) {
 				if (!queryCache.ContainsKey (type)) {
 					// The cache keeps the task rather than the result. This lets BuildAsync hand
 					// back the same task on later calls without rebuilding the queries.
