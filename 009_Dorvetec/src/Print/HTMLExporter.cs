@@ -156,7 +156,7 @@ namespace Dorvetec.Print
 						sb.Append(">");
 						
 						if (texts.ContainsKey(d))
-							sb.Append(texts[d] + "&nbsp;");
+							sb.Append(texts[d].Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;") + "&nbsp;");
 						
 						sb.Append("</td>");
 				}
