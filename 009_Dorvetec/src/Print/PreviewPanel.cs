@@ -120,15 +120,15 @@ namespace Dorvetec.Print
 				IPrintPageInstance p = pages[page - 1];
 				Rectangle r = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height);
 				e.Graphics.Clip = new Region(r);
-				// Scaling is applied before the translate, so dx and dy are in page units and get
-				// scaled too.
+				// Scaling is applied first and the translate is appended after it, so dx and dy are
+				// in panel pixels and are not scaled.
 				e.Graphics.ScaleTransform((float)zoom, (float)zoom);
 
 				// Centres the page horizontally; e.g. a 745 panel and a 600-wide page at zoom 1
 				// gives dx 72.5.
 				float dx = (float)(pnlPreview.Width - p.UsedWidth * zoom) / 2;
 				float dy = (float)(pnlPreview.Height - p.Height * zoom) / 2;
-				e.Graphics.TranslateTransform(dx, dy);
+				e.Graphics.TranslateTransform(dx, dy, System.Drawing.Drawing2D.MatrixOrder.Append);
 
 				using (GraphicsExporter g = new GraphicsExporter(e.Graphics))
 					p.Paint(g);
