@@ -287,11 +287,11 @@ namespace Dorvetec.Print {
 			if (pages == null) {
 				pages = GetPages(e.Graphics, width, height);
 				if (range == PrintRange.SomePages)
-					page = pageFrom - 1;
+					page = Math.Min(pageFrom, pages.Count) - 1;
 				else if (range == PrintRange.AllPages)
 					page = 0;
 				else
-					page = pageCurrent - 1;
+					page = Math.Min(pageCurrent, pages.Count) - 1;
 			}
 
 			// Przesuń tak, żeby zacząć w lewym róku dopuszczalnego obszaru
@@ -325,7 +325,7 @@ namespace Dorvetec.Print {
 
 			page++;
 			if (range == PrintRange.SomePages) {
-				e.HasMorePages = page < pageTo;
+				e.HasMorePages = page < Math.Min(pageTo, pages.Count);
 			} else if (range == PrintRange.AllPages) {
 				e.HasMorePages = page < pages.Count;
 			} else
