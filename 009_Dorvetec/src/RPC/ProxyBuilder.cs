@@ -46,7 +46,7 @@ namespace Dorvetec.RPC
 					{
 					ilg.Emit(OpCodes.Ldloc, arr);
 					ilg.Emit(OpCodes.Ldc_I4, i);
-					ilg.Emit(OpCodes.Ldarg, i + 1);
+					ilg.Emit(OpCodes.Ldarg, (short)(i + 1));
 					if(parms[i].ParameterType.IsValueType)
 						ilg.Emit(OpCodes.Box, parms[i].ParameterType);
 					ilg.Emit(OpCodes.Stelem_Ref);
