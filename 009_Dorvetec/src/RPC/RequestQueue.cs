@@ -85,6 +85,8 @@ namespace Dorvetec.RPC
 				Request request;
 				lock(workQueue)
 					{
+					if(workQueue.Count == 0)
+						continue;
 					request = workQueue.Dequeue();
 					if(workQueue.Count > 0)
 						requestAvailable.Set();
