@@ -127,16 +127,7 @@ namespace Dorvetec.Starter
 			// The "ui" value is compared case-insensitively. Missing or unknown values fall back
 			// to GUIService, but "wpf" registers nothing here, so another registration must supply
 			// IGUI before it is first used below.
-			string gui = Services.Get<IConfiguration>()["ui"];
-			if (gui != null) gui = gui.ToLower();
-			if (gui == "macos")
-				Services.Register<MacOSGUIService>();
-			else if (gui == "empty" || gui == "none")
-				Services.Register<EmptyGUIService>();
-			else if (gui == "classic")
-				Services.Register<ClassicGUIService>();
-            else if (gui != "wpf")
-                Services.Register<GUIService>();
+			RegisterGUI();
 			#endregion
 
 			#region Errors handler
@@ -470,11 +461,27 @@ namespace Dorvetec.Starter
             SystemServiceStarter ss = new SystemServiceStarter(services.ToArray());
 
             bool r = ss.ProcessCommandLine(args);
+            if (!r)
+                RegisterGUI();
             Handlers.OnInitializedSystemServices();
 
             DorvetecTrace.App.TraceVerbose("SystemServices: closing");
             DorvetecTrace.App.Flush();
             return r;
+        }
+
+        private static void RegisterGUI()
+        {
+            string gui = Services.Get<IConfiguration>()["ui"];
+            if (gui != null) gui = gui.ToLower();
+            if (gui == "macos")
+                Services.Register<MacOSGUIService>();
+            else if (gui == "empty" || gui == "none")
+                Services.Register<EmptyGUIService>();
+            else if (gui == "classic")
+                Services.Register<ClassicGUIService>();
+            else if (gui != "wpf")
+                Services.Register<GUIService>();
         }
 
         internal static void InitializeAuthentication()
