@@ -150,7 +150,7 @@ namespace System.Linq.Expressions {
 				// The child builder continues this builder's parameter numbering. With two values
 				// already bound here, the child's first value becomes P2, so names never collide
 				// when the child's values are appended.
-				lb.ValueOffset = Values.Count;
+				lb.ValueOffset = Values.Count + ValueOffset;
 				lb.VisitExpression(generic.Body);
 				string text = lb.Text;
 				object[] values = lb.Values.ToArray();
