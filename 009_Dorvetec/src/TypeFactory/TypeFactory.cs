@@ -19,6 +19,7 @@ namespace Dorvetec.TypeFactory
         private int size;
         private bool winforms;
         private Queue<object> pool;
+        private System.Threading.Timer timer;
         /// <summary>
         /// Shared by every pool that needs the UI thread; created once, together with the single
         /// Application.Idle subscription.
@@ -39,7 +40,7 @@ namespace Dorvetec.TypeFactory
                 wfpools.Add(this);
             }
             else
-                new System.Threading.Timer(this.FillPool, null, 1000, 5000);
+                this.timer = new System.Threading.Timer(this.FillPool, null, 1000, 5000);
         }
 
         private void InitializeWFIdle()
@@ -103,9 +104,8 @@ namespace Dorvetec.TypeFactory
             {
                 if (pool.Count > 0)
                     return pool.Dequeue();
-                else
-                    return CreateInstance();
             }
+            return CreateInstance();
         }
 
         delegate object CreateObjectDelegate(Type type);
