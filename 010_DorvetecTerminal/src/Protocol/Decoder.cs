@@ -271,13 +271,14 @@ namespace Dorvetec.Terminal.Protocol
 					
 					info = type.GetField(field_name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 					
-					while (info == null && type != null) {
-						type = type.BaseType;
-						info = type.GetField(field_name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					Type baseType = type.BaseType;
+					while (info == null && baseType != null) {
+						info = baseType.GetField(field_name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+						baseType = baseType.BaseType;
 					}
 	
-					if (type == null) { 
-						break;
+					if (info == null) { 
+						continue;
 					}
 					
 					fields[field_name] = info;
