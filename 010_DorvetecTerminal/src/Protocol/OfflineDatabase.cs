@@ -113,7 +113,7 @@ namespace Dorvetec.Terminal.Protocol
 							}
 							if (obj.id < lastlocid)
 								lastlocid = obj.id;
-							if (obj.id >= 0)
+							if (!changeFile && obj.id >= 0)
 								AddToCache(offset, obj);
 						}
 					}
@@ -134,7 +134,7 @@ namespace Dorvetec.Terminal.Protocol
 					offset = (int)(start + ms.Position);
 					encoder.EncodeValue(item);
 					// encoding won't touch the old stream
-					if (item.id >= 0)
+					if (!changeFile && item.id >= 0)
 						AddToCache(offset, item);
 					foreach (var index in indices) {
 						index.Load(item, offset, changeFile);
@@ -301,11 +301,15 @@ namespace Dorvetec.Terminal.Protocol
 				using (var stream = new FileStream(CHANGEFILE, FileMode.Open, FileAccess.Read, FileShare.Read, BUFFERSIZE)) {
 					var decoder = new Decoder(stream);
 					while (stream.Position < stream.Length) {
+						var offset = (int)stream.Position;
 						var obj = decoder.DecodeValue(typeof(TItem));
 						var item = obj as TItem;
 						if (item == null)
 							continue;
 						if (item.deleted)
+							continue;
+						// a later change to the same item supersedes this one
+						if (indexID.Retrieve(item.id, true) != offset)
 							continue;
 						scanner(item);
 					}
@@ -422,11 +426,13 @@ namespace Dorvetec.Terminal.Protocol
 			var firstTime = true;
 			// Retrieve the data as a stream into a file.
 			FileStream fw;
+			// Request the first block before the datafile is truncated.
+			var firstResponse = DownloadBlockBinary(curBlock);
 			using (fw = new FileStream(DATAFILE, FileMode.Create, FileAccess.Write, FileShare.None, BUFFERSIZE))
 			{
 				// Fetch using blocks until the next expected block number is empty.
 				while (true) {
-					var response = DownloadBlockBinary(curBlock);
+					var response = firstTime ? firstResponse : DownloadBlockBinary(curBlock);
 					// Dump local datafile and cache if data is here.
 					if (firstTime) {
 						firstTime = false;
