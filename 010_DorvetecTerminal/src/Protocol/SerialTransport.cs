@@ -56,7 +56,8 @@ namespace Dorvetec.Terminal.Protocol
 					port.Write(data, 0, data.Length);
 					port.ReadTimeout = 1000;
 					for (var i = 0; i < HEADER.Length; i++)
-						if (port.ReadByte() != HEADER[i]);
+						if (port.ReadByte() != HEADER[i])
+							throw new InvalidOperationException("Unexpected response header");
 					Context.State = State.Network_resp;
 					port.ReadTimeout = 30000;
 					response = new byte[4];
