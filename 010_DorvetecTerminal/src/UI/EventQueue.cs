@@ -81,7 +81,10 @@ namespace Dorvetec.Terminal.UI
         /// <param name="item">zdarzenie do dodania</param>
         public void Enqueue(Handler item)
         {
-            queue.Enqueue(item);
+            lock (queue)
+            {
+                queue.Enqueue(item);
+            }
             itemQueued.Set();
             // Setting State to itself is used only for its side effect, which is to run whatever
             // the State setter triggers.
@@ -99,7 +102,10 @@ namespace Dorvetec.Terminal.UI
         {
             // Handlers still pending are thrown away. A new worker starts before the old one is
             // aborted, so the queue is never left without a thread.
-            queue.Clear();
+            lock (queue)
+            {
+                queue.Clear();
+            }
             Thread oldThread = thread;
 
             InitializeThread();
@@ -142,10 +148,17 @@ namespace Dorvetec.Terminal.UI
             {
                 // The loop checks Count again after each wake, so a Set that arrives before the
                 // wait is not lost.
-                while (queue.Count == 0)
-                    itemQueued.WaitOne();
-
-                Handler item = queue.Dequeue();
+                Handler item = null;
+                bool found = false;
+                while (!found)
+                {
+                    lock (queue)
+                    {
+                        found = queue.Count > 0;
+                        if (found) item = queue.Dequeue();
+                    }
+                    if (!found) itemQueued.WaitOne();
+                }
 
                 try
                 {
