@@ -220,7 +220,9 @@ namespace Dorvetec.Terminal.UI
                     // A control that covers any column without a preferred width also anchors
                     // right, so it stretches with the panel.
                     first |= (i >= item.Column && columnWidths[i] == 0);
-                    if (i < item.Column + item.ColumnSpan)
+                    if (i < item.Column)
+                        x += Spacing;
+                    else
                         secondWidth += Spacing; 
                 }
 
