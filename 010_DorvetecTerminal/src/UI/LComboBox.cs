@@ -112,7 +112,7 @@ namespace Dorvetec.Terminal.UI
         {
             // DataSource is cleared first because Items.Clear fails on a ComboBox that is still
             // data-bound.
-            this.Control.DataSource = null;
+            InvokeHelper.Invoke(this.Control, new Handler<object>(() => (this.Control.DataSource = null)));
             InvokeHelper.Invoke(this.Control, new Handler(() => this.Control.Items.Clear()));
         }
     }
