@@ -148,8 +148,22 @@ namespace Dorvetec.Terminal.UI
         {
             InvokeHelper.Invoke(Control, delegate
             {
+                DetachDataSource();
                 return Control.Items.Add(item);
             });
+        }
+
+        /// <summary>
+        /// Must run on the UI thread. Unbinds the DataSource and keeps its items in the list.
+        /// </summary>
+        private void DetachDataSource()
+        {
+            if (Control.DataSource == null)
+                return;
+            object[] items = new object[Control.Items.Count];
+            Control.Items.CopyTo(items, 0);
+            Control.DataSource = null;
+            Control.Items.AddRange(items);
         }
 
         #endregion
@@ -158,10 +172,9 @@ namespace Dorvetec.Terminal.UI
 
         public void RemoveItem(T item)
         {
-            // This line is set outside the Invoke, so it runs on the thread of whoever called.
-            Control.DataSource = null;
             InvokeHelper.Invoke(Control, delegate
             {
+                DetachDataSource();
                 Control.Items.Remove(item);
             });
         }
@@ -172,9 +185,9 @@ namespace Dorvetec.Terminal.UI
 
         public void RemoveAll()
         {
-            Control.DataSource = null;
             InvokeHelper.Invoke(Control, delegate
             {
+                Control.DataSource = null;
                 Control.Items.Clear();
             });
         }
