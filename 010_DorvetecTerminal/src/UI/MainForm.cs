@@ -156,6 +156,8 @@ namespace Dorvetec.Terminal.UI
                 offset += w.Height;
             }
 
+            xl += maxwidth;
+
             // Positive orders stack from the right edge, relying on the RTL sort to put them
             // first.
             this.widgets.Sort(Widget.ComparerRTL);
@@ -185,6 +187,8 @@ namespace Dorvetec.Terminal.UI
                 if (w.Width > maxwidth) maxwidth = w.Width;
                 offset += w.Height;
             }
+
+            xr -= maxwidth;
 
             this.widgets.Sort(Widget.ComparerLTR);
 
