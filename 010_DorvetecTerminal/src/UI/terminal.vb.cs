@@ -240,6 +240,7 @@ namespace Dorvetec.Terminal.BuiltIn {
                     System.Decimal result = node3.DVal;
                     System.Decimal num = node2.DVal;
                     string naam = node1.SVal;
+                    try {
                     if (naam == "+")
                         result += num;
                     else if (naam == "-")
@@ -255,6 +256,9 @@ namespace Dorvetec.Terminal.BuiltIn {
                         result /= num;
                     } else
                         throw new CalcException(node1);
+                    } catch (System.OverflowException) {
+                        throw new CalcException(node1);
+                    }
                     // The result node spans from the left operand's start to the end of the right
                     // operand, so an error on a later operator can highlight the whole
                     // subexpression.
