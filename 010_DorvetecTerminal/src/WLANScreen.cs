@@ -57,6 +57,8 @@ namespace Dorvetec.Terminal {
       Dorvetec.Terminal.UI.LListItem[] items = new Dorvetec.Terminal.UI.LListItem[devs.Length];
       for (int i = 0; i < devs.Length; i++) items[i] = new Dorvetec.Terminal.UI.LListItem(i, devs[i].adapter);
       lstAdapter.Items = items;
+      run = false;
+      if (thr != null) thr.Join();
       run = true;
       thr = new System.Threading.Thread(new System.Threading.ThreadStart(PobierzAPs));
       thr.IsBackground = true;
@@ -69,7 +71,7 @@ namespace Dorvetec.Terminal {
     }
 
     private System.Threading.Thread thr;
-    private bool run;
+    private volatile bool run;
     private WLANInfo adapter;
     private void PobierzAPs() {
       while (run) {
