@@ -47,6 +47,7 @@ namespace Inwentaryzacja.Terminal
             {
                 cbFilie.Items = Baza.Filie.GetAll();
                 cbFilie.SelectedItem = st.filia;
+                ZmianaFilii();
             }
             else
             {
@@ -68,6 +69,17 @@ namespace Inwentaryzacja.Terminal
                 foreach (Lokalizacja l in ls)
                 {
                     if (l.filia == f)
+                        ll.Add(l);
+                }
+                cbLokalizacje.Items = ll.ToArray();
+                cbLokalizacje.SelectedItem = st.lokalizacja;
+            }
+            else
+            {
+                List<Lokalizacja> ll = new List<Lokalizacja>();
+                foreach (Lokalizacja l in Baza.Lokalizacje.GetAll())
+                {
+                    if (l.filia == null)
                         ll.Add(l);
                 }
                 cbLokalizacje.Items = ll.ToArray();
