@@ -8,7 +8,9 @@ namespace Dorvetec.Terminal
 {
     class PingScreen: Screen
     {
-        private Thread pinger;
+        private volatile Thread pinger;
+        // the thread that OnHidden stopped; it ends before a new one binds the same UDP port
+        private Thread stopped;
         private LLabel lblInfo;
 
         public PingScreen()
@@ -19,6 +21,7 @@ namespace Dorvetec.Terminal
 
         public override void OnShown()
         {
+            if (stopped != null) stopped.Join();
             pinger = new Thread(Pinger);
             pinger.Start();
             base.OnShown();
@@ -26,6 +29,7 @@ namespace Dorvetec.Terminal
 
         public override void OnHidden()
         {
+            stopped = pinger;
             pinger = null;
             base.OnHidden();
         }
@@ -37,7 +41,7 @@ namespace Dorvetec.Terminal
             {
                 UdpPacket req = new UdpPacket(UdpPacketType.Beacon);
                 int spd = 0, sok = 0, cnt = 0;
-                while (pinger!=null)
+                while (pinger == Thread.CurrentThread)
                 {
                     int tStart = Environment.TickCount;
                     ut.Send(Context.Network.Server, req);
