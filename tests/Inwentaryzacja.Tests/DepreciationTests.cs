@@ -44,6 +44,13 @@ namespace Inwentaryzacja.Tests
 			return s;
 		}
 
+		internal static void Zmien(IPersistence p, ST s, RodzajZmiany rodzaj, DateTime data, decimal kwota)
+		{
+			ZmianaWartosci z = p.New<ZmianaWartosci>();
+			z.SrodekTrwaly = s; z.DataZmiany = data; z.Zmiana = kwota; z.RodzajZmiany = rodzaj;
+			p.Insert(z);
+		}
+
 		internal static PlanAmortyzacji[] Plan(IPersistence p, ST s) => p.GetBy<PlanAmortyzacji>(-1, "SrodekTrwaly", s, "Rok");
 
 		internal static PlanAmortyzacji[] Przelicz(IPersistence p, ST s)
@@ -204,6 +211,42 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal(1800m, plan[0].Suma + plan[1].Suma + plan[2].Suma + (plan.Length > 3 ? plan[3].Suma : 0));
 				foreach (PlanAmortyzacji r in plan)
 					Assert.Equal(r.BO - r.Suma + (r.ZmianyWartosci ?? 0), r.BZ);
+			});
+		}
+
+		[Fact]
+		public void PlansOfDecliningSuspendedMultipleAndWrittenOffAssets()
+		{
+			ProgramStart.Run(p =>
+			{
+				// declining: the write-off of February of the second year counts from January, not from the fragment's start
+				ST d = Amort.Nowy(p, "T8-DEG", 1200, 20, new DateTime(2024, 3, 15));
+				d.RodzajAmortyzacji = RodzajAmortyzacji.Degresywna; d.Mnoznik = 2; p.Update(d);
+				Amort.Zmien(p, d, RodzajZmiany.Zmiana, new DateTime(2025, 3, 10), 0);
+				Assert.Equal(28m, Amort.Przelicz(p, d)[1].Luty);
+				// suspended and never resumed: the plan ends
+				Amort.Zmien(p, d, RodzajZmiany.Wstrzymanie, new DateTime(2025, 6, 10), 0);
+				Assert.Equal(2, Amort.Przelicz(p, d).Length);
+
+				// three pieces at 1200 each: the balances start from 3600 and end at 0
+				ST q = Amort.Nowy(p, "T8-ILE", 1200, 50, new DateTime(2024, 3, 15));
+				q.Ilosc = 3; p.Update(q);
+				PlanAmortyzacji[] plan = Amort.Przelicz(p, q);
+				Assert.Equal(3600m, plan[0].BO);
+				Assert.Equal(0m, plan[plan.Length - 1].BZ);
+
+				// a write-off dated in the month of acceptance takes the first month; a later change still counts from its own month
+				ST o = Amort.Nowy(p, "T8-ODP", 1200, 50, new DateTime(2024, 3, 15));
+				Amort.Zmien(p, o, RodzajZmiany.Odpis, new DateTime(2024, 3, 20), 100);
+				Amort.Zmien(p, o, RodzajZmiany.Zmiana, new DateTime(2024, 7, 10), 600);
+				plan = Amort.Przelicz(p, o);
+				Assert.Equal(new decimal?[] { 100, 50, 50 }, new[] { plan[0].Kwiecien, plan[0].Maj, plan[0].Czerwiec });
+				Assert.True(plan[0].Lipiec > 50);
+
+				// one-time depreciation in December closes its year once
+				ST j = Amort.Nowy(p, "T8-JED", 1200, 100, new DateTime(2024, 11, 10));
+				j.RodzajAmortyzacji = RodzajAmortyzacji.Jednorazowa; p.Update(j);
+				Assert.Single(Amort.Przelicz(p, j));
 			});
 		}
 
@@ -416,6 +459,10 @@ namespace Inwentaryzacja.Tests
 			using (IPrint pr = Services.Get<IPrint>())
 			using (IPrintInstance ins = pr.Prepare(karta))
 				Assert.Contains("|35.00|10.00|1,200.00|", PrintFixture.Pages(ins)[0]); // to date (5 + 3 months), this month, value
+			s.Mnoznik = 1.5m;
+			using (IPrint pr = Services.Get<IPrint>())
+			using (IPrintInstance ins = pr.Prepare(karta))
+				Assert.Contains("|1.50|Liniowa|10|", PrintFixture.Pages(ins)[0]); // coefficient, method, rate
 		}
 
 		[Fact]

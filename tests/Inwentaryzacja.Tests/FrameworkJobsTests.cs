@@ -579,17 +579,28 @@ namespace Inwentaryzacja.Tests
 				host.Controls.Add(panel);
 				host.Show();
 				var users = (Dorvetec.Authentication.UsersBrowser)((Control)Field(panel, "tpUzytkownicy")).Controls[0];
+				bool wpisany = false;
 				timer.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms)
 						if (f is Dorvetec.Authentication.UserForm && f.Modal && f.Visible)
 						{
-							timer.Stop();
+							if (wpisany)
+							{
+								// the form stayed open: the fields are made to match
+								timer.Stop();
+								((TextBox)Field(f, "txtHaslo1")).Text = "f16haslo";
+								((Button)Field(f, "btnOk")).PerformClick();
+								return;
+							}
+							wpisany = true;
 							((TextBox)Field(f, "txtNazwa")).Text = name;
-							((TextBox)Field(f, "txtHaslo1")).Text = ((TextBox)Field(f, "txtHaslo2")).Text = "f16haslo";
+							((TextBox)Field(f, "txtHaslo1")).Text = "f16zle";
+							((TextBox)Field(f, "txtHaslo2")).Text = "f16haslo";
 							var roles = (CheckedListBox)Field(f, "clbRoles");
 							for (int r = 0; r < roles.Items.Count; r++)
 								if (((IRole)roles.Items[r]).Name == "F16-rola") roles.SetItemChecked(r, true);
+							// the two password fields differ: OK keeps the form open
 							((Button)Field(f, "btnOk")).PerformClick();
 							return;
 						}

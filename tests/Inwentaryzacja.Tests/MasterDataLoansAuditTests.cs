@@ -358,6 +358,10 @@ namespace Inwentaryzacja.Tests
 			var list = (SrodekTrwalyBrowser)Services.Get<IGUI>().Content;
 			Assert.True(list.PokazWypozyczone);
 			Assert.Contains("J11-I2", Codes(list.GetData(null)));
+			// its one piece is out: scanned for another loan, it is refused
+			InwentaryzacjaSidebar.Wypozyczenie();
+			var again = (Wypozyczenie)Services.Get<IGUI>().Content;
+			Assert.IsType<ApplicationWarning>(Assert.Throws<TargetInvocationException>(() => Scan(again, "J11-I2")).InnerException);
 
 			InwentaryzacjaSidebar.Zwrot();
 			var zwrot = (Zwrot)Services.Get<IGUI>().Content;

@@ -234,8 +234,13 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void StocktakePrintsListDifferencesAndCountedAssets()
 		{
-			string roznice = string.Join("|", Print(ServicesHelper.Create<Roznice>(), null).ToArray());
+			// an asset of the closed stocktake that nobody counted is a shortage
+			ProgramStart.Run(p => { var st = p.New<DB.SrodekTrwaly>(); st.Kod = "PR/BRAK"; st.Nazwa = "Krzesło"; st.Ilosc = 1; st.Wartosc = 10.5m; st.Stan = DB.STStan.Zinwentaryzowany; p.Insert(st); });
+			string roznice;
+			try { roznice = string.Join("|", Print(ServicesHelper.Create<Roznice>(), null).ToArray()); }
+			finally { ProgramStart.Run(p => p.Delete(p.GetFirstBy<DB.SrodekTrwaly>("Kod", "PR/BRAK"))); }
 			Assert.Contains("|PR/3|", roznice);
+			Assert.Contains("|PR/BRAK|", roznice);
 			Assert.DoesNotContain("|PR/4|", roznice);
 			string natura = string.Join("|", Print(ServicesHelper.Create<ZNatury>(), null).ToArray());
 			Assert.Contains("|PR/70|", natura);

@@ -217,11 +217,34 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal(new[] { Locale.Current.Export_SGT_NoDocument }, TestGUI.Messages.ToArray());
 				Assert.Equal("101 2 2 3.0000 307.50 375.15 922.50 202.95 1125.45 1 22.00", SqlServerStandIn.Sql(linie));
 				Assert.Equal(102, SqlServerStandIn.Sql(licznik));
+
+				// a second asset of the same product, counted in the shop: each keeps its line, in its own warehouse
+				SqlServerStandIn.Sql("UPDATE dok__Dokument SET dok_Typ = 29 WHERE dok_Id = 2");
+				ProgramStart.Run(p =>
+				{
+					Lokalizacja l = p.New<Lokalizacja>();
+					l.Nazwa = "Sklep";
+					p.Insert(l);
+					SrodekTrwaly st = p.New<SrodekTrwaly>();
+					st.Kod = "5900000000024";
+					st.Nazwa = "Krzesło obrotowe";
+					st.Ilosc = 6;
+					st.IloscFaktyczna = 4;
+					st.Wartosc = 307.50m;
+					st.Lokalizacja = l;
+					p.Insert(st);
+				});
+				Click(sgt);
+				Assert.Equal("1 3.0000, 2 2.0000", SqlServerStandIn.Sql("SELECT string_agg(concat_ws(' ', ob_MagId, ob_Ilosc), ', ' ORDER BY ob_MagId) FROM dok_Pozycja"));
 			}
 			finally
 			{
 				SqlServerStandIn.Sql("UPDATE dok__Dokument SET dok_Typ = 29 WHERE dok_Id = 2");
-				ProgramStart.Run(p => p.Delete(p.GetFirstBy<SrodekTrwaly>("ST_Kod", "KRZ-02")));
+				ProgramStart.Run(p =>
+				{
+					p.Delete(p.GetWhere<SrodekTrwaly>("ST_Kod = @P0 OR ST_Kod = @P1", "KRZ-02", "5900000000024"));
+					p.Delete(p.GetWhere<Lokalizacja>("LOK_Nazwa = @P0", "Sklep"));
+				});
 			}
 		}
 	}

@@ -139,6 +139,20 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal(total, SrodkiTrwale.Instance.GetAll().Length);
 			Assert.Equal(1, SrodkiTrwale.Instance.GetByKey("ST/5").odczyt1);
 			Assert.Equal("Nowy 0", SrodkiTrwale.Instance.GetByKey("NOWY/0").nazwa);
+
+			// changed offline after the download: each code still finds its own asset, and a deleted one is gone
+			SrodekTrwaly[] pobrane = SrodkiTrwale.Instance.GetAll();
+			SrodekTrwaly zmieniony = SrodkiTrwale.Instance.GetByKey("NOWY/1");
+			zmieniony.odczyt2 += 1;
+			SrodkiTrwale.Instance.Modify(zmieniony);
+			foreach (SrodekTrwaly s in pobrane)
+				Assert.Equal(s.kod, SrodkiTrwale.Instance.GetByKey(s.kod).kod);
+			SrodekTrwaly usuniety = SrodkiTrwale.Instance.GetByKey("NOWY/2");
+			usuniety.odczyt2 += 1;
+			SrodkiTrwale.Instance.Modify(usuniety);
+			SrodkiTrwale.Instance.Delete(usuniety);
+			Assert.DoesNotContain(SrodkiTrwale.Instance.GetAll(), x => x.kod == "NOWY/2");
+			SrodkiTrwale.Instance.UploadChanges(null);
 		}
 
 		[Fact]
