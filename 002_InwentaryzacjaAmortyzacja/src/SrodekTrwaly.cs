@@ -111,8 +111,8 @@ namespace Inwentaryzacja.Amortyzacja
 			{
 				// A null current write-off compares false, so an asset with no write-off recorded
 				// is never treated as fully written off; a zero write-off is not either, even
-				// against a zero value.
-				return (UmorzenieBiezace > 0 && UmorzenieBiezace >= Wartosc);
+				// against a zero value. Per-unit values count for all pieces, as in the plan.
+				return (UmorzenieBiezace > 0 && UmorzenieBiezace >= (Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza ? Wartosc * Ilosc : Wartosc));
 			}
 		}
 
