@@ -14,5 +14,5 @@ if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p 54329; then
 	[ -f "$PGDIR/data/PG_VERSION" ] || ${RUN:-eval} "$PGBIN/initdb -D $PGDIR/data -U postgres --auth=trust -E UTF8" >/dev/null
 	${RUN:-eval} "$PGBIN/pg_ctl -D $PGDIR/data -o '-p 54329 -k $PGDIR -c listen_addresses=127.0.0.1' -l $PGDIR/log -w start"
 fi
-cd 001_Inwentaryzacja/bin/Debug/net20
+cd Inwentaryzacja/bin/Debug/net20
 exec xvfb-run -a -s "-screen 0 1280x1024x24" mono Inwentaryzacja.exe "$@"
