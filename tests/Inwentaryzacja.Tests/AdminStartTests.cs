@@ -21,7 +21,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// Administration, information and start-up jobs (K1-K9, A5-A13, B1-B4) behind the licence check, with
+	/// Administration, information and start-up jobs behind the licence check, with
 	/// LocalCallHome as the program registers it when anonymous statistics are off. Users and branches named T15*.
 	/// </summary>
 	public class AdminStartTests : IDisposable
@@ -117,20 +117,20 @@ namespace Inwentaryzacja.Tests
 			Assert.True(Item(sidebar, Localization.Locale.Current.Sidebar_Management_Password).Visible);
 			Assert.Throws<SecurityException>(() => Item(sidebar, Localization.Locale.Current.Sidebar_Management_License).PerformClick());
 			Assert.Throws<SecurityException>(() => Item(sidebar, Localization.Locale.Current.Sidebar_Management_Configuration).PerformClick());
-			// K6: no manual beside the program, so the program's error message.
+			// no manual beside the program, so the program's error message.
 			Item(sidebar, Localization.Locale.Current.Sidebar_Informations_Help).PerformClick();
 			Assert.Contains(Localization.Locale.Current.Sidebar_Informations_Help_Missing, TestGUI.Messages);
 
 			User("T15-admin", Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_ADMINISTRATOR);
 			sidebar = new InwentaryzacjaSidebar().Get;
-			// K3: the licence window shows the state and refuses every key.
+			// the licence window shows the state and refuses every key.
 			Item(sidebar, Localization.Locale.Current.Sidebar_Management_License).PerformClick();
 			Assert.IsType<Dorvetec.License.LicenseWindow>(gui.Content);
 			((TextBox)F(gui.Content, "txtKey")).Text = "ABCD-EFGH-IJKL-MNOP";
 			Click(gui.Content, "btnEnter_Click");
 			Assert.Equal(DorvetecLocale.Current.License_Invalid, ((Label)F(gui.Content, "lblKindValue")).Text);
 			Assert.False(Services.Get<ILicense>().Valid);
-			// K2: the administration panel.
+			// the administration panel.
 			Item(sidebar, Localization.Locale.Current.Sidebar_Management_Users).PerformClick();
 			Assert.IsType<AdminPanel>(gui.Content);
 		}
@@ -269,7 +269,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void StartScreenButtonsAndDontShowAgainSaved()
 		{
-			// A9: the start screen while EkranStartowy is on, as InitializeUI chooses.
+			// the start screen while EkranStartowy is on, as InitializeUI chooses.
 			Assert.True(InwentaryzacjaParams.Get.EkranStartowy);
 			EkranPowitalny ekran = new EkranPowitalny();
 			Click(ekran, "EkranPowitalny_Load");
@@ -304,7 +304,7 @@ namespace Inwentaryzacja.Tests
 			Assert.True(a.CzySaUprawnienia);
 			Assert.False(b.CzySaUprawnienia);
 
-			// A10: the forced choice, then B3: picking a branch without rights warns, with rights sets it.
+			// the forced choice, then picking a branch without rights warns, with rights sets it.
 			gui.Title = "Inwentaryzacja";
 			InwentaryzacjaSidebar.ZmianaFilii(null);
 			ZmianaFilii zmiana = Assert.IsType<ZmianaFilii>(gui.Content);
@@ -320,7 +320,7 @@ namespace Inwentaryzacja.Tests
 			Assert.Equal("Inwentaryzacja (T15-A)", gui.Title);
 			Assert.IsType<EkranPowitalny>(gui.Content);
 
-			// B4: without a user the chooser offers work without a branch.
+			// without a user the chooser offers work without a branch.
 			auth.Logout();
 			ZmianaFilii bez = new ZmianaFilii();
 			Click(bez, "OnLoad", EventArgs.Empty);
@@ -349,7 +349,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void LoansArgumentSidebarAndWorkHistory()
 		{
-			// A11: with the loans module the "wypozyczenia" start keeps the loans group and opens the loan screen.
+			// with the loans module the "wypozyczenia" start keeps the loans group and opens the loan screen.
 			Services.Get<ITypeFactory>().Register<ModulyAdministracji>();
 			IGroup wypozyczenia = null;
 			foreach (IGroup g in new InwentaryzacjaSidebar().Get.Groups)
@@ -358,7 +358,7 @@ namespace Inwentaryzacja.Tests
 			InwentaryzacjaSidebar.Wypozyczenie();
 			Assert.IsType<UI.Wypozyczenia.Wypozyczenie>(gui.Content);
 
-			// A12: the start and end of work in the history.
+			// the start and end of work in the history.
 			SrodekTrwalyZmiana.Dodaj("Początek pracy");
 			SrodekTrwalyZmiana.Dodaj("Koniec pracy");
 			Assert.Equal(2L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_opis IN ('Początek pracy', 'Koniec pracy') AND stz_czas > now() - interval '1 minute'")[0]));

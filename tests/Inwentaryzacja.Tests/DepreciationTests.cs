@@ -63,7 +63,7 @@ namespace Inwentaryzacja.Tests
 
 	}
 
-	/// <summary>The depreciation module (002, group L), switched on by the test's own Modules.</summary>
+	/// <summary>The depreciation module (Inwentaryzacja.Amortyzacja), switched on by the test's own Modules.</summary>
 	public class DepreciationTests : IDisposable
 	{
 		public class ModulyAmortyzacja : Modules
@@ -164,7 +164,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L1_BootstrapCreatesTablesAndReplacesTypes()
+		public void BootstrapCreatesTablesAndReplacesTypes()
 		{
 			string tables = ProgramStart.Read(p => (string)p.DB.ExecuteQueryFirst("SELECT string_agg(table_name, ',') FROM information_schema.tables WHERE table_schema = 'public'")[0]);
 			foreach (string t in new[] { "grupa", "mpk", "kst", "planamortyzacji", "zmianawartosci" })
@@ -174,7 +174,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L2_SidebarSeedsStandardKstWithUniqueCodes()
+		public void SidebarSeedsStandardKstWithUniqueCodes()
 		{
 			ISidebar sb = new AmortyzacjaSidebar().Get;
 			Assert.Equal("Amortyzacja", sb.Groups[2].Name);
@@ -184,7 +184,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L3_AssetCardDepreciationTabOpensWithEmptyDates() => KartaZakladki();
+		public void AssetCardDepreciationTabOpensWithEmptyDates() => KartaZakladki();
 
 		[Fact]
 		public void PrzeliczStraightLineGivesMonthlyWriteOffsAndYearBalances()
@@ -251,7 +251,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L15_L16_OtAndLtNumberedThroughTheNumerator()
+		public void OtAndLtNumberedThroughTheNumerator()
 		{
 			ST[] s = new ST[3];
 			ProgramStart.Run(p => { for (int i = 0; i < 3; i++) s[i] = Amort.Nowy(p, "T8-OT" + i, 1200, 20, new DateTime(2025, 1, 5)); });
@@ -271,7 +271,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L12_PostingLinesPerCostCentre()
+		public void PostingLinesPerCostCentre()
 		{
 			ProgramStart.Run(p =>
 			{
@@ -290,7 +290,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L13_DepreciationTableTotals()
+		public void DepreciationTableTotals()
 		{
 			long[] ids = new long[2];
 			ProgramStart.Run(p =>
@@ -313,7 +313,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L4_RegeneratedPlanGivesTheCardTheNewWriteOffOfThisMonth()
+		public void RegeneratedPlanGivesTheCardTheNewWriteOffOfThisMonth()
 		{
 			long id = 0;
 			ProgramStart.Run(p => { ST s = Amort.Nowy(p, "T8-GEN", 1200, 25, DateTime.Today.AddMonths(-2)); Amort.Przelicz(p, s); id = s.ID; });
@@ -332,7 +332,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L5_L6_PlanTabShowsTheYearsAndAChangeInsertedOnTheChangesTabEntersThePlan()
+		public void PlanTabShowsTheYearsAndAChangeInsertedOnTheChangesTabEntersThePlan()
 		{
 			using (Transaction t = Services.BeginTransaction())
 			using (SrodekTrwalyForm f = ServicesHelper.Create<SrodekTrwalyForm>())
@@ -361,7 +361,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L7_L8_RecalculateSelectedPlansThenRegisterAsOfDates()
+		public void RecalculateSelectedPlansThenRegisterAsOfDates()
 		{
 			ProgramStart.Run(p =>
 			{
@@ -410,7 +410,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L9_L11_DictionariesOfClassesCostCentresAndGroupsTakeNewEntries()
+		public void DictionariesOfClassesCostCentresAndGroupsTakeNewEntries()
 		{
 			AmortyzacjaSidebar.PokazKlasyfikacje(null);
 			Wpisz(b => ((KSTBrowser)b).RunInsert<KSTForm>(), "txtKod", "T8.1", "txtNazwa", "Testowa", "txtStawka", "12.5");
@@ -432,7 +432,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L14_MonthEndClosingStoresTheWriteOffOfTheMonthAndTheDepreciationToItsEnd()
+		public void MonthEndClosingStoresTheWriteOffOfTheMonthAndTheDepreciationToItsEnd()
 		{
 			ST s = null;
 			ProgramStart.Run(p => { s = Amort.Nowy(p, "T8-ZM", 1200, 50, new DateTime(2024, 3, 15)); s.UmorzeniePoczatkowe = 10; p.Update(s); Amort.Przelicz(p, s); });
@@ -448,7 +448,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L17_AssetCardPrintsTheWriteOffOfThisMonthAndToDate()
+		public void AssetCardPrintsTheWriteOffOfThisMonthAndToDate()
 		{
 			DateTime m = DateTime.Today.AddMonths(-3);
 			ST s = null;
@@ -466,7 +466,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L18_LabelsFromTheDepreciationRegisterLeaveTheAssetsUnmarkedWhenThePrintDialogIsCancelled()
+		public void LabelsFromTheDepreciationRegisterLeaveTheAssetsUnmarkedWhenThePrintDialogIsCancelled()
 		{
 			ST s = null;
 			ProgramStart.Run(p => s = Amort.Nowy(p, "T8-ET", 100, 10, DateTime.Today));
@@ -493,7 +493,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void L19_BackupRestoreCarriesPlansValueChangesAndGroups()
+		public void BackupRestoreCarriesPlansValueChangesAndGroups()
 		{
 			ProgramStart.Run(p =>
 			{

@@ -18,7 +18,7 @@ using Xunit;
 namespace Inwentaryzacja.Tests
 {
 	/// <summary>
-	/// The Dorvetec library's own jobs the application doesn't reach (issue 16), on rows with codes F16-*.
+	/// The Dorvetec library's own jobs the application doesn't reach, on rows with codes F16-*.
 	/// </summary>
 	public class FrameworkJobsTests
 	{

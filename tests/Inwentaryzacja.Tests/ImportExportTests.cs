@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Inwentaryzacja.Tests
 {
-	class J13Modules : Modules
+	class ModulyKopiiAutomatycznej : Modules
 	{
 		public override bool AutoBackup { get { return true; } }
 	}
@@ -27,7 +27,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// Import and export wizards (jobs F and G) and the daily backup (A8), driven through their panels' own
+	/// Import and export wizards and the daily backup, driven through their panels' own
 	/// handlers, on rows with codes J13-*.
 	/// </summary>
 	public class ImportExportTests
@@ -386,7 +386,7 @@ namespace Inwentaryzacja.Tests
 			Program program = ProgramStart.Start();
 			string plik = Path.Combine(DorvetecEnv.WritableDataDir + "Backup", DateTime.Now.ToString("yyyy-MM-dd") + ".lbak");
 			File.Delete(plik);
-			Services.Get<ITypeFactory>().Register<Modules, J13Modules>();
+			Services.Get<ITypeFactory>().Register<Modules, ModulyKopiiAutomatycznej>();
 			try
 			{
 				Assert.True(Modules.Current.AutoBackup);

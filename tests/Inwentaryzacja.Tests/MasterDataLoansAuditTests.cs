@@ -14,7 +14,7 @@ using Xunit;
 namespace Inwentaryzacja.Tests
 {
 	/// <summary>The loans, persons and audit/approval modules switched on, as a test may.</summary>
-	public class J11Modules : Modules
+	public class ModulySlownikowIWypozyczen : Modules
 	{
 		public override bool Audyt { get { return true; } }
 		public override bool AudytAkceptacje { get { return true; } }
@@ -24,7 +24,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// Jobs D1-D7, I1-I4, J1-J6: locations, branches, own kinds, persons, label designers, RTF templates,
+	/// Locations, branches, own kinds, persons, label designers, RTF templates,
 	/// loans, operation history and approvals, driven through the screens the sidebar opens. Modal
 	/// dialogs the screens open are answered from Application.Idle as a user would fill and accept them.
 	/// </summary>
@@ -37,7 +37,7 @@ namespace Inwentaryzacja.Tests
 		public MasterDataLoansAuditTests()
 		{
 			ProgramStart.Start();
-			Services.Get<ITypeFactory>().Register<Modules, J11Modules>();
+			Services.Get<ITypeFactory>().Register<Modules, ModulySlownikowIWypozyczen>();
 			Application.Idle -= OnIdle;
 			Application.Idle += OnIdle;
 			Unexpected.Clear();
@@ -195,7 +195,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D1_LocationsBrowserInsertsNumberedLocationShowsItsAssetsAndStartsItsStocktake()
+		public void LocationsBrowserInsertsNumberedLocationShowsItsAssetsAndStartsItsStocktake()
 		{
 			ProgramStart.Run(p => { Asset(p, "J11-D1-A", Location(p, "J11-D1")); if (p.GetFirstBy<Filia>("Nazwa", "J11 D1") == null) { Filia f = p.New<Filia>(); f.Nazwa = "J11 D1"; p.Insert(f); } });
 			InwentaryzacjaSidebar.PokazLokalizacje(null);
@@ -243,7 +243,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D2_SeriesWizardPreviewsTheMissingSymbolsAndInsertsThem()
+		public void SeriesWizardPreviewsTheMissingSymbolsAndInsertsThem()
 		{
 			ProgramStart.Run(p => Location(p, "J11S-09"));
 			InwentaryzacjaSidebar.PokazLokalizacje(null);
@@ -269,7 +269,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D3_BranchesSavedWithPrefixesCreateTheirRolesCountTheirAssetsAndDropTheRolesOnDelete()
+		public void BranchesSavedWithPrefixesCreateTheirRolesCountTheirAssetsAndDropTheRolesOnDelete()
 		{
 			ProgramStart.Run(p => { foreach (Filia f in p.GetWhere<Filia>("FIL_Nazwa LIKE @P0", "J11 Filia%")) { foreach (SrodekTrwaly s in p.GetBy<SrodekTrwaly>("Filia", f)) p.Delete(s); p.Delete(f); } });
 			// inserted the way the branch import and a backup restore write it
@@ -299,7 +299,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D4_OwnAssetKindInsertedThroughItsFormAndDeletedDetachesItsAssets()
+		public void OwnAssetKindInsertedThroughItsFormAndDeletedDetachesItsAssets()
 		{
 			ProgramStart.Run(p => { foreach (RodzajWlasny r in p.GetBy<RodzajWlasny>("Nazwa", "J11 Rodzaj")) p.Delete(r); });
 			InwentaryzacjaSidebar.PokazRodzajeWlasne(null);
@@ -338,7 +338,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void I1_I2_I3_LendByScanningThenReturnRestoresTheAsset()
+		public void LendByScanningThenReturnRestoresTheAsset()
 		{
 			ProgramStart.Run(p => { Asset(p, "J11-I2", null); Person(p, "J11-OS"); Location(p, "J11-WYP"); });
 			InwentaryzacjaSidebar.Wypozyczenie();
@@ -379,7 +379,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void J1_J4_J6_ApprovalLevelMakesItsRoleHistoryListsTheApprovalAndAMoveWithdrawsIt()
+		public void ApprovalLevelMakesItsRoleHistoryListsTheApprovalAndAMoveWithdrawsIt()
 		{
 			ProgramStart.Run(p => { foreach (Akceptacja a in p.GetBy<Akceptacja>("Nazwa", "J11 Księgowość")) p.Delete(a); });
 			InwentaryzacjaSidebar.Akceptacje();
@@ -440,7 +440,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D5_PersonsItemDemandsItsRolesAndItsBrowserInsertsEditsAndDeletesAPerson()
+		public void PersonsItemDemandsItsRolesAndItsBrowserInsertsEditsAndDeletesAPerson()
 		{
 			ProgramStart.Run(p => { foreach (Osoba o in p.GetBy<Osoba>("Kod", "J11-D5")) p.Delete(o); });
 			As("J11-bez", new[] { Consts.ROLE_UZYTWKOWNIK }, () => Assert.Throws<System.Security.SecurityException>(() => Item("Osoby").PerformClick()));
@@ -475,7 +475,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D6_PersonLabelDesignSavedOpenedMadeDefaultAndPrintedForAllPersons()
+		public void PersonLabelDesignSavedOpenedMadeDefaultAndPrintedForAllPersons()
 		{
 			ProgramStart.Run(p => Person(p, "J11-D6"));
 			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d6.label");
@@ -516,7 +516,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void D7_RtfTemplateAddedFromAFileRenamedAndDeletedWithItsContent()
+		public void RtfTemplateAddedFromAFileRenamedAndDeletedWithItsContent()
 		{
 			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j11-d7.rtf");
 			System.IO.File.WriteAllText(file, @"{\rtf1 J11}");
@@ -565,7 +565,7 @@ namespace Inwentaryzacja.Tests
 		static readonly string[] Approver = { Consts.ROLE_UZYTWKOWNIK, Consts.ROLE_AKCEPTACJA + "J11 Dział" };
 
 		[Fact]
-		public void J2_J3_HistoryOpensTheAssetReadOnlyAndApprovesItForTheUsersLevelsOnly()
+		public void HistoryOpensTheAssetReadOnlyAndApprovesItForTheUsersLevelsOnly()
 		{
 			ProgramStart.Run(p => { Level(p, "J11 Dział"); Level(p, "J11 Zarząd"); Unapproved(p, "J11-J3").ZapiszZmiane(p, "J11 zmiana", "", ""); });
 			As("J11-akc", Approver, () =>
@@ -588,7 +588,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void J5_ApprovalsOfAnAssetLetOnlyTheirLevelsApproverEditTheRemark()
+		public void ApprovalsOfAnAssetLetOnlyTheirLevelsApproverEditTheRemark()
 		{
 			SrodekTrwaly s = null;
 			ProgramStart.Run(p =>

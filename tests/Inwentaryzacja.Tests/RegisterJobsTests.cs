@@ -13,7 +13,7 @@ using Xunit;
 namespace Inwentaryzacja.Tests
 {
 	/// <summary>Modules of a customer who has the inspections, approvals and location change modules.</summary>
-	public class ModulyJ10 : Modules
+	public class ModulyKartoteki : Modules
 	{
 		public override bool Naprawy { get { return true; } }
 		public override bool AudytAkceptacje { get { return true; } }
@@ -25,13 +25,13 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>Modules of a customer who uses the built-in asset kinds instead of own ones.</summary>
-	public class ModulyBezRodzajowJ10 : Modules
+	public class ModulyBezWlasnychRodzajow : Modules
 	{
 		public override bool WlasneRodzaje { get { return false; } }
 	}
 
 	/// <summary>
-	/// Asset register jobs (C1-C25): SrodekTrwalyBrowser opened from the sidebar, its actions run as the toolbar runs them,
+	/// Asset register jobs: SrodekTrwalyBrowser opened from the sidebar, its actions run as the toolbar runs them,
 	/// records checked in PostgreSQL afterwards.
 	/// </summary>
 	public class RegisterJobsTests : IDisposable
@@ -169,7 +169,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>Runs body with the test's module switches on (a customer's Modules subclass), then puts back the former one.</summary>
-		static void ZModulami(Action body) { Zamiast(typeof(Modules), typeof(ModulyJ10), body); }
+		static void ZModulami(Action body) { Zamiast(typeof(Modules), typeof(ModulyKartoteki), body); }
 
 		static void Zamiast(Type typ, Type nowy, Action body)
 		{
@@ -463,7 +463,7 @@ namespace Inwentaryzacja.Tests
 				foreach (bool wlasne in new[] { false, true })
 				{
 					string kod = ProgramStart.Read(p => { SrodekTrwaly w = p.New<SrodekTrwaly>(); w.Rodzaj = STRodzaj.Niskocenny; if (wlasne) w.RodzajWlasny = rw; return w.SekwencjaWypelniona().PeekNextNumber(); });
-					Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezRodzajowJ10), () =>
+					Zamiast(typeof(Modules), wlasne ? typeof(Modules) : typeof(ModulyBezWlasnychRodzajow), () =>
 					{
 						SrodekTrwalyBrowser b = Otworz(() => InwentaryzacjaSidebar.PokazKartotekeSrodkow(null));
 						var dodaj = (DodajSrodekAction)Akcja(b, "DodajSrodekAction");

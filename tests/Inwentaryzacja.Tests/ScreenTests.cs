@@ -19,7 +19,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// The screens of issue 6 opened under Xvfb the way their callers create them, on records inserted here (codes S6*).
+	/// The screens opened under Xvfb the way their callers create them, on records inserted here (codes S6*).
 	/// </summary>
 	public class ScreenTests
 	{

@@ -16,7 +16,7 @@ using Xunit;
 namespace Inwentaryzacja.Tests
 {
 	/// <summary>
-	/// Jobs E1-E8: a stocktake started on two of three locations, readings from the collector file and the
+	/// A stocktake started on two of three locations, readings from the collector file and the
 	/// manual grid reviewed and saved, finished with each reconciliation rule and unscanned option, and the
 	/// differences list and stocktake sheet laid out by the print engine. Screens are driven as the sidebar opens them.
 	/// </summary>
@@ -108,7 +108,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void E1_StartOnTwoLocationsCopiesActualToQuantityClearsReadingsAndMarksThemToBeStocktaken()
+		public void StartOnTwoLocationsCopiesActualToQuantityClearsReadingsAndMarksThemToBeStocktaken()
 		{
 			InwentaryzacjaSidebar.PokazRozpocznijInwentaryzacje(null);
 			PanelPoczatek start = Content<PanelPoczatek>();
@@ -149,7 +149,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void E2_E3_E4_FileSourceReadingOneReviewedAndSavedWithANewAssetAndHistory()
+		public void FileSourceReadingOneReviewedAndSavedWithANewAssetAndHistory()
 		{
 			Set("J12-A", STStan.Inwentaryzowany, null);
 			string plik = Path.Combine(Path.GetTempPath(), "j12-kolektor.txt");
@@ -187,11 +187,11 @@ namespace Inwentaryzacja.Tests
 		}
 
 		/// <summary>
-		/// E5: the CipherLAB source against the cradle stand-in on a socat pty pair (the test host runs with
+		/// The CipherLAB source against the cradle stand-in on a socat pty pair (the test host runs with
 		/// stubs' ptyshim.so preloaded, as the README's test command does); its first line has a bad checksum.
 		/// </summary>
 		[Fact]
-		public void E5_CipherLabReadingsArriveAfterABadChecksumIsAnsweredWithNak()
+		public void CipherLabReadingsArriveAfterABadChecksumIsAnsweredWithNak()
 		{
 			Set("J12-A", STStan.Inwentaryzowany, null);
 			string dir = Path.Combine(Path.GetTempPath(), "j12-cpt" + ProgramStart.RpcPort), plik = Path.Combine(dir, "odczyty.txt");
@@ -223,7 +223,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void E3_E4_ManualGridReadingTwoAddsToTheStoredReading()
+		public void ManualGridReadingTwoAddsToTheStoredReading()
 		{
 			Set("J12-B", STStan.Inwentaryzowany, null, null, 2);
 			Call(Polaczenie(1, 2, true), "btnDalej_Click", null, EventArgs.Empty);
@@ -254,7 +254,7 @@ namespace Inwentaryzacja.Tests
 		[InlineData(0, 6)] // last
 		[InlineData(1, 4)] // most frequent
 		[InlineData(2, 14)] // sum
-		public void E6_FinishReconcilesReadingsOneToThree(int regula, int ilosc)
+		public void FinishReconcilesReadingsOneToThree(int regula, int ilosc)
 		{
 			Set("J12-E", STStan.Inwentaryzowany, null, 4, 4, 6);
 			Koniec(regula, 1);
@@ -266,7 +266,7 @@ namespace Inwentaryzacja.Tests
 		[InlineData(0, 0, STStan.Zlikwidowany)] // liquidate
 		[InlineData(1, null, STStan.Zinwentaryzowany)] // leave
 		[InlineData(2, 0, STStan.Zinwentaryzowany)] // zero
-		public void E6_FinishTreatsUnscannedAssetsAsChosen(int opcja, int? ilosc, STStan stan)
+		public void FinishTreatsUnscannedAssetsAsChosen(int opcja, int? ilosc, STStan stan)
 		{
 			Set("J12-D", STStan.Inwentaryzowany, null);
 			Set("J12-C", STStan.Aktywny, 5, 4);
@@ -286,7 +286,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void E7_E8_DifferencesListAndStocktakeSheetShowTheCountedAssets()
+		public void DifferencesListAndStocktakeSheetShowTheCountedAssets()
 		{
 			Set("J12-A", STStan.Zinwentaryzowany, 1, 1); // Ilosc 2: a difference
 			Set("J12-B", STStan.Zinwentaryzowany, 3, 3); // counted as recorded

@@ -72,7 +72,7 @@ namespace Inwentaryzacja.Tests
 	}
 
 	/// <summary>
-	/// The Subiekt GT jobs, import of goods (F4) and export of differences (G4), with the Subiekt module on, through
+	/// The Subiekt GT jobs, import of goods and export of differences, with the Subiekt module on, through
 	/// their wizard panels and the connection panel against the SQL Server stand-in.
 	/// </summary>
 	public class SubiektTests : IClassFixture<SqlServerStandIn>, IDisposable
@@ -147,7 +147,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void F4_GoodsOfTheCompanyAreImportedWithStockWarehouseAndPrice()
+		public void GoodsOfTheCompanyAreImportedWithStockWarehouseAndPrice()
 		{
 			PanelZrodloSGT sgt = ZrodloSGT();
 			Polacz(sgt, 1, "Subiekt1");
@@ -180,7 +180,7 @@ namespace Inwentaryzacja.Tests
 		}
 
 		[Fact]
-		public void G4_CountedDifferenceIsWrittenIntoTheInventoryDocumentOnceAndNeedsTheDocument()
+		public void CountedDifferenceIsWrittenIntoTheInventoryDocumentOnceAndNeedsTheDocument()
 		{
 			ProgramStart.Run(p =>
 			{
