@@ -37,7 +37,7 @@ namespace Dorvetec.Terminal
         private void Pinger()
         {
             int[] pc = new int[10];
-            using (UdpTransport ut = new UdpTransport(false, 9457, 9455))
+            using (UdpTransport ut = new UdpTransport(false, 9457, Consts.SERVER_PORT))
             {
                 UdpPacket req = new UdpPacket(UdpPacketType.Beacon);
                 int spd = 0, sok = 0, cnt = 0;

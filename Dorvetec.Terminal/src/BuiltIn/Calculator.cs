@@ -87,26 +87,26 @@ namespace Dorvetec.Terminal.BuiltIn {
             btnB.Click += new System.EventHandler(btnB_Click);
             btnC.Click += new System.EventHandler(btnC_Click);
             btnI.Click += new System.EventHandler(btnI_Click);
-            Controls.Add((System.Windows.Forms.Control)txt);
-            Controls.Add((System.Windows.Forms.Control)btn0);
-            Controls.Add((System.Windows.Forms.Control)btn1);
-            Controls.Add((System.Windows.Forms.Control)btn2);
-            Controls.Add((System.Windows.Forms.Control)btn3);
-            Controls.Add((System.Windows.Forms.Control)btn4);
-            Controls.Add((System.Windows.Forms.Control)btn5);
-            Controls.Add((System.Windows.Forms.Control)btn6);
-            Controls.Add((System.Windows.Forms.Control)btn7);
-            Controls.Add((System.Windows.Forms.Control)btn8);
-            Controls.Add((System.Windows.Forms.Control)btn9);
-            Controls.Add((System.Windows.Forms.Control)btnA);
-            Controls.Add((System.Windows.Forms.Control)btnS);
-            Controls.Add((System.Windows.Forms.Control)btnM);
-            Controls.Add((System.Windows.Forms.Control)btnD);
-            Controls.Add((System.Windows.Forms.Control)btnE);
-            Controls.Add((System.Windows.Forms.Control)btnP);
-            Controls.Add((System.Windows.Forms.Control)btnB);
-            Controls.Add((System.Windows.Forms.Control)btnC);
-            Controls.Add((System.Windows.Forms.Control)btnI);
+            Controls.Add(txt);
+            Controls.Add(btn0);
+            Controls.Add(btn1);
+            Controls.Add(btn2);
+            Controls.Add(btn3);
+            Controls.Add(btn4);
+            Controls.Add(btn5);
+            Controls.Add(btn6);
+            Controls.Add(btn7);
+            Controls.Add(btn8);
+            Controls.Add(btn9);
+            Controls.Add(btnA);
+            Controls.Add(btnS);
+            Controls.Add(btnM);
+            Controls.Add(btnD);
+            Controls.Add(btnE);
+            Controls.Add(btnP);
+            Controls.Add(btnB);
+            Controls.Add(btnC);
+            Controls.Add(btnI);
             DoLayout();
             txt.Focus();
             if (Context.LastTextBox == null)
@@ -319,7 +319,7 @@ namespace Dorvetec.Terminal.BuiltIn {
                 System.Decimal num = new CalcEngine().Run(txt.Text);
                 // The result is formatted with the invariant culture, so it uses '.' which the
                 // tokenizer accepts again for chained calculations.
-                txt.Text = num.ToString((System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture);
+                txt.Text = num.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 txt.Focus();
                 txt.Select(txt.Text.Length, 0);
             } catch (CalcException ex) {

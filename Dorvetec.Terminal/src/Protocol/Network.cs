@@ -43,7 +43,7 @@ namespace Dorvetec.Terminal.Protocol
 		}
 	
 		public Network() {
-			ServerPort = 9455;
+			ServerPort = Consts.SERVER_PORT;
 			SkipCOM = true;
 		}
 		
@@ -143,7 +143,7 @@ namespace Dorvetec.Terminal.Protocol
 			}
 			
 			if (hint.IndexOf(":") < 0) {
-				ServerPort = 9455;
+				ServerPort = Consts.SERVER_PORT;
 			} else {
 				try {
                     string portNo = hint.Substring(hint.IndexOf(":") + 1);

@@ -102,7 +102,7 @@ namespace Dorvetec.Terminal.Protocol
 				{
 					if (udp.Client.Available > 0)
 					{
-						IPEndPoint ep = new IPEndPoint(IPAddress.Any, 9456);
+						IPEndPoint ep = new IPEndPoint(IPAddress.Any, Consts.CLIENT_PORT);
 						byte[] rep = udp.Receive(ref ep);
 						UdpPacket res = UdpPacket.FromBytes(rep);
 						if (res != null && res.Type == UdpPacketType.Beacon ) return ep.Address;
