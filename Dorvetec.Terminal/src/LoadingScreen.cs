@@ -8,25 +8,25 @@ namespace Dorvetec.Terminal
 {
     class LoadingScreen : Screen
     {
-        private LLabel lbl1;
-        private LLabel lbl2;
+        private LLabel lblPolaczenie;
+        private LLabel lblKomunikat;
         private LTextBox txtSerwer;
         private LButton btnAdres;
         private LButton btnPolacz;
         private LButton btnOffline;
-        private LLabel lbl3;
-        private LLabel lbl4;
+        private LLabel lblLadowanie;
+        private LLabel lblBlad;
 
         private string scriptName;
         private Assembly asm;
 
         public LoadingScreen()
         {
-            lbl1 = new LLabel();
-            lbl2 = new LLabel();
-            lbl3 = new LLabel();
-            lbl4 = new LLabel();
-            lbl4.Color = new LColor(Color.Red);
+            lblPolaczenie = new LLabel();
+            lblKomunikat = new LLabel();
+            lblLadowanie = new LLabel();
+            lblBlad = new LLabel();
+            lblBlad.Color = new LColor(Color.Red);
             txtSerwer = new LTextBox(true);
             btnPolacz = new LButton(InternalLocale.Current.Connect,  new Handler(btnPolacz_Click), false);
             btnOffline = new LButton(InternalLocale.Current.Work_Offline, new Handler(btnOffline_Click), false);
@@ -35,8 +35,8 @@ namespace Dorvetec.Terminal
             txtSerwer.Visible = false;
             layout = new TopBottomPanel(
                 new LLabel(InternalLocale.Current.Title, true, true),
-                lbl1, lbl2, txtSerwer, btnPolacz, btnAdres, btnOffline,
-                lbl3, lbl4);
+                lblPolaczenie, lblKomunikat, txtSerwer, btnPolacz, btnAdres, btnOffline,
+                lblLadowanie, lblBlad);
         }
 
         public override void OnShown()
@@ -86,7 +86,7 @@ namespace Dorvetec.Terminal
             if (Context.Network.Hint != null)
                 txtSerwer.Text = Context.Network.Hint.ToString();
             txtSerwer.Focus();
-            lbl2.Text = InternalLocale.Current.Enter_Server;     
+            lblKomunikat.Text = InternalLocale.Current.Enter_Server;     
         }
 
         private void btnOffline_Click()
@@ -96,8 +96,8 @@ namespace Dorvetec.Terminal
 
         private void InitComm()
         {
-            lbl1.Bold = true;
-            lbl1.Text = InternalLocale.Current.Connecting;
+            lblPolaczenie.Bold = true;
+            lblPolaczenie.Text = InternalLocale.Current.Connecting;
             IBootstrap bootstrap = Context.Invoke<IBootstrap>();
             txtSerwer.Visible = false;
             btnPolacz.Visible = false;
@@ -105,14 +105,14 @@ namespace Dorvetec.Terminal
             btnOffline.Visible = false;
             if (Context.Offline)
             {
-                lbl1.Text = InternalLocale.Current.Working_Offline;
+                lblPolaczenie.Text = InternalLocale.Current.Working_Offline;
             }
             else 
             {
-                lbl2.Text = "";
-                lbl1.Text = InternalLocale.Current.Connected_To + 
+                lblKomunikat.Text = "";
+                lblPolaczenie.Text = InternalLocale.Current.Connected_To + 
                     (Context.Network.URL==null?Context.Network.Server.ToString():Context.Network.URL);
-                lbl1.Bold = false;
+                lblPolaczenie.Bold = false;
                 DateTime currdt = bootstrap.GetCurrentDateTime();
             }
         }
@@ -149,11 +149,11 @@ namespace Dorvetec.Terminal
             byte[] dll = bootstrap.GetScript();
             if (dll == null)
             {
-                lbl2.Text = InternalLocale.Current.Update_Unavailable;
-                lbl2.Bold = false;
+                lblKomunikat.Text = InternalLocale.Current.Update_Unavailable;
+                lblKomunikat.Bold = false;
                 return;
             }
-            lbl2.Text = InternalLocale.Current.Update_Saving;
+            lblKomunikat.Text = InternalLocale.Current.Update_Saving;
             //If the file exists
             if (File.Exists(Context.Dir + scriptName))
             {
@@ -168,8 +168,8 @@ namespace Dorvetec.Terminal
             {
                 fs.Write(dll, 0, dll.Length);
             }
-            lbl2.Text = InternalLocale.Current.Updated;
-            lbl2.Bold = false;
+            lblKomunikat.Text = InternalLocale.Current.Updated;
+            lblKomunikat.Bold = false;
         }
 
         private void InitPrecompiled()
@@ -191,8 +191,8 @@ namespace Dorvetec.Terminal
 
         private void InitDLLs()
         {
-            lbl2.Bold = true;
-            lbl2.Text = InternalLocale.Current.Updating;
+            lblKomunikat.Bold = true;
+            lblKomunikat.Text = InternalLocale.Current.Updating;
             IBootstrap bootstrap = Context.Invoke<IBootstrap>();
             InitScriptName(bootstrap);
             DownloadScript(bootstrap);
@@ -200,18 +200,18 @@ namespace Dorvetec.Terminal
 
         private void InitMainScreen()
         {
-            lbl3.Bold = true;
-            lbl3.Text = InternalLocale.Current.Loading_Main;
+            lblLadowanie.Bold = true;
+            lblLadowanie.Text = InternalLocale.Current.Loading_Main;
             try
             {
                 asm = Assembly.LoadFrom(Context.Dir + scriptName);
             }
-            catch (Exception e) { lbl4.Text = e.GetType().Name + ": " + e.Message; }
+            catch (Exception e) { lblBlad.Text = e.GetType().Name + ": " + e.Message; }
             if (asm == null)
             {
                 if (Context.Offline)
-                    lbl3.Text = InternalLocale.Current.Missing_Offline;
-                else lbl3.Text = InternalLocale.Current.Missing_Online;
+                    lblLadowanie.Text = InternalLocale.Current.Missing_Offline;
+                else lblLadowanie.Text = InternalLocale.Current.Missing_Online;
                 return;
             }
             MainScreenAttribute msa = null;
@@ -222,17 +222,17 @@ namespace Dorvetec.Terminal
                 {
                     // DEBUG
                     Attribute[] attrs = Attribute.GetCustomAttributes(asm, true);
-                    foreach (Attribute wtf in attrs)
-                        lbl4.Text += wtf.GetType().Name + "\r\n";
+                    foreach (Attribute atrybut in attrs)
+                        lblBlad.Text += atrybut.GetType().Name + "\r\n";
                 }
             }
-            catch (Exception e) { lbl4.Text = e.GetType().Name + ": " + e.Message; }
+            catch (Exception e) { lblBlad.Text = e.GetType().Name + ": " + e.Message; }
             if (msa == null)
             {
-                lbl3.Text = InternalLocale.Current.Invalid_Script;
+                lblLadowanie.Text = InternalLocale.Current.Invalid_Script;
                 return;
             }
-            lbl3.Text = InternalLocale.Current.Loading_Script + msa.Type.FullName;
+            lblLadowanie.Text = InternalLocale.Current.Loading_Script + msa.Type.FullName;
             InitPrecompiled();
             //Load main screen
             Context.Form.LoadScreen(msa.Type);

@@ -217,11 +217,11 @@ namespace Inwentaryzacja.Amortyzacja
       // done.
       using (var ptr = this.ParentTransaction.Get<IPersistence>())
       {
-        var kkk = ServicesHelper.Create<Kalkulacja>();
-        kkk.p = ptr;
+        var kalkulacja = ServicesHelper.Create<Kalkulacja>();
+        kalkulacja.p = ptr;
         try
         {
-          kkk.Przelicz(this.Record as SrodekTrwaly);
+          kalkulacja.Przelicz(this.Record as SrodekTrwaly);
         }
         catch (KalkulacjaException ex)
         {

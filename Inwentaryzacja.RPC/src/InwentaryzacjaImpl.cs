@@ -147,7 +147,7 @@ namespace Inwentaryzacja.RPC
         /// <summary>
         /// Number of custom fields Wlasne1..Wlasne16; the arrays below are indexed 0..15 for them.
         /// </summary>
-        const int BLOK = 16;
+        const int LICZBA_POL_WLASNYCH = 16;
 
         /// <summary>
         /// Returns one sorted list of distinct non-empty values per custom field, used as
@@ -158,7 +158,7 @@ namespace Inwentaryzacja.RPC
         {
             // Dictionaries serve as sets, so a value seen on many assets is listed once; the bool
             // is unused.
-            var wlasne = new Dictionary<string, bool>[BLOK];
+            var wlasne = new Dictionary<string, bool>[LICZBA_POL_WLASNYCH];
             for (int i = 0; i < wlasne.Length; i++)
                 wlasne[i] = new Dictionary<string, bool>();
 
@@ -218,7 +218,7 @@ namespace Inwentaryzacja.RPC
                 }
             }
 
-            var result = new string[BLOK][];
+            var result = new string[LICZBA_POL_WLASNYCH][];
             for (int i = 0; i < wlasne.Length; i++)
             {
                 var icbi = wlasne[i];

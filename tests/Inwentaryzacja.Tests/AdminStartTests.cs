@@ -51,7 +51,7 @@ namespace Inwentaryzacja.Tests
 			Consts.Filia = null;
 		}
 
-		static object F(object o, string name)
+		static object Field(object o, string name)
 		{
 			for (Type t = o.GetType(); ; t = t.BaseType)
 			{
@@ -126,9 +126,9 @@ namespace Inwentaryzacja.Tests
 			// the licence window shows the state and refuses every key.
 			Item(sidebar, Localization.Locale.Current.Sidebar_Management_License).PerformClick();
 			Assert.IsType<Dorvetec.License.LicenseWindow>(gui.Content);
-			((TextBox)F(gui.Content, "txtKey")).Text = "ABCD-EFGH-IJKL-MNOP";
+			((TextBox)Field(gui.Content, "txtKey")).Text = "ABCD-EFGH-IJKL-MNOP";
 			Click(gui.Content, "btnEnter_Click");
-			Assert.Equal(DorvetecLocale.Current.License_Invalid, ((Label)F(gui.Content, "lblKindValue")).Text);
+			Assert.Equal(DorvetecLocale.Current.License_Invalid, ((Label)Field(gui.Content, "lblKindValue")).Text);
 			Assert.False(Services.Get<ILicense>().Valid);
 			// the administration panel.
 			Item(sidebar, Localization.Locale.Current.Sidebar_Management_Users).PerformClick();
@@ -141,11 +141,11 @@ namespace Inwentaryzacja.Tests
 			User("T15-user", Consts.ROLE_UZYTWKOWNIK);
 			using (PasswordForm f = new PasswordForm())
 			{
-				((TextBox)F(f, "txtStare")).Text = "zle";
-				((TextBox)F(f, "txtNowe")).Text = ((TextBox)F(f, "txtPowtorz")).Text = "nowe";
+				((TextBox)Field(f, "txtStare")).Text = "zle";
+				((TextBox)Field(f, "txtNowe")).Text = ((TextBox)Field(f, "txtPowtorz")).Text = "nowe";
 				Click(f, "btnOk_Click");
 				Assert.NotEqual(DialogResult.OK, f.DialogResult);
-				((TextBox)F(f, "txtStare")).Text = "haslo";
+				((TextBox)Field(f, "txtStare")).Text = "haslo";
 				Click(f, "btnOk_Click");
 				Assert.Equal(DialogResult.OK, f.DialogResult);
 				// What ShowChangePasswordForm does on OK.
@@ -166,10 +166,10 @@ namespace Inwentaryzacja.Tests
 			{
 				Konfiguracja k = new Konfiguracja();
 				Click(k, "Wczytaj");
-				Assert.Equal(pc.Get.InstallID.ToString(), ((TextBox)F(k, "txtInstallID")).Text);
-				((CheckBox)F(k, "chkSuflerNazw")).Checked = !sufler;
+				Assert.Equal(pc.Get.InstallID.ToString(), ((TextBox)Field(k, "txtInstallID")).Text);
+				((CheckBox)Field(k, "chkSuflerNazw")).Checked = !sufler;
 				((Control)k.Controls.Find("txtWlasne1", true)[0]).Text = "T15 numer inwentarzowy";
-				NumericUpDown nastepny = (NumericUpDown)F(k, "numNastepny");
+				NumericUpDown nastepny = (NumericUpDown)Field(k, "numNastepny");
 				nastepny.Value++;
 				Click(k, "btnZapisz_Click");
 				Assert.Contains(Localization.Locale.Current.Config_Saved, TestGUI.Messages);
@@ -179,7 +179,7 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal("T15 numer inwentarzowy", Reloaded.Wlasne1);
 				Click(k, "Wczytaj");
 				Assert.Equal("T15 numer inwentarzowy", ((Control)k.Controls.Find("txtWlasne1", true)[0]).Text);
-				Assert.Equal(nastepny.Value, ((NumericUpDown)F(k, "numNastepny")).Value);
+				Assert.Equal(nastepny.Value, ((NumericUpDown)Field(k, "numNastepny")).Value);
 			}
 			finally
 			{
@@ -194,14 +194,14 @@ namespace Inwentaryzacja.Tests
 		{
 			ProgramStart.Run(p => SrodekTrwalyZmiana.Dodaj("T15 konsola"));
 			SQLConsole c = new SQLConsole();
-			TextBox sql = (TextBox)F(c, "txtSQL");
+			TextBox sql = (TextBox)Field(c, "txtSQL");
 			sql.Text = "SELECT stz_opis FROM srodektrwalyzmiana WHERE stz_opis LIKE 'T15 konsola%'";
 			Click(c, "btnExecute_Click");
-			Assert.Equal(string.Format(DorvetecLocale.Current.SQL_Result, 1), ((Label)F(c, "lblStatus")).Text);
-			Assert.Equal("T15 konsola", ((System.Data.DataTable)((DataGridView)F(c, "dgvResult")).DataSource).Rows[0][0]);
+			Assert.Equal(string.Format(DorvetecLocale.Current.SQL_Result, 1), ((Label)Field(c, "lblStatus")).Text);
+			Assert.Equal("T15 konsola", ((System.Data.DataTable)((DataGridView)Field(c, "dgvResult")).DataSource).Rows[0][0]);
 			sql.Text = "UPDATE srodektrwalyzmiana SET stz_opis = 'T15 konsola 2' WHERE stz_opis = 'T15 konsola'";
 			Click(c, "btnExecuteNonQuery_Click");
-			Assert.Equal(string.Format(DorvetecLocale.Current.SQL_Result_NonQuery, 1), ((Label)F(c, "lblStatus")).Text);
+			Assert.Equal(string.Format(DorvetecLocale.Current.SQL_Result_NonQuery, 1), ((Label)Field(c, "lblStatus")).Text);
 			Assert.Equal(1L, ProgramStart.Read(p => p.DB.ExecuteQueryFirst("SELECT count(*) FROM srodektrwalyzmiana WHERE stz_opis = 'T15 konsola 2'")[0]));
 		}
 
@@ -226,7 +226,7 @@ namespace Inwentaryzacja.Tests
 		[Fact]
 		public void InformationJobsAboutUpdateCheckAndProblemReport()
 		{
-			Assert.Contains(typeof(Program).Assembly.GetName().Version.Major.ToString(), ((Label)F(new AboutBox(), "lblWersja")).Text);
+			Assert.Contains(typeof(Program).Assembly.GetName().Version.Major.ToString(), ((Label)Field(new AboutBox(), "lblWersja")).Text);
 
 			Services.Get<ITypeFactory>().Register<ModulyAdministracji>();
 			Item(new InwentaryzacjaSidebar().Get, Localization.Locale.Current.Sidebar_Informations_Update).PerformClick();
@@ -235,9 +235,9 @@ namespace Inwentaryzacja.Tests
 
 			Problem problem = new Problem();
 			Assert.Throws<ApplicationWarning>(() => Click(problem, "btnWyslij_Click"));
-			((TextBox)F(problem, "txtNazwa")).Text = "T15 Jan";
-			((TextBox)F(problem, "txtOpis")).Text = "T15 etykiety nie drukują się " + Guid.NewGuid();
-			string opis = ((TextBox)F(problem, "txtOpis")).Text;
+			((TextBox)Field(problem, "txtNazwa")).Text = "T15 Jan";
+			((TextBox)Field(problem, "txtOpis")).Text = "T15 etykiety nie drukują się " + Guid.NewGuid();
+			string opis = ((TextBox)Field(problem, "txtOpis")).Text;
 			Click(problem, "btnWyslij_Click");
 			Assert.Contains(opis, File.ReadAllText(log));
 			Assert.Contains(Localization.Locale.Current.Problem_Sent, TestGUI.Messages);
@@ -273,19 +273,19 @@ namespace Inwentaryzacja.Tests
 			Assert.True(InwentaryzacjaParams.Get.EkranStartowy);
 			EkranPowitalny ekran = new EkranPowitalny();
 			Click(ekran, "EkranPowitalny_Load");
-			Assert.NotEqual("", ((Label)F(ekran, "lblLicencja")).Text);
+			Assert.NotEqual("", ((Label)Field(ekran, "lblLicencja")).Text);
 			foreach (string b in new[] { "btnPomoc", "btnKartoteka", "btnEtykiety", "btnUstawienia", "btnImport" })
-				Assert.True(((Button)F(ekran, b)).Enabled);
+				Assert.True(((Button)Field(ekran, b)).Enabled);
 			Click(ekran, "btnUstawienia_Click");
 			Assert.IsType<Konfiguracja>(gui.Content);
 			try
 			{
-				((CheckBox)F(ekran, "cbNiePokazuj")).Checked = true;
+				((CheckBox)Field(ekran, "cbNiePokazuj")).Checked = true;
 				Assert.False(Reloaded.EkranStartowy);
 			}
 			finally
 			{
-				((CheckBox)F(ekran, "cbNiePokazuj")).Checked = false;
+				((CheckBox)Field(ekran, "cbNiePokazuj")).Checked = false;
 			}
 			Assert.True(Reloaded.EkranStartowy);
 		}
@@ -308,7 +308,7 @@ namespace Inwentaryzacja.Tests
 			gui.Title = "Inwentaryzacja";
 			InwentaryzacjaSidebar.ZmianaFilii(null);
 			ZmianaFilii zmiana = Assert.IsType<ZmianaFilii>(gui.Content);
-			FiliaBrowser bro = (FiliaBrowser)F(zmiana, "bro");
+			FiliaBrowser bro = (FiliaBrowser)Field(zmiana, "bro");
 			Click(bro, "OnLoad", EventArgs.Empty);
 			bro.CurrentRecord = b;
 			Click(zmiana, "bro_Selected", bro);
@@ -324,7 +324,7 @@ namespace Inwentaryzacja.Tests
 			auth.Logout();
 			ZmianaFilii bez = new ZmianaFilii();
 			Click(bez, "OnLoad", EventArgs.Empty);
-			foreach (object akcja in (System.Collections.IEnumerable)F(F(bez, "bro"), "actions"))
+			foreach (object akcja in (System.Collections.IEnumerable)Field(Field(bez, "bro"), "actions"))
 				if (akcja is PracaBezFiliiAction) Assert.True(((PracaBezFiliiAction)akcja).Run());
 			Assert.Null(Consts.Filia);
 			Assert.IsAssignableFrom<SrodekTrwalyBrowser>(gui.Content);

@@ -25,7 +25,7 @@ namespace Inwentaryzacja.Tests
 	{
 		static readonly Program program = ProgramStart.Start();
 
-		static T C<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
+		static T Find<T>(Control c, string name) where T : Control { return (T)c.Controls.Find(name, true)[0]; }
 
 		static T Shown<T>(T c) where T : Control
 		{
@@ -82,13 +82,13 @@ namespace Inwentaryzacja.Tests
 			Asset("S6-KARTA", "S6 Biurko", (p, st) => { });
 			Edit<SrodekTrwalyForm, SrodekTrwaly>(p => p.GetFirstBy<SrodekTrwaly>("ST_Kod", "S6-KARTA"), false, f =>
 			{
-				Assert.Equal("S6-KARTA", C<TextBox>(f, "txtKod").Text);
-				Assert.Equal("S6 Biurko", C<TextBox>(f, "txtNazwa").Text);
-				SrodekTrwalyZmianaBrowser historia = C<SrodekTrwalyZmianaBrowser>(f, "srodekTrwalyZmianaBrowser1");
-				C<TabControl>(f, "tabControl1").SelectedTab = C<TabPage>(f, "tpHistoria");
+				Assert.Equal("S6-KARTA", Find<TextBox>(f, "txtKod").Text);
+				Assert.Equal("S6 Biurko", Find<TextBox>(f, "txtNazwa").Text);
+				SrodekTrwalyZmianaBrowser historia = Find<SrodekTrwalyZmianaBrowser>(f, "srodekTrwalyZmianaBrowser1");
+				Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tpHistoria");
 				Application.DoEvents();
 				Assert.Contains(historia.Records, z => z.Opis == Localization.Locale.Current.History_Created);
-				C<TextBox>(f, "txtNazwa").Text = "S6 Biurko dębowe";
+				Find<TextBox>(f, "txtNazwa").Text = "S6 Biurko dębowe";
 			});
 			Assert.Equal(1L, Sql("SELECT count(*) FROM srodektrwalyzmiana JOIN srodektrwaly ON st_id = stz_srodektrwaly WHERE st_kod = 'S6-KARTA'"
 				+ " AND stz_poprzednio = 'S6 Biurko' AND stz_teraz = 'S6 Biurko dębowe'"));
@@ -102,9 +102,9 @@ namespace Inwentaryzacja.Tests
 			Assert.Contains(b.Records, l => l.Nazwa == "S6 Hala" && l.Symbol == "S6-H");
 			Lokalizacja nowa = Edit<LokalizacjaForm, Lokalizacja>(p => p.New<Lokalizacja>(), true, f =>
 			{
-				Assert.True(C<CheckBox>(f, "chkAutonumeracja").Checked);
-				Assert.False(C<TextBox>(f, "txtSymbol").Enabled);
-				C<TextBox>(f, "txtNazwa").Text = "S6 Biuro";
+				Assert.True(Find<CheckBox>(f, "chkAutonumeracja").Checked);
+				Assert.False(Find<TextBox>(f, "txtSymbol").Enabled);
+				Find<TextBox>(f, "txtNazwa").Text = "S6 Biuro";
 			});
 			Assert.False(string.IsNullOrEmpty(nowa.Symbol));
 			b.Reload();
@@ -119,9 +119,9 @@ namespace Inwentaryzacja.Tests
 			Assert.Contains(b.Records, o => o.Kod == "S6-O1" && o.Nazwisko == "Kowalski");
 			Edit<OsobaForm, Osoba>(p => p.GetFirstBy<Osoba>("Kod", "S6-O1"), false, f =>
 			{
-				Assert.Equal("Jan", C<TextBox>(f, "txtImie").Text);
-				Assert.Equal("Kowalski", C<TextBox>(f, "txtNazwisko").Text);
-				C<TextBox>(f, "txtDzial").Text = "S6 Księgowość";
+				Assert.Equal("Jan", Find<TextBox>(f, "txtImie").Text);
+				Assert.Equal("Kowalski", Find<TextBox>(f, "txtNazwisko").Text);
+				Find<TextBox>(f, "txtDzial").Text = "S6 Księgowość";
 			});
 			Assert.Equal("S6 Księgowość", ProgramStart.Read(p => p.GetFirstBy<Osoba>("Kod", "S6-O1")).Dzial);
 		}
@@ -142,14 +142,14 @@ namespace Inwentaryzacja.Tests
 			MethodInfo skan = typeof(Zwrot).GetMethod("txtKod_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 			foreach (string kod in new[] { "S6-WYP", "S6-WOLNY" })
 			{
-				C<TextBox>(z, "txtKod").Text = kod;
+				Find<TextBox>(z, "txtKod").Text = kod;
 				skan.Invoke(z, new object[] { null, new KeyPressEventArgs('\r') });
 			}
-			ListView lista = C<ListView>(z, "lvPozycje");
+			ListView lista = Find<ListView>(z, "lvPozycje");
 			Assert.Equal("Środek nie jest wypożyczony.", lista.Items[0].SubItems[1].Text);
 			Assert.Equal(new[] { "S6-WYP", "S6 Laptop", ProgramStart.Read(p => p.GetFirstBy<Osoba>("Kod", "S6-O2")).ToString() },
 				new[] { lista.Items[1].SubItems[0].Text, lista.Items[1].SubItems[1].Text, lista.Items[1].SubItems[2].Text });
-			C<Button>(z, "btnZwrot").PerformClick();
+			Find<Button>(z, "btnZwrot").PerformClick();
 			SrodekTrwaly st2 = ProgramStart.Read(p => { SrodekTrwaly s = p.GetFirstBy<SrodekTrwaly>("ST_Kod", "S6-WYP"); Assert.Null(s.Osoba); return s; });
 			Assert.Null(st2.TerminWypozyczenia);
 			Assert.Equal(STStan.Aktywny, st2.Stan);
@@ -162,8 +162,8 @@ namespace Inwentaryzacja.Tests
 		{
 			SzablonWydruku s = Edit<Inwentaryzacja.UI.Wydruki.SzablonWydrukuForm, SzablonWydruku>(p => { SzablonWydruku n = p.New<SzablonWydruku>(); n.Nazwa = "S6 karta"; return n; }, true, f =>
 			{
-				Assert.Equal("S6 karta", C<TextBox>(f, "txtNazwa").Text);
-				C<TextBox>(f, "txtNazwa").Text = "S6 karta środka";
+				Assert.Equal("S6 karta", Find<TextBox>(f, "txtNazwa").Text);
+				Find<TextBox>(f, "txtNazwa").Text = "S6 karta środka";
 			});
 			Assert.Equal("S6 karta środka", ProgramStart.Read(p => p.GetById<SzablonWydruku>(s.ID)).Nazwa);
 		}
@@ -174,7 +174,7 @@ namespace Inwentaryzacja.Tests
 			Services.Get<ITypeFactory>().Register<Modules, ModulyAkceptacji>();
 			try
 			{
-				Edit<AkceptacjaForm, Akceptacja>(p => p.New<Akceptacja>(), true, f => C<TextBox>(f, "txtNazwa").Text = "S6 Księgowość");
+				Edit<AkceptacjaForm, Akceptacja>(p => p.New<Akceptacja>(), true, f => Find<TextBox>(f, "txtNazwa").Text = "S6 Księgowość");
 				Assert.NotNull(Services.Get<IAuthentication>().GetRole(Consts.ROLE_AKCEPTACJA + "S6 Księgowość"));
 
 				// What ZaakceptujAction does: a new form on a new record, which only carries the remark.
@@ -183,7 +183,7 @@ namespace Inwentaryzacja.Tests
 					AkceptacjaSrodkaForm f = new AkceptacjaSrodkaForm();
 					f.Record = tr.Get<IPersistence>().New<AkceptacjaSrodka>();
 					Shown(f);
-					C<TextBox>(f, "txtUwagi").Text = "S6 sprawdzone";
+					Find<TextBox>(f, "txtUwagi").Text = "S6 sprawdzone";
 					f.DialogResult = DialogResult.OK;
 					f.Close();
 					Assert.Equal("S6 sprawdzone", f.Record.Uwagi);
@@ -199,10 +199,10 @@ namespace Inwentaryzacja.Tests
 		public void CollectorConfigShowsAndKeepsTheBaudRate()
 		{
 			UI.CPT8x00.Collector k = new UI.CPT8x00.Collector();
-			ComboBox baud = C<ComboBox>(Shown(k.ConfigPanel), "cbBaud");
+			ComboBox baud = Find<ComboBox>(Shown(k.ConfigPanel), "cbBaud");
 			Assert.Equal("38400", baud.SelectedItem);
 			baud.SelectedItem = "9600";
-			Assert.Equal("9600", C<ComboBox>(k.ConfigPanel, "cbBaud").SelectedItem);
+			Assert.Equal("9600", Find<ComboBox>(k.ConfigPanel, "cbBaud").SelectedItem);
 		}
 	}
 }

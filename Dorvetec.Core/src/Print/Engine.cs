@@ -112,12 +112,12 @@ namespace Dorvetec.Print {
 					}
 
 					// naglowek strony
-					IPrintSectionInstance psit = design.PageHeader.MakeInstance();
-					psit.AvailableHeight = avail;
-					psit.Bind(p, rowiter.Current, parent);
-					psit.RunSectionBound(rowiter.Current, parent);
-					page.AddSection(psit);
-					avail -= psit.Height;
+					IPrintSectionInstance pageHeader = design.PageHeader.MakeInstance();
+					pageHeader.AvailableHeight = avail;
+					pageHeader.Bind(p, rowiter.Current, parent);
+					pageHeader.RunSectionBound(rowiter.Current, parent);
+					page.AddSection(pageHeader);
+					avail -= pageHeader.Height;
 
 					// A page header that does not fit would leave no room for anything, and every
 					// later page would fail the same way, so layout stops here.
@@ -158,7 +158,7 @@ namespace Dorvetec.Print {
 					// jeżeli header jest nulowy (tzn. albo wcale nie był potrzeby,
 					// albo w poprzedniej iteracji header wszedł w całości na stronę),
 					// to wtedy trzeba wcisnąć go na strone lub spróbować z footerem
-					IPrintSectionInstance psit2 = null;
+					IPrintSectionInstance tableHeader = null;
 					IPrintSectionInstance psit_footer = null;
 					if (header == null) {
 						// Stays true unless the table header had to overflow; the table footer is
@@ -166,16 +166,16 @@ namespace Dorvetec.Print {
 						bool ok = true; // mozna podwsadzac dalsze nagłówki i stopki wedle reszty miejsca
 
 						if (rowiter.Current != null || design.TableHeader.PrintWhenNoData) {
-							psit2 = design.TableHeader.MakeInstance();
-							psit2.AvailableHeight = avail;
-							psit2.Bind(p, rowiter.Current, parent);
-							psit2.RunSectionBound(rowiter.Current, parent);
+							tableHeader = design.TableHeader.MakeInstance();
+							tableHeader.AvailableHeight = avail;
+							tableHeader.Bind(p, rowiter.Current, parent);
+							tableHeader.RunSectionBound(rowiter.Current, parent);
 							// A table header that neither fits nor may split is dropped from this
 							// page, but ok stays true.
-							if (psit2.Height <= avail || psit2.Pattern.AllowSplit) {
-								ok = psit2.Height <= avail;
-								page.AddSection(psit2);
-								avail -= psit2.Height;
+							if (tableHeader.Height <= avail || tableHeader.Pattern.AllowSplit) {
+								ok = tableHeader.Height <= avail;
+								page.AddSection(tableHeader);
+								avail -= tableHeader.Height;
 							}
 						}
 

@@ -6,50 +6,50 @@ namespace Dorvetec.Terminal.BuiltIn {
     /// </summary>
     internal class CalcEngine {
         public System.Decimal Run(string input) {
-            Node[] nodes1 = Tokenize(input);
-            Node[] nodes2 = Parse(nodes1);
-            return Eval(nodes2);
+            Node[] tokens = Tokenize(input);
+            Node[] postfix = Parse(tokens);
+            return Eval(postfix);
         }
 
         private System.Decimal Eval(Node[] nodes) {
             System.Collections.Generic.Stack<Node> stack = new System.Collections.Generic.Stack<Node>();
             for (int index = 0; index < nodes.Length; ++index) {
-                Node node1 = nodes[index];
-                if (node1.N) {
-                    stack.Push(node1);
+                Node token = nodes[index];
+                if (token.IsNumber) {
+                    stack.Push(token);
                 } else {
                     if (stack.Count < 2)
-                        throw new CalcException(node1);
+                        throw new CalcException(token);
                     // Postfix order puts the right operand on top, so it is popped first; swapping
                     // these pops would reverse subtraction and division.
-                    Node node2 = stack.Pop();
-                    Node node3 = stack.Pop();
-                    System.Decimal result = node3.DVal;
-                    System.Decimal num = node2.DVal;
-                    string naam = node1.SVal;
+                    Node right = stack.Pop();
+                    Node left = stack.Pop();
+                    System.Decimal result = left.DVal;
+                    System.Decimal rightValue = right.DVal;
+                    string op = token.SVal;
                     try {
-                    if (naam == "+")
-                        result += num;
-                    else if (naam == "-")
-                        result -= num;
-                    else if (naam == "*")
-                        result *= num;
-                    else if (naam == "/") {
+                    if (op == "+")
+                        result += rightValue;
+                    else if (op == "-")
+                        result -= rightValue;
+                    else if (op == "*")
+                        result *= rightValue;
+                    else if (op == "/") {
                         // The divisor is checked before dividing so a zero divisor is reported as
                         // a CalcException at the right operand's span, instead of letting
                         // DivideByZeroException escape past the calculator's catch.
-                        if (!(num != 0M))
-                            throw new CalcException(node2);
-                        result /= num;
+                        if (rightValue == 0M)
+                            throw new CalcException(right);
+                        result /= rightValue;
                     } else
-                        throw new CalcException(node1);
+                        throw new CalcException(token);
                     } catch (System.OverflowException) {
-                        throw new CalcException(node1);
+                        throw new CalcException(token);
                     }
                     // The result node spans from the left operand's start to the end of the right
                     // operand, so an error on a later operator can highlight the whole
                     // subexpression.
-                    stack.Push(new Node(result, node3.Pos, node2.Pos + node2.Len - node3.Pos));
+                    stack.Push(new Node(result, left.Pos, right.Pos + right.Len - left.Pos));
                 }
             }
             // Empty or whitespace-only input produces no nodes and is reported with position -1,
@@ -69,43 +69,43 @@ namespace Dorvetec.Terminal.BuiltIn {
             System.Collections.Generic.List<Node> nodes = new System.Collections.Generic.List<Node>();
             System.Collections.Generic.Stack<Node> stack = new System.Collections.Generic.Stack<Node>();
             while (index < tokens.Length) {
-                Node node1 = tokens[index];
-                if (node1.N) {
-                    nodes.Add(node1);
+                Node token = tokens[index];
+                if (token.IsNumber) {
+                    nodes.Add(token);
                 } else {
-                    string svalue1 = node1.SVal;
-                    if (svalue1 == "(") {
-                        stack.Push(node1);
-                    } else if (svalue1 == ")") {
-                        bool flag = true;
+                    string text = token.SVal;
+                    if (text == "(") {
+                        stack.Push(token);
+                    } else if (text == ")") {
+                        bool unmatched = true;
                         while (stack.Count > 0) {
-                            Node node2 = stack.Pop();
-                            if (node2.SVal == "(") {
-                                flag = false;
+                            Node top = stack.Pop();
+                            if (top.SVal == "(") {
+                                unmatched = false;
                                 break;
                             }
-                            nodes.Add(node2);
+                            nodes.Add(top);
                         }
                         // Reaching the bottom of the stack without a '(' means an unmatched ')',
                         // reported at that ')'.
-                        if (flag)
-                            throw new CalcException(node1);
+                        if (unmatched)
+                            throw new CalcException(token);
                     }else {
                         while (stack.Count > 0) {
-                            Node node2 = stack.Peek();
-                            string svalue2 = node2.SVal;
+                            Node top = stack.Peek();
+                            string topText = top.SVal;
                             // Shunting-yard step: pending operators are moved to the output unless
                             // the incoming one binds tighter or a '(' is reached, so equal
                             // precedence is left-associative: "8-2-1" becomes 8 2 - 1 - and gives
                             // 5.
-                            if ((svalue1 == "*" || svalue1 == "/") && (svalue2 == "+" || svalue2 == "-"))
+                            if ((text == "*" || text == "/") && (topText == "+" || topText == "-"))
                                 break;
-                            if (svalue2 == "(")
+                            if (topText == "(")
                                 break;
                             stack.Pop();
-                            nodes.Add(node2);
+                            nodes.Add(top);
                         }
-                        stack.Push(node1);
+                        stack.Push(token);
                     }
                 }
                 ++index;
@@ -123,7 +123,7 @@ namespace Dorvetec.Terminal.BuiltIn {
         private Node[] Tokenize(string input) {
             System.Collections.Generic.List<Node> nodes = new System.Collections.Generic.List<Node>();
             int pos = 0;
-            bool flag = false;
+            bool operandRead = false;
             while (pos < input.Length) {
                 char ch = input[pos];
                 int startPos;
@@ -133,17 +133,17 @@ namespace Dorvetec.Terminal.BuiltIn {
                     // A '-' starts a number only where an operand is expected, so "-3" and "2*-3"
                     // are negative literals while in "5-3" the minus is an operator because an
                     // operand has just been read.
-                    if ((char.IsDigit(ch) || ch == '-') && !flag) {
+                    if ((char.IsDigit(ch) || ch == '-') && !operandRead) {
                         startPos = pos;
                         // Both ',' and '.' are accepted as the decimal separator and normalised to
                         // '.' so invariant-culture parsing works whatever the device culture is.
                         string s = TokenizeDecimal(input, ref pos).Replace(',', '.');
                         System.Decimal result;
-                        if (System.Decimal.TryParse(s, System.Globalization.NumberStyles.Number, (System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture, out result))
+                        if (System.Decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result))
                             nodes.Add(new Node(result, startPos, pos - startPos));
                         else
                             throw new CalcException(startPos, pos - startPos);
-                        flag = true;
+                        operandRead = true;
                     } else {
                         startPos = pos;
                         string op = TokenizeOp(input, ref pos);
@@ -151,14 +151,14 @@ namespace Dorvetec.Terminal.BuiltIn {
                         // "2(3)" is rejected at the '('; every other operator needs an operand
                         // before it.
                         if (op == "(") {
-                            if (flag)
+                            if (operandRead)
                                 throw new CalcException(startPos, pos - startPos);
-                        } else if (!flag)
+                        } else if (!operandRead)
                             throw new CalcException(startPos, pos - startPos);
                         nodes.Add(new Node(op, startPos, pos - startPos));
                         // After a closing parenthesis an operator is expected next, just as after
                         // a number; after any other operator or '(' an operand is expected.
-                        flag = op == ")";
+                        operandRead = op == ")";
                     }
                 }
             }
@@ -167,7 +167,7 @@ namespace Dorvetec.Terminal.BuiltIn {
 
         private string TokenizeDecimal(string input, ref int pos) {
             int startPos = pos;
-            bool flag = false;
+            bool separatorSeen = false;
             while (pos < input.Length) {
                 char ch = input[pos];
                 // A minus is accepted only as the first character of the literal, so "5--3"
@@ -177,10 +177,10 @@ namespace Dorvetec.Terminal.BuiltIn {
                 else if (ch == ',' || ch == '.') {
                     // A second separator ends in an error at that character, so "1.2.3" and
                     // "1,2.3" both fail at the second separator.
-                    if (flag)
+                    if (separatorSeen)
                         throw new CalcException(pos, 1);
                     ++pos;
-                    flag = true;
+                    separatorSeen = true;
                 } else
                     break;
             }
@@ -225,7 +225,7 @@ namespace Dorvetec.Terminal.BuiltIn {
             set => dval = value;
         }
 
-        public bool N {
+        public bool IsNumber {
             get => isNumber;
             set => isNumber = value;
         }
@@ -241,9 +241,9 @@ namespace Dorvetec.Terminal.BuiltIn {
         }
 
         public Node(System.Decimal val, int pos, int len) {
-            SVal = (string)null;
+            SVal = null;
             DVal = val;
-            N = true;
+            IsNumber = true;
             Pos = pos;
             Len = len;
         }
@@ -251,7 +251,7 @@ namespace Dorvetec.Terminal.BuiltIn {
         public Node(string val, int pos, int len) {
             SVal = val;
             DVal = 0M;
-            N = false;
+            IsNumber = false;
             Pos = pos;
             Len = len;
         }

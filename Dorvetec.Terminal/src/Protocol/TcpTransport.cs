@@ -38,8 +38,8 @@ namespace Dorvetec.Terminal.Protocol
 					if (!IsActive) {
 						tcp = new TcpClient();
 						tcp.Connect(ip);
-						var wtr = Receive();
-						if (wtr == null || wtr.Length != 0) {
+						var powitanie = Receive();
+						if (powitanie == null || powitanie.Length != 0) {
 							tcp.Close();
 							tcp = null;
 							continue;

@@ -135,16 +135,14 @@ namespace Dorvetec.Authentication
         {
             using (var per = Services.Get<IPersistence>())
             {
-                var highest = per.GetAll<User>();
-                return highest;
+                return per.GetAll<User>();
             }
         }
         public override IUser[] GetGroups()
         {
             using (var per = Services.Get<IPersistence>())
             {
-                var highest = per.GetBy<User>("PasswordMode", PasswordMode.Group);
-                return highest;
+                return per.GetBy<User>("PasswordMode", PasswordMode.Group);
             }
         }
         User[] GetDomainUsers()
@@ -159,9 +157,8 @@ namespace Dorvetec.Authentication
         {
             using (var per = Services.Get<IPersistence>())
             {
-                var high = role as Role;
-                var highest = per.GetWhere<User>("USR_Id=ANY(SELECT MEM_User FROM Membership WHERE MEM_Role=@P0)", high.ID);
-                return highest;
+                var rola = role as Role;
+                return per.GetWhere<User>("USR_Id=ANY(SELECT MEM_User FROM Membership WHERE MEM_Role=@P0)", rola.ID);
             }
         }
         void AddRole(string role)

@@ -199,8 +199,7 @@ namespace Dorvetec.GUI
 				// and under Mono; CustomProgressUI overrides it. Example: Windows 7 (6.1) gets the
 				// native window.
 				bool oldsys = (System.Environment.OSVersion.Version.Major <= 5) || DorvetecEnv.Mono;
-				bool i = Services.Get<IConfiguration>().GetBool("CustomProgressUI", oldsys);
-				return i;
+				return Services.Get<IConfiguration>().GetBool("CustomProgressUI", oldsys);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Dorvetec.Print
 		/// Snap tolerance in pixels: a coordinate within 3 of an existing step reuses that step
 		/// instead of adding a new column or row.
 		/// </summary>
-		const int M = 3;
+		const int SNAP_TOLERANCE = 3;
 	
 		Graphics g;
 		Bitmap bmp;
@@ -50,7 +50,7 @@ namespace Dorvetec.Print
 		/// Returns the index of v in the sorted list, or the index where it would be inserted when
 		/// absent; the list must be sorted first.
 		/// </summary>
-		int BS(List<int> a, int v)
+		int LowerBound(List<int> a, int v)
 		{
 			int b = a.BinarySearch(v);
 			if (b < 0) b = ~b;
@@ -60,7 +60,7 @@ namespace Dorvetec.Print
 		public string Flush()
 		{
 			StringBuilder sb = new StringBuilder();
-			// Steps must be sorted before any BS call below, otherwise the binary searches return
+			// Steps must be sorted before any LowerBound call below, otherwise the binary searches return
 			// wrong indices.
 			xsteps.Sort();
 			ysteps.Sort();
@@ -72,9 +72,9 @@ namespace Dorvetec.Print
 			foreach (Point d in linesH.Keys)
 			{
 				int v = linesH[d];
-				int y = BS(ysteps, d.Y);
-				int x = BS(xsteps, d.X);
-				int v2 = BS(xsteps, d.X + v);
+				int y = LowerBound(ysteps, d.Y);
+				int x = LowerBound(xsteps, d.X);
+				int v2 = LowerBound(xsteps, d.X + v);
 				
 				for (int dy = x; dy < v2; dy++) nlH.Add(new Point(dy, y));
 			}
@@ -86,9 +86,9 @@ namespace Dorvetec.Print
 			foreach (Point d in linesV.Keys)
 			{
 				int v = linesV[d];
-				int x = BS(xsteps, d.X);
-				int y = BS(ysteps, d.Y);
-				int v2 = BS(ysteps, d.Y + v);
+				int x = LowerBound(xsteps, d.X);
+				int y = LowerBound(ysteps, d.Y);
+				int v2 = LowerBound(ysteps, d.Y + v);
 				
 				for (int dy = y; dy < v2; dy++) nlV.Add(new Point(x, dy));
 			}
@@ -144,10 +144,9 @@ namespace Dorvetec.Print
 						if (t) sb.Append("border-top: solid 1px #000000;");
 						if (l) sb.Append("border-left: solid 1px #000000;");
 						var v = rectangles[d];
-						int x2 = BS(xsteps, v.X + d.X);
-						int y2 = BS(ysteps, v.Y + d.Y);
+						int x2 = LowerBound(xsteps, v.X + d.X);
+						int y2 = LowerBound(ysteps, v.Y + d.Y);
 						
-						Point ddd = new Point(v.X + d.X, v.Y + d.Y);
 						int w2 = x2 - x;
 						int h2 = y2 - y;
 						
@@ -188,15 +187,15 @@ namespace Dorvetec.Print
 		}
 		
 		/// <summary>
-		/// Returns the existing step within M of each coordinate, or registers the truncated
+		/// Returns the existing step within SNAP_TOLERANCE of each coordinate, or registers the truncated
 		/// coordinate as a new step. If several steps fall within range, the last one in list order
 		/// wins.
 		/// </summary>
 		Point Allocate(double x, double y)
 		{
 			int ox = -1, oy = -1;
-			foreach (int v in xsteps) if (Math.Abs(v - x) <= M) ox = v;
-			foreach (int v in ysteps) if (Math.Abs(v - y) <= M) oy = v;
+			foreach (int v in xsteps) if (Math.Abs(v - x) <= SNAP_TOLERANCE) ox = v;
+			foreach (int v in ysteps) if (Math.Abs(v - y) <= SNAP_TOLERANCE) oy = v;
 			
 			if (ox == -1)
 			{
@@ -209,9 +208,7 @@ namespace Dorvetec.Print
 				ysteps.Add(oy);
 			}
 			
-			Point p = new Point(ox, oy);
-			
-			return p;
+			return new Point(ox, oy);
 		}
 		
 		/// <summary>

@@ -68,17 +68,17 @@ namespace Inwentaryzacja.UI.Eksporter
                             string dokument_pozycja_find = "SELECT * FROM dok_Pozycja WHERE ob_TowId=@TOWAR AND ob_DokMagId=@DOK";
                             var dok_pozycja_Find = cnn.CreateCommand(dokument_pozycja_find);
 
-                            string dokument_pozycja2 = "DELETE FROM dok_Pozycja WHERE ob_TowId=@TOWAR AND ob_DokMagId=@DOK";
-                            var dok_pozycja_removeRed_update = cnn.CreateCommand(dokument_pozycja2);
+                            string dokument_pozycja_delete = "DELETE FROM dok_Pozycja WHERE ob_TowId=@TOWAR AND ob_DokMagId=@DOK";
+                            var dok_pozycja_Delete = cnn.CreateCommand(dokument_pozycja_delete);
 
                             // Net price equals @CENA and gross adds @VATPCT percent; for example
                             // @CENA 100, @ILOSC -2 and @VATPCT 22 give net value -200, VAT -44 and
                             // gross -244.
-                            string dokument_pozycja_update = @"INSERT INTO dok_Pozycja (ob_Id, ob_Znak, ob_DokMagId, ob_TowId, ob_TowRodzaj, ob_DokMagLp, ob_Ilosc, ob_IloscMag, ob_JM,  ob_CenaWaluta, ob_CenaNetto, ob_CenaBrutto,                 ob_CenaMag,                    ob_Rabat, ob_WartNetto, ob_WartMag,   ob_WartVat,                    ob_WartBrutto,                     ob_VatId, ob_VatProc, ob_MagId) VALUES
+                            string dokument_pozycja_insert = @"INSERT INTO dok_Pozycja (ob_Id, ob_Znak, ob_DokMagId, ob_TowId, ob_TowRodzaj, ob_DokMagLp, ob_Ilosc, ob_IloscMag, ob_JM,  ob_CenaWaluta, ob_CenaNetto, ob_CenaBrutto,                 ob_CenaMag,                    ob_Rabat, ob_WartNetto, ob_WartMag,   ob_WartVat,                    ob_WartBrutto,                     ob_VatId, ob_VatProc, ob_MagId) VALUES
                                       (    @ID,   1,       @DOK,        @TOWAR,   1,            1  ,         @ILOSC,   @ILOSC,      'szt.', @CENA,         @CENA,        @CENA * (100+@VATPCT)/100.00,  @CENA * (100+@VATPCT)/100.00,  0,        @ILOSC*@CENA, @ILOSC*@CENA, @CENA*@ILOSC*(@VATPCT/100.00), @CENA*@ILOSC*(100+@VATPCT)/100.00, @VATID,   @VATPCT,    @MAGID)";
-                            var dok_pozycja_Add = cnn.CreateCommand(dokument_pozycja_update);
+                            var dok_pozycja_Add = cnn.CreateCommand(dokument_pozycja_insert);
 
-                            var g = db.GetAll<Inwentaryzacja.DB.SrodekTrwaly>();
+                            var srodki = db.GetAll<Inwentaryzacja.DB.SrodekTrwaly>();
                             msg.Message = Locale.Current.Common_SavingData;
 
                             var dokNumer = cnn.ExecuteQueryFirst(dokument_Find);
@@ -90,7 +90,7 @@ namespace Inwentaryzacja.UI.Eksporter
                             var usunieteTowary = new System.Collections.Generic.Dictionary<object, bool>();
                             // Assets whose code matches no product are skipped without any
                             // message.
-                            foreach (var st in g)
+                            foreach (var st in srodki)
                             {
                                 cnn.ClearParameters(towar_Find);
                                 cnn.AddParameter(towar_Find, "@KOD", st.Kod);
@@ -139,10 +139,10 @@ namespace Inwentaryzacja.UI.Eksporter
                                     if (!usunieteTowary.ContainsKey(towar["tw_Id"]))
                                     {
                                         usunieteTowary[towar["tw_Id"]] = true;
-                                        cnn.ClearParameters(dok_pozycja_removeRed_update);
-                                        cnn.AddParameter(dok_pozycja_removeRed_update, "@TOWAR", towar["tw_Id"]);
-                                        cnn.AddParameter(dok_pozycja_removeRed_update, "@DOK", dokNumer["dok_Id"]);
-                                        cnn.ExecuteNonQuery(dok_pozycja_removeRed_update);
+                                        cnn.ClearParameters(dok_pozycja_Delete);
+                                        cnn.AddParameter(dok_pozycja_Delete, "@TOWAR", towar["tw_Id"]);
+                                        cnn.AddParameter(dok_pozycja_Delete, "@DOK", dokNumer["dok_Id"]);
+                                        cnn.ExecuteNonQuery(dok_pozycja_Delete);
                                     }
 
                                     //Wprowadzenie nowej pozycji

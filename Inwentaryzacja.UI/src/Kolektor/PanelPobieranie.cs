@@ -97,14 +97,14 @@ namespace Inwentaryzacja.UI.Kolektor {
                 var dataKod = new Dictionary<String, DataItem>();
 
                 Directory.CreateDirectory(DorvetecEnv.WritableDataDir + "Dane z kolektora" );
-                var plik = DorvetecEnv.WritableDataDir;
-                var plik2 = "Dane z kolektora" + Path.DirectorySeparatorChar;
+                var katalog = DorvetecEnv.WritableDataDir;
+                var podkatalog = "Dane z kolektora" + Path.DirectorySeparatorChar;
 
                 // A raw copy of every incoming row is written before any matching. The file name
                 // has one-second resolution, so two transfers within the same second would use the
                 // same file name.
                 using(var debugFile = new System.IO.StreamWriter(
-                    plik + plik2 + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".txt")) {
+                    katalog + podkatalog + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".txt")) {
                     using (var pb = Services.Get<IGUI>().StartProgressBar(Locale.Current.Common_Processing, incomingData.Length)) {
                         foreach (var dane in incomingData) {
                             pb.Inc();
@@ -131,12 +131,12 @@ namespace Inwentaryzacja.UI.Kolektor {
                             // rows. A symbol or name that finds no location leaves the previous
                             // location in force.
                             if (dane.Length > 2) {
-                                var temp = pers.GetFirstBy<Lokalizacja>("LOK_Symbol", dane[2]);
-                                if (temp == null) {
-                                    temp = pers.GetFirstBy<Lokalizacja>("LOK_Nazwa", dane[2]);
+                                var znaleziona = pers.GetFirstBy<Lokalizacja>("LOK_Symbol", dane[2]);
+                                if (znaleziona == null) {
+                                    znaleziona = pers.GetFirstBy<Lokalizacja>("LOK_Nazwa", dane[2]);
                                 }
-                                if (temp != null) {
-                                    lokalizacja = temp;
+                                if (znaleziona != null) {
+                                    lokalizacja = znaleziona;
                                 }
                             }
 

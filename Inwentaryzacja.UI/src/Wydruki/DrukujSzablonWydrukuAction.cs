@@ -69,12 +69,12 @@ namespace Inwentaryzacja.UI.Wydruki
                 last = true;
             }
 
-            string szablon2 = szablon;
+            string trescKolejna = szablon;
             // Later assets reuse only the body from the first \pard on, leaving out the header
             // already emitted by the first one; without \pard the whole template repeats.
-            if (szablon2.Contains(@"\pard"))
+            if (trescKolejna.Contains(@"\pard"))
             {
-                szablon2 = szablon2.Substring(szablon2.IndexOf(@"\pard"));
+                trescKolejna = trescKolejna.Substring(trescKolejna.IndexOf(@"\pard"));
             }
 
             StringBuilder sb = new StringBuilder();
@@ -89,7 +89,7 @@ namespace Inwentaryzacja.UI.Wydruki
                 }
                 else
                 {
-                    str = sr.Podstaw(szablon2);
+                    str = sr.Podstaw(trescKolejna);
                     // A page break comes before every asset except the first, so each asset prints
                     // on its own page.
                     sb.Append(@"\page");

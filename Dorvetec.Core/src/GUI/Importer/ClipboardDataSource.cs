@@ -9,10 +9,10 @@ namespace Dorvetec.GUI.Importer
 	/// Reads the clipboard text into a string-typed table; the checkbox marks whether the first
 	/// line holds headers.
 	/// </summary>
-	public class ClipboaradDataSource : IDataSource
+	public class ClipboardDataSource : IDataSource
 	{
 		CheckBox chk;
-		public ClipboaradDataSource()
+		public ClipboardDataSource()
 		{
 			chk = new CheckBox();
 			chk.AutoSize = true;

@@ -35,7 +35,7 @@ namespace Dorvetec.GUI.Importer
             if (rbExcel.Checked)
                 p.source = ServicesHelper.Create<ExcelDataSource>();
             if (rbClipboard.Checked)
-                p.source = ServicesHelper.Create<ClipboaradDataSource>();
+                p.source = ServicesHelper.Create<ClipboardDataSource>();
             if (rbCSV.Checked)
                 p.source = ServicesHelper.Create<CSVDataSource>();
 

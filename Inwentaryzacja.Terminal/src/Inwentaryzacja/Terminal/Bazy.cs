@@ -14,8 +14,7 @@ namespace Inwentaryzacja.Terminal
 		/// Returns whatever GetByKey yields for the code, unchanged.
 		/// </summary>
 		public SrodekTrwaly ZnajdzPoKodzie(string kod) {
-			SrodekTrwaly o = GetByKey(kod);
-			return o;
+			return GetByKey(kod);
 		}
 	}
 

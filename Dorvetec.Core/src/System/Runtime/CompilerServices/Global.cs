@@ -212,9 +212,9 @@ namespace Dorvetec.ServiceProvider
 				{
 					try
 					{
-						var val = Services.Get<IAuthentication>();
-						if( val.CurrentUser != null )
-							return val.CurrentUser.Name;
+						var auth = Services.Get<IAuthentication>();
+						if( auth.CurrentUser != null )
+							return auth.CurrentUser.Name;
 					}
 					catch (NotImplementedException)
 					{
