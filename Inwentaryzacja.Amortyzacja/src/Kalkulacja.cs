@@ -80,9 +80,7 @@ namespace Inwentaryzacja.Amortyzacja
             decimal wartosc;
 
             // określenie wartości bieżącej
-            wartosc = st.Wartosc.Value;
-            if (st.Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza)
-                wartosc *= st.Ilosc;
+            wartosc = st.WartoscWszystkichSztuk.Value;
             wartoscBiezaca = wartosc - st.UmorzeniePoczatkowe;
 
             // Plan amortyzacji jest odpowiednio kreowany dla różnych rodzajów
@@ -336,9 +334,7 @@ namespace Inwentaryzacja.Amortyzacja
         protected virtual void RozpocznijRok()
         {
             rok = p.New<PlanAmortyzacji>();
-            rok.BO = st.Wartosc;
-            if (st.Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza)
-                rok.BO *= st.Ilosc;
+            rok.BO = st.WartoscWszystkichSztuk;
             rok.SrodekTrwaly = st;
             rok.Rok = okres.Year;
         }

@@ -105,14 +105,28 @@ namespace Inwentaryzacja.Amortyzacja
 			}
 		}
 		
+		/// <summary>
+		/// The value of all pieces: a per-unit value times the quantity, unless values are
+		/// collective (WartoscJakoWartoscZbiorcza).
+		/// </summary>
+		internal decimal? WartoscWszystkichSztuk
+		{
+			get
+			{
+				if (Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza)
+					return Wartosc * Ilosc;
+				return Wartosc;
+			}
+		}
+
 		public bool CzyUmorzony
 		{
 			get
 			{
 				// A null current write-off compares false, so an asset with no write-off recorded
 				// is never treated as fully written off; a zero write-off is not either, even
-				// against a zero value. Per-unit values count for all pieces, as in the plan.
-				return (UmorzenieBiezace > 0 && UmorzenieBiezace >= (Ilosc > 1 && !Modules.Current.WartoscJakoWartoscZbiorcza ? Wartosc * Ilosc : Wartosc));
+				// against a zero value.
+				return (UmorzenieBiezace > 0 && UmorzenieBiezace >= WartoscWszystkichSztuk);
 			}
 		}
 
