@@ -86,7 +86,7 @@ namespace Dorvetec.DB.Remoting
 			{
 				System.Diagnostics.Trace.WriteLine("CreateClient()");
 				ClientInfo client = new ClientInfo();
-				client.handle = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+				client.handle = NextHandle();
 				client.connections = new List<int>();
 				this.clients[client.handle] = client;
 				Renew(client.handle);
@@ -139,7 +139,7 @@ namespace Dorvetec.DB.Remoting
                     {
                         sqlcmd.ExecuteNonQuery();
                     }
-					int connection = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+					int connection = NextHandle();
 					this.connections[connection] = sqlconn;
 					this.clients[client].connections.Add(connection);
 					System.Diagnostics.Trace.WriteLine("CreateConnection() = " + connection);
@@ -153,7 +153,7 @@ namespace Dorvetec.DB.Remoting
 			lock (this.transactions)
 			{
 				System.Diagnostics.Trace.WriteLine("BeginTransaction(" + connection + ")");
-				int transaction = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+				int transaction = NextHandle();
 				this.transactions[transaction] = this.connections[connection].BeginTransaction(il);
 				System.Diagnostics.Trace.WriteLine("BeginTransaction() = " + transaction);
 				return transaction;
@@ -214,7 +214,7 @@ namespace Dorvetec.DB.Remoting
 						sqlcmd.CommandText = text;
 						sqlcmd.CommandTimeout = timeout;
 
-						int connectionHandle = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+						int connectionHandle = NextHandle();
 						lock (this.commandMap)
 							this.commands[connectionHandle] = new CommandInfo(sqlcmd);
 						System.Diagnostics.Trace.WriteLine("CreateCommand() = " + connectionHandle);
@@ -222,6 +222,13 @@ namespace Dorvetec.DB.Remoting
 					}
 				}
 			}
+		}
+
+		// Handles of clients, connections, transactions, commands and parameters come from one
+		// counter, taken atomically because each kind is created under a different lock.
+		private int NextHandle()
+		{
+			return System.Threading.Interlocked.Increment(ref this.handle) - 1;
 		}
 
 		public void Cancel(int command)
@@ -247,7 +254,7 @@ namespace Dorvetec.DB.Remoting
 					sqlpar = sqlcmd.CreateParameter();
 					sqlpar.ParameterName = name;
 					sqlpar.Value = value;
-					int parameter = System.Threading.Interlocked.Increment(ref this.handle) - 1;
+					int parameter = NextHandle();
 					this.parameters[parameter] = sqlpar;
 					sqlcmd.Parameters.Add(sqlpar);
 					cmdinfo.parameters.Add(parameter);
