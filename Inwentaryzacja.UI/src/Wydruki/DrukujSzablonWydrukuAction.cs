@@ -62,10 +62,10 @@ namespace Inwentaryzacja.UI.Wydruki
             bool last = false;
             // The closing brace of the RTF document is cut off here and added back once after all
             // pages, so every asset lands inside one document.
-            if (szablon.TrimEnd().EndsWith("}"))
+            string przyciety = szablon.TrimEnd();
+            if (przyciety.EndsWith("}"))
             {
-                szablon = szablon.TrimEnd();
-                szablon = szablon.Substring(0, szablon.Length - 1);
+                szablon = przyciety.Substring(0, przyciety.Length - 1);
                 last = true;
             }
 
