@@ -93,7 +93,7 @@ namespace Dorvetec.Designer
             bf.SurrogateSelector = CreateSurrogateSelector();
             try
             {
-                bf.Binder = new ServiceProvider.WeakNameBinder();
+                bf.Binder = new ServiceProvider.TrustedTypesBinder();
                 Design d = (Design)bf.Deserialize(stream);
                 return d;
             }

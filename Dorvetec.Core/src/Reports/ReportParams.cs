@@ -86,7 +86,7 @@ namespace Dorvetec.Reports
         using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read))
         {
           BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-          formatter.Binder = new WeakNameBinder();
+          formatter.Binder = new TrustedTypesBinder();
           object loaded = formatter.Deserialize(stream);
           return loaded as ReportParams;
         }

@@ -38,7 +38,7 @@ namespace Dorvetec.Parameters
             using (MemoryStream ms = new MemoryStream(data))
             {
               BinaryFormatter bf = new BinaryFormatter();
-              bf.Binder = new WeakNameBinder();
+              bf.Binder = new TrustedTypesBinder();
               obj = bf.Deserialize(ms) as T;
             }
         }catch

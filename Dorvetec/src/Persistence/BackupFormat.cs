@@ -23,7 +23,7 @@ namespace Dorvetec.Persistence
     {
       this.stream=stream;
       formatter=new BinaryFormatter();
-      formatter.Binder=new WeakNameBinder();
+      formatter.Binder=new TrustedTypesBinder();
     }
 
 

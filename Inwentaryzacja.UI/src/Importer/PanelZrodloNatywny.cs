@@ -56,7 +56,7 @@ namespace Inwentaryzacja.UI.Importer
           try
           {
             BinaryFormatter bf = new BinaryFormatter();
-            bf.Binder = new WeakNameBinder();
+            bf.Binder = new TrustedTypesBinder();
 
             while (fs.Position < fs.Length)
             {
