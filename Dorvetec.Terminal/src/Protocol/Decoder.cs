@@ -102,6 +102,10 @@ namespace Dorvetec.Terminal.Protocol
 					ret = Assembly.GetExecutingAssembly().GetType(type_name);
 				}
 				if (ret == null) throw new TypeLoadException(type_name);
+				// a structure that is a class is one of the program's own, never the framework's
+				string assembly = ret.Assembly.GetName().Name;
+				if (type == DataType.Structure && !ret.IsValueType && (assembly == "mscorlib" || assembly.StartsWith("System") || assembly.StartsWith("Microsoft")))
+					throw new TypeLoadException(type_name);
 				
 				typeCache[type_name] = ret;
 				
