@@ -282,6 +282,22 @@ namespace Inwentaryzacja.Tests
 						// closed by the repeated last row: Kod counts its rows, Wartość adds the values present (the same on every run)
 						Assert.Equal(new[] { "F16 raport|Kod|Grupa|Wartość|F16R/2|A|2.00|F16R/6|A|3.00|2|F16R/0|A|B|5|7.00|F16R/4|B|F16R/8|B|4.00|3|B|11|Strona 1 z 1" }, PrintFixture.Pages(ins).ToArray());
 					}
+					// deleted in its parameters dialog: no longer the current setup, and its load entry is gone
+					using (Timer timer = new Timer { Interval = 300 })
+					{
+						bool usun = true;
+						timer.Tick += delegate
+						{
+							foreach (Form d in Application.OpenForms)
+								if (d is ReportForm && d.Modal && usun) { usun = false; Button btn = (Button)Field(d, "btnDelete"); d.BeginInvoke((MethodInvoker)delegate { btn.PerformClick(); }); return; }
+								else if (!(d is ReportForm) && d.Modal) { timer.Stop(); d.DialogResult = DialogResult.Yes; return; } // its question, answered yes
+						};
+						timer.Start();
+						Assert.True(menu.Actions.Where(a => a is EditReportAction<SrodekTrwaly>).First().Run());
+					}
+					Assert.False(File.Exists(lrep));
+					Assert.Null(b.reportParams);
+					Assert.Null(((LoadReportAction<SrodekTrwaly>)menu.Actions.Where(a => a.Name == "F16 raport").First()).BuildMenuItem());
 				}
 			}
 			finally { File.Delete(lrep); }
@@ -301,6 +317,20 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal("12.50", total.Text);
 				b.LoadFilterSettings(new[] { new FilterParams { Field = "Wlasne2", Operator = FilterParams.OpName.Equal, Value = "A" } });
 				Assert.Equal("5.50", total.Text);
+			}
+		}
+
+		[Fact]
+		public void AutoLayoutTakesEachLabelFromItsHandlerByPropertyName()
+		{
+			using (AutoLayout<RodzajWlasny> layout = new AutoLayout<RodzajWlasny>())
+			{
+				layout.CreateLabel += (sender, property) => property == "Prefiks" ? "Prefiks kodu" : null;
+				layout.AddProperty("Nazwa");
+				layout.AddProperty("Prefiks");
+				TableLayoutPanel table = (TableLayoutPanel)Field(layout, "table");
+				Assert.Equal("Prefiks kodu", table.GetControlFromPosition(0, 1).Text);
+				Assert.NotEqual("Prefiks kodu", table.GetControlFromPosition(0, 0).Text);
 			}
 		}
 

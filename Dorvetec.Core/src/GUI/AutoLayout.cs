@@ -182,7 +182,7 @@ namespace Dorvetec.GUI
 			label.TextAlign = ContentAlignment.MiddleRight;
             string text = null;
             // A non-null label from the CreateLabel handler wins over the name passed in; the
-            // handler receives the control name, not the property name.
+            // handler receives the control name, which for a built control is its property name.
             if (CreateLabel != null) text = CreateLabel(this, ctl.Name);
             if (text == null) text = name;
 			label.Text = text;
@@ -358,6 +358,7 @@ namespace Dorvetec.GUI
                 ctl = CreateControl(this, property.Name);
 
 			if (ctl == null) ctl = BuildDefaultControl(property);
+			if (string.IsNullOrEmpty(ctl.Name)) ctl.Name = property.Name;
  
 			// Uses the count of this control's direct children, which is the table once created,
 			// so the tab index does not follow row order.

@@ -184,6 +184,7 @@ namespace Dorvetec.Reports
 			else if (dr == DialogResult.No)
 			{
 				rep.Delete();
+				Browser.reportParams = null;
 			}
 			else
 			{
@@ -276,6 +277,8 @@ namespace Dorvetec.Reports
 		}
 		internal override ToolStripItem BuildMenuItem()
 		{
+			// a deleted setup has no file and no entry
+			if (ReportParams.ReportFile == null) return null;
 			ToolStripMenuItem result = base.BuildMenuItem() as ToolStripMenuItem;
 			if (result != null)
 			{

@@ -126,6 +126,7 @@ namespace Dorvetec.Reports
       if (string.IsNullOrEmpty(ReportFile))
         return;
       File.Delete(Path.Combine(DorvetecEnv.WritableDataDir, ReportFile));
+      ReportFile = null;
     }
 
     public static ReportParams[] LoadFor<T>() where T : IRecord
