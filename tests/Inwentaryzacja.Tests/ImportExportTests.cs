@@ -18,6 +18,11 @@ namespace Inwentaryzacja.Tests
 		public override bool AutoBackup { get { return true; } }
 	}
 
+	class ModulyNapraw : Modules
+	{
+		public override bool Naprawy { get { return true; } }
+	}
+
 	/// <summary>
 	/// The program's licence service answering as a demo; set here, not by a key.
 	/// </summary>
@@ -325,18 +330,33 @@ namespace Inwentaryzacja.Tests
 			AddAsset("J13-F1", "W oddziale", 1, null);
 			AddAsset("J13-F2", "Poza oddziałem", 1, null);
 			ProgramStart.Run(p => p.DB.ExecuteNonQuery("UPDATE srodektrwaly SET st_filia = " + filia.ID + " WHERE st_kod = 'J13-F1'"));
-			string plik = Backup();
-			ProgramStart.Run(p => p.DB.ExecuteNonQuery("UPDATE srodektrwaly SET st_ilosc = 9 WHERE st_kod IN ('J13-F1', 'J13-F2')"));
-			Consts.Filia = filia;
+			// each asset with a repair: the one outside the branch keeps its own, not a second copy
+			ProgramStart.Run(p =>
+			{
+				foreach (string kod in new[] { "J13-F1", "J13-F2" })
+				{
+					Naprawa n = p.New<Naprawa>();
+					n.SrodekTrwaly = p.GetFirstBy<SrodekTrwaly>("ST_Kod", kod);
+					n.Data = DateTime.Today;
+					n.Opis = "J13 naprawa";
+					p.Insert(n);
+				}
+			});
+			Services.Get<ITypeFactory>().Register<Modules, ModulyNapraw>();
 			try
 			{
+				string plik = Backup();
+				ProgramStart.Run(p => p.DB.ExecuteNonQuery("UPDATE srodektrwaly SET st_ilosc = 9 WHERE st_kod IN ('J13-F1', 'J13-F2')"));
+				Consts.Filia = filia;
 				Restore(plik);
 			}
 			finally
 			{
 				Consts.Filia = null;
+				Services.Get<ITypeFactory>().Register<Modules, Modules>();
 			}
 			Assert.Equal(new[] { 1, 9 }, new[] { Asset("J13-F1").Ilosc, Asset("J13-F2").Ilosc });
+			Assert.Equal("1,1", Sql("SELECT string_agg(count::text, ',') FROM (SELECT count(*) FROM naprawa JOIN srodektrwaly ON st_id = nap_srodektrwaly WHERE st_kod IN ('J13-F1', 'J13-F2') GROUP BY st_kod ORDER BY st_kod) c"));
 		}
 
 		[Fact]

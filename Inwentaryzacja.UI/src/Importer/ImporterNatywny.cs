@@ -153,7 +153,7 @@ namespace Inwentaryzacja.UI.Importer
                     foreach (SrodekTrwaly x in l) ist[x.ID] = true;
                 }
                 if (loks != null) p.InsertBulk<Lokalizacja>(loks.Where(x => x.Filia == Consts.Filia));
-                // Changes and files are kept only when they belong to an asset recorded in ist.
+                // Changes, files and repairs are kept only when they belong to an asset recorded in ist.
                 // Those with no asset are dropped.
                 if (stzs != null) p.InsertBulk<SrodekTrwalyZmiana>(stzs.Where(x => x.SrodekTrwaly != null && ist.ContainsKey(x.SrodekTrwaly.ID)));
                 if (filie != null) p.InsertBulk<Filia>(filie.Where(x => x.ID == Consts.Filia.ID));
@@ -166,7 +166,7 @@ namespace Inwentaryzacja.UI.Importer
                 if (naprawy != null)
                 {
                     foreach (Naprawa x in naprawy) if (x.SrodekTrwaly != null) x.SrodekTrwaly.ID = Math.Abs(x.SrodekTrwaly.ID);
-                    p.InsertBulk<Naprawa>(naprawy);
+                    p.InsertBulk<Naprawa>(naprawy.Where(x => x.SrodekTrwaly != null && ist.ContainsKey(x.SrodekTrwaly.ID)));
                 }
                 // Only contents referenced by a kept file are inserted, so contents must come
                 // after files here.
