@@ -99,9 +99,13 @@ namespace Dorvetec.ServiceProvider
             t.PreLoad(config);
 
             Transaction transaction = BeginTransaction();
-            // Only the service's own initialization gets the registered configuration. PreLoad
-            // above received the caller's value, which may be null.
-            if (config == null) config = Get<IConfiguration>();
+            // Only the service's own initialization gets the registered configuration, optional as
+            // in Register. PreLoad above received the caller's value, which may be null.
+            if (config == null)
+            {
+                try { config = Get<IConfiguration>(); }
+                catch (NotImplementedException) { config = null; }
+            }
 
             transaction.AutoCommit = true;
             // The instance owns its transaction. The OnDispose handler disposes that transaction
