@@ -152,6 +152,8 @@ namespace Inwentaryzacja.Tests
 			SrodkiTrwale.Instance.Modify(usuniety);
 			SrodkiTrwale.Instance.Delete(usuniety);
 			Assert.DoesNotContain(SrodkiTrwale.Instance.GetAll(), x => x.kod == "NOWY/2");
+			Assert.Null(SrodkiTrwale.Instance.GetByKey("NOWY/2"));
+			Assert.Null(SrodkiTrwale.Instance.GetByID(usuniety.id));
 			SrodkiTrwale.Instance.UploadChanges(null);
 		}
 

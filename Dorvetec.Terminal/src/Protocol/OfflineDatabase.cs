@@ -158,7 +158,7 @@ namespace Dorvetec.Terminal.Protocol
 		/// </summary>
 		/// <param name="file">file to read from</param>
 		/// <param name="offset">current offset of record</param>
-		/// <returns>record; null if record deleted.</returns>
+		/// <returns>record, a deleted one with its deleted flag set.</returns>
 		public TItem Retrieve(string file, int offset, bool useCache)
 		{
 			TItem result;
@@ -229,7 +229,7 @@ namespace Dorvetec.Terminal.Protocol
 		{
 			var item = GetOne(value, CHANGEFILE, index, true, false);
 			if (item != default(TItem))
-				return item;
+				return item.deleted ? default(TItem) : item;
 			// If not created/modified recently, the CHANGEFILE does not contain the item.
 			item = GetOne(value, DATAFILE, index, false, true);
 			return item;
