@@ -82,6 +82,7 @@ namespace Inwentaryzacja.Amortyzacja
             // określenie wartości bieżącej
             wartosc = st.WartoscWszystkichSztuk.Value;
             wartoscBiezaca = wartosc - st.UmorzeniePoczatkowe;
+            sumaZmian = 0;
 
             // Plan amortyzacji jest odpowiednio kreowany dla różnych rodzajów
             if (st.RodzajAmortyzacji == RodzajAmortyzacji.Jednorazowa)
@@ -242,6 +243,9 @@ namespace Inwentaryzacja.Amortyzacja
 
                 // Dodanie okresu
                 DodajOkres(odpis);
+                // the changes are written off in proportion, so the value without them stays what
+                // the plan without changes would have left
+                if (wartoscBiezaca > 0) sumaZmian -= sumaZmian * odpis / wartoscBiezaca;
                 wartoscBiezaca -= odpis;
                 if (wartoscBiezaca <= 0) return;
                 // Zabezpieczenie przed nieskończoną pętlą

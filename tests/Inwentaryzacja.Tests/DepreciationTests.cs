@@ -211,6 +211,25 @@ namespace Inwentaryzacja.Tests
 				Assert.Equal(1800m, plan[0].Suma + plan[1].Suma + plan[2].Suma + (plan.Length > 3 ? plan[3].Suma : 0));
 				foreach (PlanAmortyzacji r in plan)
 					Assert.Equal(r.BO - r.Suma + (r.ZmianyWartosci ?? 0), r.BZ);
+
+				// a second change keeps the plan's end, March 2026, too: 9 months of 120 for the 1080 left
+				Amort.Zmien(p, s, RodzajZmiany.Zmiana, new DateTime(2025, 7, 10), 270);
+				plan = Amort.Przelicz(p, s);
+				Assert.Equal(3, plan.Length);
+				Assert.Equal(new decimal?[] { 90, 120, 120, null }, new[] { plan[1].Czerwiec, plan[1].Lipiec, plan[2].Marzec, plan[2].Kwiecien });
+
+				// one calculation over several assets, as the list's recalculation runs: a suspended asset's change does
+				// not scale the next asset's write-offs
+				ST wstrzymany = Amort.Nowy(p, "T8-LIN-W", 1200, 50, new DateTime(2024, 3, 15));
+				Amort.Zmien(p, wstrzymany, RodzajZmiany.Zmiana, new DateTime(2025, 1, 10), 600);
+				Amort.Zmien(p, wstrzymany, RodzajZmiany.Wstrzymanie, new DateTime(2025, 3, 10), 0);
+				ST drugi = Amort.Nowy(p, "T8-LIN-2", 1200, 50, new DateTime(2024, 3, 15));
+				Amort.Zmien(p, drugi, RodzajZmiany.Zmiana, new DateTime(2025, 1, 10), 600);
+				Kalkulacja k = ServicesHelper.Create<Kalkulacja>();
+				k.p = p;
+				k.Przelicz(wstrzymany);
+				k.Przelicz(drugi);
+				Assert.Equal(90m, Amort.Plan(p, drugi)[1].Styczen);
 			});
 		}
 
