@@ -165,6 +165,13 @@ namespace Dorvetec.DB.Remoting
 			lock (this.connections)
 			{
 				System.Diagnostics.Trace.WriteLine("DisposeConnection(" + connection + ")");
+				// the connection's open transactions and its commands go with it
+				lock (this.transactions)
+					foreach (int transaction in new List<int>(this.transactions.Keys))
+						if (this.transactions[transaction].Connection == this.connections[connection]) DisposeTransaction(transaction);
+				lock (this.commands)
+					foreach (int command in new List<int>(this.commands.Keys))
+						if (this.commands[command].command.Connection == this.connections[connection]) DisposeCommand(command);
 				this.connections[connection].Dispose();
 				this.connections.Remove(connection);
 				System.Diagnostics.Trace.WriteLine("DisposeConnection() = Void");
