@@ -166,13 +166,14 @@ namespace Dorvetec.DB.Remoting
 			{
 				System.Diagnostics.Trace.WriteLine("DisposeConnection(" + connection + ")");
 				// the connection's open transactions and its commands go with it
+				System.Data.SqlClient.SqlConnection sqlconn = this.connections[connection];
 				lock (this.transactions)
 					foreach (int transaction in new List<int>(this.transactions.Keys))
-						if (this.transactions[transaction].Connection == this.connections[connection]) DisposeTransaction(transaction);
+						if (this.transactions[transaction].Connection == sqlconn) DisposeTransaction(transaction);
 				lock (this.commands)
 					foreach (int command in new List<int>(this.commands.Keys))
-						if (this.commands[command].command.Connection == this.connections[connection]) DisposeCommand(command);
-				this.connections[connection].Dispose();
+						if (this.commands[command].command.Connection == sqlconn) DisposeCommand(command);
+				sqlconn.Dispose();
 				this.connections.Remove(connection);
 				System.Diagnostics.Trace.WriteLine("DisposeConnection() = Void");
 			}
